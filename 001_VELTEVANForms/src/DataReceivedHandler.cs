@@ -1,3 +1,5 @@
+using System.Diagnostics;
+
 namespace VELTEVAN.Forms {
 	/// <summary>
 	/// Signature for handlers of received data; sender is the raising object.

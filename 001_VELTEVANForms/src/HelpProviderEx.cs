@@ -1,0 +1,32 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace VELTEVAN.Forms
+{
+	/// <summary>
+	/// A HelpProvider that can be asked to show a control's help, as F1 would.
+	/// </summary>
+	public class HelpProviderEx : HelpProvider
+	{
+		/// <summary>
+		/// Shows the control's help string as a popup beside it, or else its topic in the help file.
+		/// </summary>
+		public void ShowHelp(Control control)
+		{
+			string helpString = GetHelpString(control);
+			if (!string.IsNullOrEmpty(helpString))
+			{
+				Point location = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
+				Help.ShowPopup(control, helpString, location);
+			}
+			else if (!string.IsNullOrEmpty(HelpNamespace))
+			{
+				string keyword = GetHelpKeyword(control);
+				if (string.IsNullOrEmpty(keyword))
+					Help.ShowHelp(control, HelpNamespace, GetHelpNavigator(control));
+				else
+					Help.ShowHelp(control, HelpNamespace, GetHelpNavigator(control), keyword);
+			}
+		}
+	}
+}
