@@ -382,8 +382,7 @@ namespace VELTEVAN.Forms
 
     private void OnClickVELTEVANLink( object sender, LinkLabelLinkClickedEventArgs e )
     {
-      // LinkData is set in InitForm and in Website, so ToString is not called on null there.
-      String website = e.Link.LinkData.ToString();
+      String website = e.Link.LinkData as String;
       if ( website != null )
       {
         System.Diagnostics.Process.Start( website );
@@ -397,7 +396,7 @@ namespace VELTEVAN.Forms
       StringBuilder path = new StringBuilder();
       // The console file is expected next to the entry executable; Process.Start throws if it is
       // missing.
-      path.AppendFormat( @"{0}\ObviTia.msc", Path.GetDirectoryName( assembly.Location ) );
+      path.Append( Path.Combine( Path.GetDirectoryName( assembly.Location ), "ObviTia.msc" ) );
       System.Diagnostics.Process.Start( path.ToString() );
     }
     #endregion      

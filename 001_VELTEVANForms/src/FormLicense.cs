@@ -64,7 +64,7 @@ namespace VELTEVAN.Forms
         if ( m_licenseFile == null || m_licenseFile.Length == 0 )
         {
           // The default file sits in the startup folder and is used only when no file was set.
-          m_licenseFile = Application.StartupPath + @"\ObviTiaLicense.txt";
+          m_licenseFile = Path.Combine( Application.StartupPath, "ObviTiaLicense.txt" );
         }
         try
         {

@@ -32,9 +32,9 @@ namespace VELTEVAN.Configuration
                 // Since we can't depend on this, we will force all product names to align
                 // with how these providers expect them to be.
                 if (appName.StartsWith("VELTEVAN"))
-                    appName = appName.Substring(3);
+                    appName = appName.Substring(8);
                 else if (appName.StartsWith("ObviTia"))
-                    appName = appName.Substring(9);
+                    appName = appName.Substring(7);
                 
                 // If the prefix was the whole name, the executable's file name is used so the
                 // settings file never gets an empty name.
@@ -164,8 +164,6 @@ namespace VELTEVAN.Configuration
             if (!applicationSettings)
                 roaming = IsRoaming(setting.Property);
 
-            // This reloads the file from disk, so changes made by earlier SetValue calls to the
-            // same scope in this batch are lost from the cached document.
             XmlDocument settings = GetSettingsFile(applicationSettings, roaming);
 
             XmlNode element = settings.SelectSingleNode(SettingsRoot + "/" + setting.Name);
@@ -244,8 +242,8 @@ namespace VELTEVAN.Configuration
         }
 
         /// <summary>
-        /// Each call loads the file again and replaces the cached document, which is the one
-        /// SetPropertyValues saves.
+        /// The file is loaded once per scope and the document kept, so every SetValue of a batch
+        /// changes the one document that SetPropertyValues saves.
         /// </summary>
         private XmlDocument GetSettingsFile(bool applicationSettings, bool roaming)
         {
@@ -253,17 +251,20 @@ namespace VELTEVAN.Configuration
             
             if (applicationSettings)
             {
-                m_settingsApplication = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
+                if (m_settingsApplication == null)
+                    m_settingsApplication = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
                 settings = m_settingsApplication;
             }
             else if (roaming == true)
             {
-                m_settingsRoaming = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
+                if (m_settingsRoaming == null)
+                    m_settingsRoaming = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
                 settings = m_settingsRoaming;
             }
             else
             {
-                m_settingsLocal = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
+                if (m_settingsLocal == null)
+                    m_settingsLocal = GetSettingsFile(GetSettingsFilePath(applicationSettings, roaming, false));
                 settings = m_settingsLocal;
             }
 

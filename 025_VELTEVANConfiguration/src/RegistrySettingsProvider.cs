@@ -27,9 +27,9 @@ namespace VELTEVAN.Configuration
             // Since we can't depend on this, we will force all product names to align
             // with how these providers expect them to be.
             if (m_product.StartsWith("VELTEVAN"))
-                m_product = m_product.Substring(3);
+                m_product = m_product.Substring(8);
             else if (m_product.StartsWith("ObviTia"))
-                m_product = m_product.Substring(9);
+                m_product = m_product.Substring(7);
 
             m_product = m_product.Trim();
         }
@@ -53,9 +53,10 @@ namespace VELTEVAN.Configuration
         {
             foreach (SettingsPropertyValue value in propvals)
             {
-                // OpenRegKey can return null from a subclass, and this call would then throw.
-                if (value.IsDirty)
-                    OpenRegKey(value.Property, true).SetValue(value.Name, value.SerializedValue);
+                // OpenRegKey returns null where a subclass cannot write (the policy key).
+                RegistryKey key = value.IsDirty ? OpenRegKey(value.Property, true) : null;
+                if (key != null)
+                    key.SetValue(value.Name, value.SerializedValue);
             }
         }
 
