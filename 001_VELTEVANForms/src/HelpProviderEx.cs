@@ -8,16 +8,20 @@ namespace VELTEVAN.Forms
 	/// </summary>
 	public class HelpProviderEx : HelpProvider
 	{
+		private const int PopupDuration = 10000;
+		private ToolTip m_popup;
+
 		/// <summary>
-		/// Shows the control's help string as a popup beside it, or else its topic in the help file.
+		/// Shows the control's help string as a popup on it for a while, or else its topic in the help file.
 		/// </summary>
 		public void ShowHelp(Control control)
 		{
 			string helpString = GetHelpString(control);
 			if (!string.IsNullOrEmpty(helpString))
 			{
-				Point location = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
-				Help.ShowPopup(control, helpString, location);
+				if (m_popup == null)
+					m_popup = new ToolTip();
+				m_popup.Show(helpString, control, new Point(control.Width / 2, control.Height / 2), PopupDuration);
 			}
 			else if (!string.IsNullOrEmpty(HelpNamespace))
 			{

@@ -4,7 +4,7 @@
 //   FormsExample about [serial [website]]         the about box; serial and website are first written to
 //                                                 HKLM\Software\VELTEVAN\FormsExample, as the installer does
 //   FormsExample license <file> [key]             asks for the licence; prints whether it is accepted
-//   FormsExample help                             a FormWithHelp with "What's this?" on its text box
+//   FormsExample help                             a FormWithHelp with "What's this?" on its button
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -82,14 +82,14 @@ namespace FormsExample
 		public HelpExampleForm()
 		{
 			Text = "FormWithHelp example";
-			TextBox text = new TextBox();
+			Button text = new Button();
+			text.Text = "&Record";
 			text.Location = new System.Drawing.Point(12, 12);
-			text.Width = 260;
 			Controls.Add(text);
 
 			HelpProviderEx help = new HelpProviderEx();
-			help.SetHelpString(text, "Type the name of the recording here.");
-			m_helpProvider.SetHelpString(text, "Type the name of the recording here.");
+			help.SetHelpString(text, "Starts recording.");
+			m_helpProvider.SetHelpString(text, "Starts recording.");
 
 			WhatsThisProvider whatsThis = new WhatsThisProvider();
 			whatsThis.HelpProvider = help;
