@@ -12,12 +12,55 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
         "vents\0\0")]
     public class TREContentFileClass : ITREContentFile, TREContentFile, _DTREContentFileCachingEvents_Event, _DTREProgressEvents_Event, _DTREProtectedSegmentsEvents_Event {
         
+        public virtual extern event _DTREContentFileCachingEvents_CacheTimeAvailableUpdateEventHandler CacheTimeAvailableUpdate;
+        
+        public virtual extern event _DTREContentFileCachingEvents_CacheOperationCompleteEventHandler CacheOperationComplete;
+        
+        public virtual extern event _DTREProgressEvents_ProgressUpdateEventHandler ProgressUpdate;
+        
+        public virtual extern event _DTREProtectedSegmentsEvents_SegmentAccessChangedEventHandler SegmentAccessChanged;
+        
+        public virtual extern event _DTREProtectedSegmentsEvents_SegmentDetailsChangedEventHandler SegmentDetailsChanged;
+        
         /// <summary>
         /// LoadFile
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern void LoadFile([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ITRERepositoryFile repositoryFile);
+        
+        public virtual extern ITREPropertyCollection Properties {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(2)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
+        
+        public virtual extern string ContentType {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(3)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern string Label {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(4)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern long StartTime {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(5)]
+            get;
+        }
+        
+        public virtual extern long EndTime {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(6)]
+            get;
+        }
         
         /// <summary>
         /// IsModified
@@ -160,12 +203,51 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.GuidAttribute("9170A9BE-B9F0-4874-838C-9CA9436F8385")]
     public class TREMediaContentFileClass : ITREContentFile, TREMediaContentFile, _DTREContentFileCachingEvents_Event, _DTREMediaContentFileUpdateEvents_Event {
         
+        public virtual extern event _DTREContentFileCachingEvents_CacheTimeAvailableUpdateEventHandler CacheTimeAvailableUpdate;
+        
+        public virtual extern event _DTREContentFileCachingEvents_CacheOperationCompleteEventHandler CacheOperationComplete;
+        
+        public virtual extern event _DTREMediaContentFileUpdateEvents_DurationChangedEventEventHandler DurationChangedEvent;
+        
         /// <summary>
         /// LoadFile
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern void LoadFile([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] ITRERepositoryFile repositoryFile);
+        
+        public virtual extern ITREPropertyCollection Properties {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(2)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
+        
+        public virtual extern string ContentType {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(3)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern string Label {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(4)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern long StartTime {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(5)]
+            get;
+        }
+        
+        public virtual extern long EndTime {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(6)]
+            get;
+        }
         
         /// <summary>
         /// IsModified
@@ -326,6 +408,11 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
         /// remain single bits.
         /// </summary>
         AllScopes = 3,
+        
+        /// <summary>
+        /// The whole object serialized, as a search folder stores its director.
+        /// </summary>
+        PERSIST_SERIALIZEDOBJECT = 4,
     }
     
     /// <summary>
@@ -536,6 +623,14 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
         "undationObjectInterfaces._DTRERepositoryFileCachingEvents\0\0")]
     public class TRERepositoryCacheableFileClass : ITRERepositoryFile, TRERepositoryCacheableFile, _DTRERepositoryFileEvents_Event, _DTRERepositoryFileCachingEvents_Event {
         
+        public virtual extern event _DTRERepositoryFileEvents_FileChangedEventHandler FileChanged;
+        
+        public virtual extern event _DTRERepositoryFileEvents_FileDeletedEventHandler FileDeleted;
+        
+        public virtual extern event _DTRERepositoryFileCachingEvents_FileSegmentAvailableEventHandler FileSegmentAvailable;
+        
+        public virtual extern event _DTRERepositoryFileCachingEvents_FileCacheCompleteEventHandler FileCacheComplete;
+        
         /// <summary>
         /// GetUncachedDataBlocks
         /// </summary>
@@ -574,6 +669,17 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.GuidAttribute("9C95BCC8-F9DE-41EB-B8F8-31109D17CE32")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("VELTEVAN.Interop.FoundationObjectInterfaces._DTRERepositoryDirectorEvents\0\0")]
     public class TRERepositoryDirectorClass : ITRERepositoryDirector, TRERepositoryDirector, _DTRERepositoryDirectorEvents_Event, ITREEventSpecialisation {
+        
+        public virtual extern event _DTRERepositoryDirectorEvents_FileCreatedEventHandler FileCreated;
+        
+        public virtual extern event _DTRERepositoryDirectorEvents_FileDeletedEventHandler FileDeleted;
+        
+        public virtual extern string Descriptor {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [System.Runtime.InteropServices.DispIdAttribute(1)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
         
         /// <summary>
         /// CreateRepositoryFile
@@ -676,6 +782,10 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.GuidAttribute("6A48276C-767B-4EE7-8C3E-D5F1F6622D04")]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("VELTEVAN.Interop.FoundationObjectInterfaces._DTRERepositoryFileEvents\0\0")]
     public class TRERepositoryFileClass : ITRERepositoryFile, TRERepositoryFile, _DTRERepositoryFileEvents_Event {
+        
+        public virtual extern event _DTRERepositoryFileEvents_FileChangedEventHandler FileChanged;
+        
+        public virtual extern event _DTRERepositoryFileEvents_FileDeletedEventHandler FileDeleted;
         
         /// <summary>
         /// GetUncachedDataBlocks
@@ -783,6 +893,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("VELTEVAN.Interop.FoundationObjectInterfaces._DTRESearchEvents\0\0")]
     public class TRESearchPluginClass : ITRERepositorySearch, TRESearchPlugin, _DTRESearchEvents_Event {
+        
+        public virtual extern event _DTRESearchEvents_SearchStartedEventHandler SearchStarted;
+        
+        public virtual extern event _DTRESearchEvents_SearchCompletedEventHandler SearchCompleted;
+        
+        public virtual extern event _DTRESearchEvents_SearchResultFoundEventHandler SearchResultFound;
         
         /// <summary>
         /// IsSupported

@@ -12,6 +12,19 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void LoadFile([In, MarshalAs(UnmanagedType.Interface)] ITRERepositoryFile repositoryFile);
+        [DispId(2)]
+        ITREPropertyCollection Properties { [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        [DispId(3)]
+        string ContentType { [DispId(3), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(4)]
+        string Label { [DispId(4), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get; }
+        /// <summary>
+        /// Start and end are Windows file times (100 ns ticks since 1601 UTC).
+        /// </summary>
+        [DispId(5)]
+        long StartTime { [DispId(5), MethodImpl(MethodImplOptions.InternalCall)] get; }
+        [DispId(6)]
+        long EndTime { [DispId(6), MethodImpl(MethodImplOptions.InternalCall)] get; }
         [DispId(12), MethodImpl(MethodImplOptions.InternalCall)]
         bool IsModified();
         [DispId(13), MethodImpl(MethodImplOptions.InternalCall)]

@@ -12,6 +12,13 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface ITRERepositoryDirector {
         
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        string Descriptor {
+            [System.Runtime.InteropServices.DispIdAttribute(1)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
+        
         /// <summary>
         /// createType is a raw short and no enum is declared for it, so its valid values come only
         /// from the native side.

@@ -12,6 +12,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class TREBrowsePluginClass : ITRERepositoryBrowse, TREBrowsePlugin, _DTRESearchEvents_Event {
         
+        public virtual extern event _DTRESearchEvents_SearchStartedEventHandler SearchStarted;
+        
+        public virtual extern event _DTRESearchEvents_SearchCompletedEventHandler SearchCompleted;
+        
+        public virtual extern event _DTRESearchEvents_SearchResultFoundEventHandler SearchResultFound;
+        
         /// <summary>
         /// Each extern member here is carried out by the COM object, and its DispId must match the
         /// one in ITRERepositoryBrowse.

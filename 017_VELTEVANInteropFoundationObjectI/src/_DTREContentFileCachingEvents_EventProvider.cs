@@ -31,7 +31,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// The connection point is created on demand, then a new sink is advised for this handler
         /// alone.
         /// </summary>
-        public void add_CacheTimeAvailableUpdate(_DTREContentFileCachingEvents_CacheTimeAvailableUpdateEventHandler A_1)
+        public event _DTREContentFileCachingEvents_CacheTimeAvailableUpdateEventHandler CacheTimeAvailableUpdate { add
         {
             Monitor.Enter(this);
             try
@@ -44,7 +44,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_CacheTimeAvailableUpdateDelegate = A_1;
+                sinkHelper.m_CacheTimeAvailableUpdateDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -57,7 +57,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Only sinks whose CacheTimeAvailableUpdate delegate equals A_1 match, and only the first
         /// match is removed.
         /// </summary>
-        public void remove_CacheTimeAvailableUpdate(_DTREContentFileCachingEvents_CacheTimeAvailableUpdateEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -71,7 +71,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREContentFileCachingEvents_SinkHelper sinkHelper = (_DTREContentFileCachingEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_CacheTimeAvailableUpdateDelegate != null && sinkHelper.m_CacheTimeAvailableUpdateDelegate.Equals(A_1))
+                            if (sinkHelper.m_CacheTimeAvailableUpdateDelegate != null && sinkHelper.m_CacheTimeAvailableUpdateDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -96,12 +96,13 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_CacheTimeAvailableUpdate, with the handler in the
         /// CacheOperationComplete slot.
         /// </summary>
-        public void add_CacheOperationComplete(_DTREContentFileCachingEvents_CacheOperationCompleteEventHandler A_1)
+        public event _DTREContentFileCachingEvents_CacheOperationCompleteEventHandler CacheOperationComplete { add
         {
             Monitor.Enter(this);
             try
@@ -114,7 +115,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_CacheOperationCompleteDelegate = A_1;
+                sinkHelper.m_CacheOperationCompleteDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -126,7 +127,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Mirrors remove_CacheTimeAvailableUpdate for the completion handler.
         /// </summary>
-        public void remove_CacheOperationComplete(_DTREContentFileCachingEvents_CacheOperationCompleteEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -140,7 +141,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREContentFileCachingEvents_SinkHelper sinkHelper = (_DTREContentFileCachingEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_CacheOperationCompleteDelegate != null && sinkHelper.m_CacheOperationCompleteDelegate.Equals(A_1))
+                            if (sinkHelper.m_CacheOperationCompleteDelegate != null && sinkHelper.m_CacheOperationCompleteDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -165,6 +166,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// The cast fails at once if the source does not expose connection points.
@@ -179,7 +181,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -30,7 +30,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Each call advises a new helper, so adding the same delegate twice leads to two native
         /// notifications per event.
         /// </summary>
-        public void add_DurationChangedEvent(_DTREMediaContentFileUpdateEvents_DurationChangedEventEventHandler A_1)
+        public event _DTREMediaContentFileUpdateEvents_DurationChangedEventEventHandler DurationChangedEvent { add
         {
             Monitor.Enter(this);
             try
@@ -43,7 +43,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_DurationChangedEventDelegate = A_1;
+                sinkHelper.m_DurationChangedEventDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -56,7 +56,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Unadvises the first matching helper only. When it was the last one, the connection point
         /// is released and the list is dropped.
         /// </summary>
-        public void remove_DurationChangedEvent(_DTREMediaContentFileUpdateEvents_DurationChangedEventEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -70,7 +70,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREMediaContentFileUpdateEvents_SinkHelper sinkHelper = (_DTREMediaContentFileUpdateEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                            if ((sinkHelper.m_DurationChangedEventDelegate != null) && sinkHelper.m_DurationChangedEventDelegate.Equals(A_1))
+                            if ((sinkHelper.m_DurationChangedEventDelegate != null) && sinkHelper.m_DurationChangedEventDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -95,6 +95,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         public _DTREMediaContentFileUpdateEvents_EventProvider(object A_1)
         {
@@ -106,7 +107,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.Release();
             GC.SuppressFinalize(this);
         }
     }

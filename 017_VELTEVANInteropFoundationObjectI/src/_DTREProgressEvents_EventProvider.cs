@@ -29,7 +29,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Every handler gets its own sink and Advise; duplicates are separate connections.
         /// </summary>
-        public void add_ProgressUpdate(_DTREProgressEvents_ProgressUpdateEventHandler A_1)
+        public event _DTREProgressEvents_ProgressUpdateEventHandler ProgressUpdate { add
         {
             Monitor.Enter(this);
             try
@@ -42,7 +42,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_ProgressUpdateDelegate = A_1;
+                sinkHelper.m_ProgressUpdateDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -55,7 +55,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Removes the first sink whose handler equals A_1. Removing the last sink releases the
         /// connection point and clears the list.
         /// </summary>
-        public void remove_ProgressUpdate(_DTREProgressEvents_ProgressUpdateEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -69,7 +69,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREProgressEvents_SinkHelper sinkHelper = (_DTREProgressEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_ProgressUpdateDelegate != null && sinkHelper.m_ProgressUpdateDelegate.Equals(A_1))
+                            if (sinkHelper.m_ProgressUpdateDelegate != null && sinkHelper.m_ProgressUpdateDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -94,6 +94,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// A_1 must implement IConnectionPointContainer; connection points are looked up from it
@@ -106,7 +107,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
 
         public void Dispose()
         {
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -15,15 +15,16 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
 
         /// <summary>
         /// A_5 is passed on as an out argument, so a handler must assign it; the value goes back to
-        /// the COM caller as the cancel flag. Without a handler it stays as the caller passed it.
+        /// the COM caller as the cancel flag. Without a handler it is false: not cancelled.
         /// </summary>
-        public void ProgressUpdate(object A_1, uint A_2, uint A_3, string A_4, ref bool A_5)
+        public void ProgressUpdate(object A_1, uint A_2, uint A_3, string A_4, out bool A_5)
         {
             if (m_ProgressUpdateDelegate != null)
             {
                 m_ProgressUpdateDelegate(A_1, A_2, A_3, A_4, out A_5);
                 return;
             }
+            A_5 = false;
         }
 
         /// <summary>

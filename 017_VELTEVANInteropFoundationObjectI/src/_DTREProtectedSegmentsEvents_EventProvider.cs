@@ -31,7 +31,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// One Advise per handler; the cookie is stored on the sink so that removal can Unadvise
         /// exactly this connection.
         /// </summary>
-        public void add_SegmentAccessChanged(_DTREProtectedSegmentsEvents_SegmentAccessChangedEventHandler A_1)
+        public event _DTREProtectedSegmentsEvents_SegmentAccessChangedEventHandler SegmentAccessChanged { add
         {
             Monitor.Enter(this);
             try
@@ -44,7 +44,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_SegmentAccessChangedDelegate = A_1;
+                sinkHelper.m_SegmentAccessChangedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -56,7 +56,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Only the first matching sink is removed; unmatched handlers leave the state unchanged.
         /// </summary>
-        public void remove_SegmentAccessChanged(_DTREProtectedSegmentsEvents_SegmentAccessChangedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -71,7 +71,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREProtectedSegmentsEvents_SinkHelper sinkHelper = (_DTREProtectedSegmentsEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_SegmentAccessChangedDelegate != null && sinkHelper.m_SegmentAccessChangedDelegate.Equals(A_1))
+                            if (sinkHelper.m_SegmentAccessChangedDelegate != null && sinkHelper.m_SegmentAccessChangedDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -96,11 +96,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_SegmentAccessChanged, filling the SegmentDetailsChanged slot.
         /// </summary>
-        public void add_SegmentDetailsChanged(_DTREProtectedSegmentsEvents_SegmentDetailsChangedEventHandler A_1)
+        public event _DTREProtectedSegmentsEvents_SegmentDetailsChangedEventHandler SegmentDetailsChanged { add
         {
             Monitor.Enter(this);
             try
@@ -113,7 +114,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_SegmentDetailsChangedDelegate = A_1;
+                sinkHelper.m_SegmentDetailsChangedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -125,7 +126,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Sinks created for SegmentAccessChanged have a null delegate here and never match.
         /// </summary>
-        public void remove_SegmentDetailsChanged(_DTREProtectedSegmentsEvents_SegmentDetailsChangedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -139,7 +140,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTREProtectedSegmentsEvents_SinkHelper sinkHelper = (_DTREProtectedSegmentsEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_SegmentDetailsChangedDelegate != null && sinkHelper.m_SegmentDetailsChangedDelegate.Equals(A_1))
+                            if (sinkHelper.m_SegmentDetailsChangedDelegate != null && sinkHelper.m_SegmentDetailsChangedDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -162,6 +163,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// The source object must support IConnectionPointContainer or the cast throws.
@@ -176,7 +178,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -31,7 +31,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Each handler gets its own sink and cookie; adding the same handler twice means it must
         /// be removed twice.
         /// </summary>
-        public void add_FileCreated(_DTRERepositoryDirectorEvents_FileCreatedEventHandler A_1)
+        public event _DTRERepositoryDirectorEvents_FileCreatedEventHandler FileCreated { add
         {
             Monitor.Enter(this);
             try
@@ -44,7 +44,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_FileCreatedDelegate = A_1;
+                sinkHelper.m_FileCreatedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -57,7 +57,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Removes the first sink whose FileCreated delegate equals A_1; unknown handlers are
         /// ignored.
         /// </summary>
-        public void remove_FileCreated(_DTRERepositoryDirectorEvents_FileCreatedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -71,7 +71,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRERepositoryDirectorEvents_SinkHelper sinkHelper = (_DTRERepositoryDirectorEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_FileCreatedDelegate != null && sinkHelper.m_FileCreatedDelegate.Equals(A_1))
+                            if (sinkHelper.m_FileCreatedDelegate != null && sinkHelper.m_FileCreatedDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -98,11 +98,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_FileCreated, filling the FileDeleted slot.
         /// </summary>
-        public void add_FileDeleted(_DTRERepositoryDirectorEvents_FileDeletedEventHandler A_1)
+        public event _DTRERepositoryDirectorEvents_FileDeletedEventHandler FileDeleted { add
         {
             Monitor.Enter(this);
             try
@@ -115,7 +116,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_FileDeletedDelegate = A_1;
+                sinkHelper.m_FileDeletedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -127,7 +128,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Sinks created for FileCreated have a null FileDeleted delegate and never match.
         /// </summary>
-        public void remove_FileDeleted(_DTRERepositoryDirectorEvents_FileDeletedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -141,7 +142,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRERepositoryDirectorEvents_SinkHelper sinkHelper = (_DTRERepositoryDirectorEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_FileDeletedDelegate != null && sinkHelper.m_FileDeletedDelegate.Equals(A_1))
+                            if (sinkHelper.m_FileDeletedDelegate != null && sinkHelper.m_FileDeletedDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -164,6 +165,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// A_1 must implement IConnectionPointContainer or the cast throws here.
@@ -178,7 +180,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -30,7 +30,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Advises a separate helper per handler. The cookie is stored so that the matching remove
         /// can unadvise exactly this helper.
         /// </summary>
-        public void add_FileSegmentAvailable(_DTRERepositoryFileCachingEvents_FileSegmentAvailableEventHandler A_1)
+        public event _DTRERepositoryFileCachingEvents_FileSegmentAvailableEventHandler FileSegmentAvailable { add
         {
             Monitor.Enter(this);
             try
@@ -43,7 +43,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_FileSegmentAvailableDelegate = A_1;
+                sinkHelper.m_FileSegmentAvailableDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -56,7 +56,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Matches on the segment slot only, so a completion handler that is the same delegate is
         /// not removed by this call.
         /// </summary>
-        public void remove_FileSegmentAvailable(_DTRERepositoryFileCachingEvents_FileSegmentAvailableEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -70,7 +70,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRERepositoryFileCachingEvents_SinkHelper sinkHelper = (_DTRERepositoryFileCachingEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                            if ((sinkHelper.m_FileSegmentAvailableDelegate != null) && sinkHelper.m_FileSegmentAvailableDelegate.Equals(A_1))
+                            if ((sinkHelper.m_FileSegmentAvailableDelegate != null) && sinkHelper.m_FileSegmentAvailableDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -95,11 +95,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_FileSegmentAvailable, filling the completion slot.
         /// </summary>
-        public void add_FileCacheComplete(_DTRERepositoryFileCachingEvents_FileCacheCompleteEventHandler A_1)
+        public event _DTRERepositoryFileCachingEvents_FileCacheCompleteEventHandler FileCacheComplete { add
         {
             Monitor.Enter(this);
             try
@@ -112,7 +113,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_FileCacheCompleteDelegate = A_1;
+                sinkHelper.m_FileCacheCompleteDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -124,7 +125,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Same scheme as remove_FileSegmentAvailable, matching on the completion slot.
         /// </summary>
-        public void remove_FileCacheComplete(_DTRERepositoryFileCachingEvents_FileCacheCompleteEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -138,7 +139,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRERepositoryFileCachingEvents_SinkHelper sinkHelper = (_DTRERepositoryFileCachingEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                            if ((sinkHelper.m_FileCacheCompleteDelegate != null) && sinkHelper.m_FileCacheCompleteDelegate.Equals(A_1))
+                            if ((sinkHelper.m_FileCacheCompleteDelegate != null) && sinkHelper.m_FileCacheCompleteDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -161,6 +162,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         public _DTRERepositoryFileCachingEvents_EventProvider(object A_1)
         {
@@ -169,7 +171,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
 
         public void Dispose()
         {
-            this.Finalize();
+            this.Release();
             GC.SuppressFinalize(this);
         }
     }

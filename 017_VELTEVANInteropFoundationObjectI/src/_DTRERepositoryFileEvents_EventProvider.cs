@@ -32,7 +32,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Every subscription gets its own sink and its own Advise, so adding the same handler
         /// twice creates two independent connections.
         /// </summary>
-        public void add_FileChanged(_DTRERepositoryFileEvents_FileChangedEventHandler A_1)
+        public event _DTRERepositoryFileEvents_FileChangedEventHandler FileChanged { add
         {
             // All add and remove calls lock this instance, so the sink list and connection point
             // change together.
@@ -50,7 +50,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 // If Advise throws, the sink is never added to the list and nothing needs undoing.
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_FileChangedDelegate = A_1;
+                sinkHelper.m_FileChangedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -63,7 +63,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Removes only the first sink whose handler equals A_1; a handler added twice needs two
         /// removals.
         /// </summary>
-        public void remove_FileChanged(_DTRERepositoryFileEvents_FileChangedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -81,7 +81,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                             _DTRERepositoryFileEvents_SinkHelper sinkHelper = (_DTRERepositoryFileEvents_SinkHelper)m_aEventSinkHelpers[num];
                             // Sinks registered for FileDeleted have a null FileChanged delegate
                             // and are skipped here.
-                            if (sinkHelper.m_FileChangedDelegate != null && sinkHelper.m_FileChangedDelegate.Equals(A_1))
+                            if (sinkHelper.m_FileChangedDelegate != null && sinkHelper.m_FileChangedDelegate.Equals(value))
                             {
                                 // Taken out of the list before Unadvise, so the list no longer
                                 // holds it even if Unadvise throws.
@@ -110,11 +110,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_FileChanged, with the handler stored in the FileDeleted slot.
         /// </summary>
-        public void add_FileDeleted(_DTRERepositoryFileEvents_FileDeletedEventHandler A_1)
+        public event _DTRERepositoryFileEvents_FileDeletedEventHandler FileDeleted { add
         {
             Monitor.Enter(this);
             try
@@ -127,7 +128,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int pdwCookie = 0;
                 m_ConnectionPoint.Advise(sinkHelper, out pdwCookie);
                 sinkHelper.m_dwCookie = pdwCookie;
-                sinkHelper.m_FileDeletedDelegate = A_1;
+                sinkHelper.m_FileDeletedDelegate = value;
                 m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -139,7 +140,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Mirrors remove_FileChanged, matching only sinks whose FileDeleted delegate equals A_1.
         /// </summary>
-        public void remove_FileDeleted(_DTRERepositoryFileEvents_FileDeletedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -153,7 +154,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRERepositoryFileEvents_SinkHelper sinkHelper = (_DTRERepositoryFileEvents_SinkHelper)m_aEventSinkHelpers[num];
-                            if (sinkHelper.m_FileDeletedDelegate != null && sinkHelper.m_FileDeletedDelegate.Equals(A_1))
+                            if (sinkHelper.m_FileDeletedDelegate != null && sinkHelper.m_FileDeletedDelegate.Equals(value))
                             {
                                 m_aEventSinkHelpers.RemoveAt(num);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -176,6 +177,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// A_1 must implement IConnectionPointContainer; otherwise the cast throws here rather than
@@ -191,7 +193,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            Finalize();
+            Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -37,7 +37,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// Each added handler gets its own sink helper and its own Advise cookie, even when the
         /// same delegate is added twice.
         /// </summary>
-        public void add_SearchStarted(_DTRESearchEvents_SearchStartedEventHandler A_1)
+        public event _DTRESearchEvents_SearchStartedEventHandler SearchStarted { add
         {
             // Locking on the provider keeps Init, Advise and the list in step when handlers are
             // added or removed from several threads.
@@ -54,7 +54,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 // the list.
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_SearchStartedDelegate = A_1;
+                sinkHelper.m_SearchStartedDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -68,7 +68,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// subscription needs one remove per add. An unknown handler, or a call when nothing is
         /// subscribed, does nothing.
         /// </summary>
-        public void remove_SearchStarted(_DTRESearchEvents_SearchStartedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -84,7 +84,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                             _DTRESearchEvents_SinkHelper sinkHelper = (_DTRESearchEvents_SinkHelper) this.m_aEventSinkHelpers[index];
                             // Delegate equality compares target and method, so a new delegate
                             // built over the same method on the same target matches.
-                            if ((sinkHelper.m_SearchStartedDelegate != null) && sinkHelper.m_SearchStartedDelegate.Equals(A_1))
+                            if ((sinkHelper.m_SearchStartedDelegate != null) && sinkHelper.m_SearchStartedDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -110,11 +110,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_SearchStarted, storing the handler in the completed slot.
         /// </summary>
-        public void add_SearchCompleted(_DTRESearchEvents_SearchCompletedEventHandler A_1)
+        public event _DTRESearchEvents_SearchCompletedEventHandler SearchCompleted { add
         {
             Monitor.Enter(this);
             try
@@ -127,7 +128,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_SearchCompletedDelegate = A_1;
+                sinkHelper.m_SearchCompletedDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -139,7 +140,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Same scheme as remove_SearchStarted. Helpers whose completed slot is null are skipped.
         /// </summary>
-        public void remove_SearchCompleted(_DTRESearchEvents_SearchCompletedEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -153,7 +154,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRESearchEvents_SinkHelper sinkHelper = (_DTRESearchEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                            if ((sinkHelper.m_SearchCompletedDelegate != null) && sinkHelper.m_SearchCompletedDelegate.Equals(A_1))
+                            if ((sinkHelper.m_SearchCompletedDelegate != null) && sinkHelper.m_SearchCompletedDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -176,11 +177,12 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 Monitor.Exit(this);
             }
         }
+        }
 
         /// <summary>
         /// Same scheme as add_SearchStarted, storing the handler in the result slot.
         /// </summary>
-        public void add_SearchResultFound(_DTRESearchEvents_SearchResultFoundEventHandler A_1)
+        public event _DTRESearchEvents_SearchResultFoundEventHandler SearchResultFound { add
         {
             Monitor.Enter(this);
             try
@@ -193,7 +195,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                 int cookie = 0;
                 this.m_ConnectionPoint.Advise(sinkHelper, out cookie);
                 sinkHelper.m_dwCookie = cookie;
-                sinkHelper.m_SearchResultFoundDelegate = A_1;
+                sinkHelper.m_SearchResultFoundDelegate = value;
                 this.m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally
@@ -205,7 +207,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// <summary>
         /// Same scheme as remove_SearchStarted, matching on the result slot.
         /// </summary>
-        public void remove_SearchResultFound(_DTRESearchEvents_SearchResultFoundEventHandler A_1)
+        remove
         {
             Monitor.Enter(this);
             try
@@ -219,7 +221,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
                         do
                         {
                             _DTRESearchEvents_SinkHelper sinkHelper = (_DTRESearchEvents_SinkHelper) this.m_aEventSinkHelpers[index];
-                            if ((sinkHelper.m_SearchResultFoundDelegate != null) && sinkHelper.m_SearchResultFoundDelegate.Equals(A_1))
+                            if ((sinkHelper.m_SearchResultFoundDelegate != null) && sinkHelper.m_SearchResultFoundDelegate.Equals(value))
                             {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
@@ -241,6 +243,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
             {
                 Monitor.Exit(this);
             }
+        }
         }
 
         public _DTRESearchEvents_EventProvider(object A_1)
@@ -254,7 +257,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.Release();
             GC.SuppressFinalize(this);
         }
     }

@@ -71,9 +71,7 @@ namespace VELTEVAN.MeldaLix.QueryObjects
         {
             get
             {
-                // This class returns Logical, the same value SubQueryLogical reports, so
-                // SubQueryType alone does not tell the two kinds apart.
-                return TRESubQueryType.Logical;
+                return TRESubQueryType.TRESubQueryTypeCOMPARISON;
             }
         }
 

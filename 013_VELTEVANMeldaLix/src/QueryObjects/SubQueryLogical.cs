@@ -71,7 +71,7 @@ namespace VELTEVAN.MeldaLix.QueryObjects
         {
             get
             {
-                return TRESubQueryType.Logical;
+                return TRESubQueryType.TRESubQueryTypeLOGICAL;
             }
         }
 
