@@ -17,6 +17,8 @@ namespace VELTEVAN.Interop.ContentConverter {
     [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class ContentConverterClass : ITREContentConverter, ContentConverter, _DTREProgressEvents_Event, ITREContentConverter2 {
         
+        public virtual extern event _DTREProgressEvents_ProgressUpdateEventHandler ProgressUpdate;
+        
         /// <summary>
         /// DispId 0 makes Reset the default member for late-bound callers.
         /// </summary>

@@ -50,7 +50,7 @@ namespace VELTEVAN.Interop.ContentConverter {
         /// Each handler gets its own sink and its own Advise cookie, so adding one delegate twice
         /// produces two separate subscriptions.
         /// </summary>
-        public void add_ProgressUpdate(_DTREProgressEvents_ProgressUpdateEventHandler handler) {
+        public event _DTREProgressEvents_ProgressUpdateEventHandler ProgressUpdate { add {
             _DTREProgressEvents_SinkHelper tmpSinkHelper;
             int tmpdwCookie;
             // Locks on this so the lazy Init and the list update happen as one step with respect
@@ -66,7 +66,7 @@ namespace VELTEVAN.Interop.ContentConverter {
                 // delegate is null, so an event arriving in between is dropped.
                 this.m_ConnectionPoint.Advise(tmpSinkHelper, out tmpdwCookie);
                 tmpSinkHelper.m_dwCookie = tmpdwCookie;
-                tmpSinkHelper.m_ProgressUpdateDelegate = handler;
+                tmpSinkHelper.m_ProgressUpdateDelegate = value;
                 this.m_aEventSinkHelpers.Add(tmpSinkHelper);
             }
             finally {
@@ -78,7 +78,7 @@ namespace VELTEVAN.Interop.ContentConverter {
         /// Removes only the first sink whose delegate equals handler. Removing a handler that was
         /// never added does nothing.
         /// </summary>
-        public void remove_ProgressUpdate(_DTREProgressEvents_ProgressUpdateEventHandler handler) {
+        remove {
             int tmpEventSinkCount;
             int tmpEventSinkCounter;
             _DTREProgressEvents_SinkHelper tmpSinkHelper;
@@ -91,7 +91,7 @@ namespace VELTEVAN.Interop.ContentConverter {
                         do {
                             tmpSinkHelper = ((_DTREProgressEvents_SinkHelper)(this.m_aEventSinkHelpers[tmpEventSinkCounter]));
                             if (((tmpSinkHelper.m_ProgressUpdateDelegate != null) 
-                                        && tmpSinkHelper.m_ProgressUpdateDelegate.Equals(handler))) {
+                                        && tmpSinkHelper.m_ProgressUpdateDelegate.Equals(value))) {
                                 this.m_aEventSinkHelpers.RemoveAt(tmpEventSinkCounter);
                                 this.m_ConnectionPoint.Unadvise(tmpSinkHelper.m_dwCookie);
                                 // tmpEventSinkCount is the count before RemoveAt, so the
@@ -115,6 +115,7 @@ namespace VELTEVAN.Interop.ContentConverter {
                 System.Threading.Monitor.Exit(this);
             }
         }
+        }
         
         /// <summary>
         /// The container must implement IConnectionPointContainer, otherwise the cast throws here.
@@ -124,7 +125,7 @@ namespace VELTEVAN.Interop.ContentConverter {
         }
         
         public void Dispose() {
-            this.Finalize();
+            this.Release();
             System.GC.SuppressFinalize(this);
         }
     }

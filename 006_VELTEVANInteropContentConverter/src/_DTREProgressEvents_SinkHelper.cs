@@ -9,8 +9,8 @@ namespace VELTEVAN.Interop.ContentConverter {
     public sealed class _DTREProgressEvents_SinkHelper : VELTEVAN.Interop.FoundationObjectInterfaces._DTREProgressEvents {
         
         /// <summary>
-        /// Null until an add_ProgressUpdate call assigns it; while null, ProgressUpdate returns
-        /// without invoking anything and cancel keeps its incoming value.
+        /// Null until a handler is added to ProgressUpdate; while null, ProgressUpdate returns
+        /// without invoking anything and cancel is false.
         /// </summary>
         public _DTREProgressEvents_ProgressUpdateEventHandler m_ProgressUpdateDelegate;
         
@@ -24,11 +24,12 @@ namespace VELTEVAN.Interop.ContentConverter {
         /// Called by the COM source for each progress update. Setting cancel to true through the
         /// handler's out parameter is how a caller asks to stop.
         /// </summary>
-        public void ProgressUpdate(object sender, uint numComplete, uint numTotal, string statusMessage, ref bool cancel) {
+        public void ProgressUpdate(object sender, uint numComplete, uint numTotal, string statusMessage, out bool cancel) {
               if ((this.m_ProgressUpdateDelegate != null)) {
                 this.m_ProgressUpdateDelegate((sender), (numComplete), (numTotal), (statusMessage), out cancel);
                 return;
               }
+              cancel = false;
         }
         
         internal _DTREProgressEvents_SinkHelper() {
