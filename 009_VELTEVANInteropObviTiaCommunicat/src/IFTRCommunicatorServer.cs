@@ -13,6 +13,12 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server
 	[ComImport]
 	public interface IFTRCommunicatorServer : _DCommunicatorServer
 	{
+		[DispId(1)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		DateTime get_EventDateTime([In] int lToken);
+		[DispId(1)]
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		void set_EventDateTime([In] int lToken, [In] DateTime pdtEventDateTime);
 		/// <summary>
 		/// A getter and setter that share a DispId form one COM property. Each is still its own
 		/// vtable slot, so they must stay next to each other in this order.

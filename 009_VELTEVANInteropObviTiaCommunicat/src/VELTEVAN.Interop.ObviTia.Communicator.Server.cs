@@ -57,6 +57,38 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
     [ClassInterface(((short)(0)))]
     [ComSourceInterfaces("VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents\0\0")]
     public class ObviTiaCommunicatorServerClass : IFTRCommunicatorServer, ObviTiaCommunicatorServer, _DCommunicatorServerEvents_Event, VELTEVAN.Interop.CommonInterfaces.IFTRSystemInfo, VELTEVAN.Interop.CommonInterfaces.IFTRApplication, _DCommunicatorServer, _DCommunicatorDiagnostic {
+        public virtual extern event _DCommunicatorServerEvents_EventDateTimeChangedEventHandler EventDateTimeChanged;
+        
+        public virtual extern event _DCommunicatorServerEvents_PlaybackStateChangedEventHandler PlaybackStateChanged;
+        
+        public virtual extern event _DCommunicatorServerEvents_PlaybackSpeedChangedEventHandler PlaybackSpeedChanged;
+        
+        public virtual extern event _DCommunicatorServerEvents_RangeStartChangedEventHandler RangeStartChanged;
+        
+        public virtual extern event _DCommunicatorServerEvents_RangeEndChangedEventHandler RangeEndChanged;
+        
+        public virtual extern event _DCommunicatorServerEvents_EventLoadedEventHandler EventLoaded;
+        
+        public virtual extern event _DCommunicatorServerEvents_ApplicationUnregisteredEventHandler ApplicationUnregistered;
+        
+        public virtual extern event _DCommunicatorServerEvents_EventResetEventHandler EventReset;
+        
+        public virtual extern event _DCommunicatorServerEvents_PlayerHasLoadedMatchingMediaEventHandler PlayerHasLoadedMatchingMedia;
+        
+        public virtual extern event _DCommunicatorServerEvents_RangeResetEventHandler RangeReset;
+        
+        public virtual extern event _DCommunicatorServerEvents_WorkingSetLoadedEventHandler WorkingSetLoaded;
+        
+        public virtual extern event _DCommunicatorServerEvents_ContentLoadedInPlayerEventHandler ContentLoadedInPlayer;
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        public virtual extern DateTime get_EventDateTime([In()] int lToken);
+        
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        public virtual extern void set_EventDateTime([In()] int lToken, [In()] DateTime pdtEventDateTime);
+        
         /// <summary>
         /// Getter and setter share DispId 2 because they are the two halves of one COM property,
         /// and the same holds for every get_/set_ pair below. Every per-client call takes lToken,

@@ -204,7 +204,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
     /// Every add and remove locks this instance, so the connection point and sink list change only
     /// under the lock.
     /// </summary>
-    public void add_EventDateTimeChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventDateTimeChangedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventDateTimeChangedEventHandler EventDateTimeChanged { add {
       System.Threading.Monitor.Enter(this);
       try {
         // A null connection point means that either nothing was ever subscribed or the last
@@ -220,7 +220,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         helper.m_dwCookie = cookie;
         // The delegate is assigned after Advise returns, so an event fired during Advise reaches a
         // sink with no delegate and is dropped.
-        helper.m_EventDateTimeChangedDelegate = handler;
+        helper.m_EventDateTimeChangedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -232,7 +232,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
     /// Removes only the first sink whose delegate equals the handler; a handler added twice needs
     /// two removes. An unknown handler, or a remove before any add, does nothing.
     /// </summary>
-    public void remove_EventDateTimeChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventDateTimeChangedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -244,7 +244,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_EventDateTimeChangedDelegate != null) 
-                          && ((sink.m_EventDateTimeChangedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_EventDateTimeChangedDelegate.Equals(value) == true)))) {
                 // The sink leaves the list before Unadvise. If Unadvise throws, the sink is
                 // already gone locally while the server may still call it.
                 this.m_aEventSinkHelpers.RemoveAt(i);
@@ -270,8 +270,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_PlaybackStateChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackStateChangedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackStateChangedEventHandler PlaybackStateChanged { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -281,7 +282,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_PlaybackStateChangedDelegate = handler;
+        helper.m_PlaybackStateChangedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -289,7 +290,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_PlaybackStateChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackStateChangedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -299,7 +300,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_PlaybackStateChangedDelegate != null) 
-                          && ((sink.m_PlaybackStateChangedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_PlaybackStateChangedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -318,8 +319,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_PlaybackSpeedChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackSpeedChangedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackSpeedChangedEventHandler PlaybackSpeedChanged { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -329,7 +331,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_PlaybackSpeedChangedDelegate = handler;
+        helper.m_PlaybackSpeedChangedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -337,7 +339,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_PlaybackSpeedChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlaybackSpeedChangedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -347,7 +349,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_PlaybackSpeedChangedDelegate != null) 
-                          && ((sink.m_PlaybackSpeedChangedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_PlaybackSpeedChangedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -366,8 +368,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_RangeStartChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeStartChangedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeStartChangedEventHandler RangeStartChanged { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -377,7 +380,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_RangeStartChangedDelegate = handler;
+        helper.m_RangeStartChangedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -385,7 +388,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_RangeStartChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeStartChangedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -395,7 +398,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_RangeStartChangedDelegate != null) 
-                          && ((sink.m_RangeStartChangedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_RangeStartChangedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -414,8 +417,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_RangeEndChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeEndChangedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeEndChangedEventHandler RangeEndChanged { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -425,7 +429,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_RangeEndChangedDelegate = handler;
+        helper.m_RangeEndChangedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -433,7 +437,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_RangeEndChanged(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeEndChangedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -443,7 +447,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_RangeEndChangedDelegate != null) 
-                          && ((sink.m_RangeEndChangedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_RangeEndChangedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -462,8 +466,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_EventLoaded(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventLoadedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventLoadedEventHandler EventLoaded { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -473,7 +478,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_EventLoadedDelegate = handler;
+        helper.m_EventLoadedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -481,7 +486,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_EventLoaded(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventLoadedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -491,7 +496,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_EventLoadedDelegate != null) 
-                          && ((sink.m_EventLoadedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_EventLoadedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -510,8 +515,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_ApplicationUnregistered(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ApplicationUnregisteredEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ApplicationUnregisteredEventHandler ApplicationUnregistered { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -521,7 +527,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_ApplicationUnregisteredDelegate = handler;
+        helper.m_ApplicationUnregisteredDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -529,7 +535,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_ApplicationUnregistered(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ApplicationUnregisteredEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -539,7 +545,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_ApplicationUnregisteredDelegate != null) 
-                          && ((sink.m_ApplicationUnregisteredDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_ApplicationUnregisteredDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -558,8 +564,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_EventReset(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventResetEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventResetEventHandler EventReset { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -569,7 +576,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_EventResetDelegate = handler;
+        helper.m_EventResetDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -577,7 +584,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_EventReset(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_EventResetEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -587,7 +594,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_EventResetDelegate != null) 
-                          && ((sink.m_EventResetDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_EventResetDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -606,8 +613,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_PlayerHasLoadedMatchingMedia(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlayerHasLoadedMatchingMediaEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlayerHasLoadedMatchingMediaEventHandler PlayerHasLoadedMatchingMedia { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -617,7 +625,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_PlayerHasLoadedMatchingMediaDelegate = handler;
+        helper.m_PlayerHasLoadedMatchingMediaDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -625,7 +633,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_PlayerHasLoadedMatchingMedia(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_PlayerHasLoadedMatchingMediaEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -635,7 +643,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_PlayerHasLoadedMatchingMediaDelegate != null) 
-                          && ((sink.m_PlayerHasLoadedMatchingMediaDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_PlayerHasLoadedMatchingMediaDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -654,8 +662,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_RangeReset(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeResetEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeResetEventHandler RangeReset { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -665,7 +674,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_RangeResetDelegate = handler;
+        helper.m_RangeResetDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -673,7 +682,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_RangeReset(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_RangeResetEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -683,7 +692,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_RangeResetDelegate != null) 
-                          && ((sink.m_RangeResetDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_RangeResetDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -702,8 +711,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_WorkingSetLoaded(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_WorkingSetLoadedEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_WorkingSetLoadedEventHandler WorkingSetLoaded { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -713,7 +723,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_WorkingSetLoadedDelegate = handler;
+        helper.m_WorkingSetLoadedDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -721,7 +731,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_WorkingSetLoaded(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_WorkingSetLoadedEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -731,7 +741,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_WorkingSetLoadedDelegate != null) 
-                          && ((sink.m_WorkingSetLoadedDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_WorkingSetLoadedDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -750,8 +760,9 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         System.Threading.Monitor.Exit(this);
       }
     }
+    }
     
-    public void add_ContentLoadedInPlayer(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ContentLoadedInPlayerEventHandler handler) {
+    public event VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ContentLoadedInPlayerEventHandler ContentLoadedInPlayer { add {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_ConnectionPoint == null)) {
@@ -761,7 +772,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
         int cookie = 0;
         this.m_ConnectionPoint.Advise(helper, out cookie);
         helper.m_dwCookie = cookie;
-        helper.m_ContentLoadedInPlayerDelegate = handler;
+        helper.m_ContentLoadedInPlayerDelegate = value;
         this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
@@ -769,7 +780,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       }
     }
     
-    public void remove_ContentLoadedInPlayer(VELTEVAN.Interop.ObviTia.Communicator.Server.  _DCommunicatorServerEvents_ContentLoadedInPlayerEventHandler handler) {
+    remove {
       System.Threading.Monitor.Enter(this);
       try {
         if ((this.m_aEventSinkHelpers != null)) {
@@ -779,7 +790,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
             for (; (i < cnt); i = (i + 1)) {
               VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper sink = ((VELTEVAN.Interop.ObviTia.Communicator.Server._DCommunicatorServerEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
               if (((sink.m_ContentLoadedInPlayerDelegate != null) 
-                          && ((sink.m_ContentLoadedInPlayerDelegate.Equals(handler) == true)))) {
+                          && ((sink.m_ContentLoadedInPlayerDelegate.Equals(value) == true)))) {
                 this.m_aEventSinkHelpers.RemoveAt(i);
                 this.m_ConnectionPoint.Unadvise(sink.m_dwCookie);
                 if ((cnt > 1)) {
@@ -797,6 +808,7 @@ namespace VELTEVAN.Interop.ObviTia.Communicator.Server {
       finally {
         System.Threading.Monitor.Exit(this);
       }
+    }
     }
     
     /// <summary>
