@@ -1,6 +1,7 @@
 namespace VELTEVAN.Interop.ObviTiaCommunicatorClient {
     using System.Runtime.InteropServices;
     using System;
+    using VELTEVANCommonInterfacesLib = VELTEVAN.Interop.CommonInterfaces;
 
     /// <summary>
     /// The runtime binds this interface by this GUID. The COM default for an interface with no
@@ -302,6 +303,18 @@ namespace VELTEVAN.Interop.ObviTiaCommunicatorClient {
     [ComImport()]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("VELTEVAN.Interop.ObviTiaCommunicatorClient._DCommunicatorClientEvents\0\0")]
     public class ObviTiaCommunicatorClientClass : _DCommunicatorClient, ObviTiaCommunicatorClient, _DCommunicatorClientEvents_Event, VELTEVANCommonInterfacesLib.IFTRSystemInfo {
+        public virtual extern event _DCommunicatorClientEvents_EventDateTimeChangedEventHandler EventDateTimeChanged;
+        public virtual extern event _DCommunicatorClientEvents_PlaybackStateChangedEventHandler PlaybackStateChanged;
+        public virtual extern event _DCommunicatorClientEvents_RangeStartChangedEventHandler RangeStartChanged;
+        public virtual extern event _DCommunicatorClientEvents_RangeEndChangedEventHandler RangeEndChanged;
+        public virtual extern event _DCommunicatorClientEvents_EventLoadedEventHandler EventLoaded;
+        public virtual extern event _DCommunicatorClientEvents_ApplicationUnregisteredEventHandler ApplicationUnregistered;
+        public virtual extern event _DCommunicatorClientEvents_PlaybackSpeedChangedEventHandler PlaybackSpeedChanged;
+        public virtual extern event _DCommunicatorClientEvents_EventResetEventHandler EventReset;
+        public virtual extern event _DCommunicatorClientEvents_PlayerHasLoadedMatchingMediaEventHandler PlayerHasLoadedMatchingMedia;
+        public virtual extern event _DCommunicatorClientEvents_RangeResetEventHandler RangeReset;
+        public virtual extern event _DCommunicatorClientEvents_WorkingSetLoadedEventHandler WorkingSetLoaded;
+        public virtual extern event _DCommunicatorClientEvents_ContentLoadedInPlayerEventHandler ContentLoadedInPlayer;
         /// <summary>
         /// Each member is extern InternalCall: the runtime forwards the call to the underlying COM
         /// object. The DispId on each must equal the one on _DCommunicatorClient.

@@ -1068,7 +1068,7 @@ namespace VELTEVAN.Interop.ObviTiaCommunicatorClient {
     /// second time on the finalizer thread.
     /// </summary>
     public void Dispose()  {
-      Finalize();
+      Release();
       System.GC.SuppressFinalize(this);
     }
   }
