@@ -61,7 +61,7 @@ namespace VELTEVAN.ObviTia.Communicator
                     string installationPath = newKey.GetValue("LastInstallationDirectory") as string;
                     if (installationPath != null)
                     {
-                        installationPath += @"\VELTEVANLogNotes.exe";
+                        installationPath = Path.Combine(installationPath, "VELTEVANLogNotes.exe");
                         // Fixed activation values are used only when the companion executable is
                         // really present in the recorded install folder.
                         if (new FileInfo(installationPath).Exists)
