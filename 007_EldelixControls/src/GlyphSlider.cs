@@ -70,10 +70,11 @@ namespace Eldelix.Controls
         { base.OnMouseMove(e); 
           if (m_Moving)
           { int x = Left + e.X - m_OffsetX, y = Top + e.Y - m_OffsetY;
-            // UpdateValue runs before Location changes, so the value reported here comes from the
-            // previous position.
-            if (Path != null) { PathPoint point = Path.GetNearestPoint(x, y); x = point.X; y = point.Y; UpdateValue(); }
+            // UpdateValue runs after Location changes, so the value reported here comes from the
+            // new position.
+            if (Path != null) { PathPoint point = Path.GetNearestPoint(x, y); x = point.X; y = point.Y; }
             this.Location = new System.Drawing.Point(x, y);
+            if (Path != null) UpdateValue();
             Repaint(); } }
 
         protected virtual void OnValueChanged(EventArgs e) { if (ValueChanged != null) ValueChanged(this, e); }

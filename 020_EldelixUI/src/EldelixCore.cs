@@ -21,7 +21,9 @@ namespace Eldelix.UI {
                     if (m_Eldelix != null) {
                         // The previous COM object is released here, so this component owns its
                         // reference once assigned.
-                        Marshal.ReleaseComObject(m_Eldelix);
+                        if (Marshal.IsComObject(m_Eldelix)) {
+                            Marshal.ReleaseComObject(m_Eldelix);
+                        }
                     }
                     m_Eldelix = value;
                     // Values are loaded before IsPlayerWindow is raised, so its handlers already

@@ -295,6 +295,7 @@ namespace Eldelix.UI
 			this.linkButon.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.linkButon.GlyphColumn = 0;
 			this.linkButon.ImageSource = this.checkBoxImages;
+			this.linkButon.Indices = new Eldelix.Controls.GlyphIndices { Default = 0, Hover = 1, Pressed = 1, Focused = 1 };
 			this.linkButon.Location = new System.Drawing.Point(9, 67);
 			this.linkButon.Name = "linkButon";
 			this.linkButon.Repeat = false;
@@ -494,6 +495,7 @@ namespace Eldelix.UI
 			this.mixTransientsButton.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.mixTransientsButton.GlyphColumn = 0;
 			this.mixTransientsButton.ImageSource = this.checkBoxImages;
+			this.mixTransientsButton.Indices = new Eldelix.Controls.GlyphIndices { Default = 0, Hover = 1, Pressed = 1, Focused = 1 };
 			this.mixTransientsButton.Location = new System.Drawing.Point(333, 67);
 			this.mixTransientsButton.Name = "mixTransientsButton";
 			this.mixTransientsButton.Repeat = false;

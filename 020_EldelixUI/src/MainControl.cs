@@ -158,10 +158,12 @@ namespace Eldelix.UI
 			AddBinding(tempoBaseTextBox, "Text", eldelixCore, "TempoBase");
 			// GlyphColumn is 0 or 1 and stands for Linked being false or true. The click handler
 			// flips the column, and this binding carries the flip into the core.
-			AddBinding(eldelixCore, "Linked", linkButon, "GlyphColumn");
+			// The button is bound first, so it takes the engine's state before the reverse binding
+			// reads it back.
 			AddBinding(linkButon, "GlyphColumn", eldelixCore, "Linked");
-			AddBinding(eldelixCore, "MixTransients", mixTransientsButton, "GlyphColumn");
+			AddBinding(eldelixCore, "Linked", linkButon, "GlyphColumn");
 			AddBinding(mixTransientsButton, "GlyphColumn", eldelixCore, "MixTransients");
+			AddBinding(eldelixCore, "MixTransients", mixTransientsButton, "GlyphColumn");
 			AddBinding(mixTransientsButton, "Visible", eldelixCore, "IsMixTransientsSupported");
 			AddBinding(mixTransientsLabel, "Visible", eldelixCore, "IsMixTransientsSupported");
 			UpdateWMPControls();
