@@ -1,0 +1,236 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Eldelix.Controls;
+using Eldelix.Stubs;
+using Eldelix.UI;
+using Microsoft.Win32;
+using Xunit;
+
+namespace VELTEVAN.Tests
+{
+    public class EldelixTests
+    {
+        static EldelixTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH")))
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "veltevan-tests-registry-" + Guid.NewGuid().ToString("N")));
+        }
+
+        const int WM_KEYDOWN = 0x100;
+
+        static T Get<T>(object o, string name)
+        {
+            var t = o.GetType();
+            var f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+            return (T)(f != null ? f.GetValue(o) : t.GetProperty(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o, null));
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
+        }
+
+        static void Raise(Control c, string handler, object e) { c.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new[] { e }); }
+
+        static EldelixEngine Engine(float tempo, float pitch) { return new EldelixEngine(true) { Tempo = tempo, Pitch = pitch }; }
+
+        static MainControl Panel(EldelixWindow window) { return Get<MainControl>(window, "m_Window"); }
+
+        static double Cents(float rate) { return Math.Log(rate, 2) * 1200; }
+
+        /// <summary>Shows the panel as Create does (without re-parenting) and waits for the nag of the unregistered copy.</summary>
+        static Form ShowUntilNag(MainControl panel)
+        {
+            var form = new Form();
+            form.Controls.Add(panel);
+            form.Show();
+            for (int i = 0; i < 100; i++)
+            {
+                Application.DoEvents();
+                var nag = Get<AboutForm>(panel, "m_AboutForm");
+                if (nag != null && nag.IsHandleCreated && nag.Visible) break;
+                Thread.Sleep(50);
+            }
+            return form;
+        }
+
+        [Fact]
+        public void HostHandsEngineAndTalksToWindow()
+        {
+            var engine = Engine(1.25f, 0.9f);
+            IEldelixWindow window = new EldelixWindow();
+            window.Eldelix = engine;
+            Assert.Equal(418, window.Width);
+            Assert.Equal(137, window.Height);
+            Assert.Equal(true, window.GetProperty("StoreInMediaLibrary"));
+            Assert.Null(window.GetProperty("Other"));
+
+            engine.Tempo = 1.5f;
+            window.SetProperty("ObjectChanged", null);
+            Assert.Equal(Cents(1.5f), Get<double>(Get<object>(Panel((EldelixWindow)window), "Core"), "Tempo"), 3);
+
+            window.Destroy();
+            Assert.False(window.Visible);
+        }
+
+        [Fact]
+        public void KeysChangeEngineTempoAndPitch()
+        {
+            var engine = Engine(1.25f, 0.9f);
+            var window = new EldelixWindow { Eldelix = engine };
+            var panel = Panel(window);
+            var tempo = Cents(engine.Tempo);
+
+            Raise(panel, "OnKeyDown", new KeyEventArgs(Keys.Oemplus | Keys.Shift));
+            Assert.Equal(tempo + 5, Cents(engine.Tempo), 2);
+            Raise(Get<TextBox>(panel, "tempoTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Up | Keys.Shift));
+            Assert.Equal(tempo + 15, Cents(engine.Tempo), 2);
+            Raise(Get<TextBox>(panel, "tempoTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(tempo + 14, Cents(engine.Tempo), 2);
+
+            // Ctrl+'-' steps the key down to the next semitone: -182 cents gives -200.
+            Raise(panel, "OnKeyDown", new KeyEventArgs(Keys.OemMinus | Keys.Control));
+            Assert.Equal(-200, Cents(engine.Pitch), 2);
+            Raise(Get<TextBox>(panel, "keyTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Down));
+            Assert.Equal(-201, Cents(engine.Pitch), 2);
+            Assert.Equal(tempo + 14, Cents(engine.Tempo), 2);
+            window.Destroy();
+        }
+
+        [Theory]
+        [InlineData(1.6f, 1.6f, true)]
+        [InlineData(1.25f, 0.9f, false)]
+        public void LoadKeepsEngineLinkAndPitch(float tempo, float pitch, bool linked)
+        {
+            var engine = Engine(tempo, pitch);
+            var window = new EldelixWindow { Eldelix = engine };
+            var panel = Panel(window);
+            using (var form = ShowUntilNag(panel))
+            {
+                Assert.Equal(linked, Get<GlyphButton>(panel, "linkButon").GlyphColumn == 1);
+                // The sliders hold the values to their pixel steps (20 cents at most).
+                Assert.InRange(Cents(engine.Pitch), Cents(pitch) - 10, Cents(pitch) + 10);
+            }
+        }
+
+        [Fact]
+        public void ForwardedTabMovesFocusAndCountsAsHandled()
+        {
+            IEldelixWindow window = new EldelixWindow();
+            window.Eldelix = Engine(1, 1);
+            var panel = Panel((EldelixWindow)window);
+            using (var form = ShowUntilNag(panel))
+            {
+                // The nag is modal: the panel takes keys once it is closed.
+                var nag = Get<AboutForm>(panel, "m_AboutForm");
+                nag.Invoke((EventHandler)delegate { nag.Close(); });
+                for (int i = 0; i < 20 && panel.Parent.Enabled == false; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                panel.ActiveControl = Get<TextBox>(panel, "tempoTextBox");
+                Assert.True(window.HandleAcceleratorMessage(0, WM_KEYDOWN, (long)Keys.Tab, 0));
+                Assert.NotSame(Get<TextBox>(panel, "tempoTextBox"), panel.ActiveControl);
+                Assert.False(window.HandleAcceleratorMessage(0, WM_KEYDOWN, (long)Keys.A, 0));
+            }
+        }
+
+        [Fact]
+        public void UnregisteredCopyShowsNag()
+        {
+            var window = new EldelixWindow { Eldelix = Engine(1, 1) };
+            var panel = Panel(window);
+            using (var form = ShowUntilNag(panel))
+            {
+                var nag = Get<AboutForm>(panel, "m_AboutForm");
+                Assert.NotNull(nag);
+                Assert.True(nag.Visible);
+            }
+        }
+
+        [Theory]
+        [InlineData(null, null)]
+        [InlineData("", "0000000000000000000000000")]
+        [InlineData("user", "00000-00000-00000-00000-00000")]
+        public void RegistrationRefusesMissingOrWrongKey(string user, string key)
+        {
+            using (var k = Registry.CurrentUser.CreateSubKey(@"Software\Eldelix.com\Eldelix Pro"))
+            {
+                k.SetValue("user", user ?? "");
+                k.SetValue("key", key ?? "");
+            }
+            var window = new EldelixWindow { Eldelix = Engine(1, 1) };
+            Assert.False(Get<bool>(Get<object>(Panel(window), "Core"), "IsRegistered"));
+            window.Destroy();
+        }
+
+        [Fact]
+        public void Id3UnitTakesBpmFromHost()
+        {
+            var engine = Engine(1.5f, 1);
+            IEldelixWindow window = new EldelixWindow();
+            engine.PropertyRefreshQueried += name => window.SetProperty(name, 120);
+            window.Eldelix = engine;
+            var panel = Panel((EldelixWindow)window);
+            var core = Get<object>(panel, "Core");
+            window.SetProperty("BPM", 90);
+            Assert.Equal(100d, Get<double>(core, "TempoBase"));
+
+            Call(panel, "tempoModeMenuItemClick", Get<MenuItem>(panel, "fromID3TagMenuItem"), EventArgs.Empty);
+            Assert.Equal(TempoMode.ID3, Get<TempoMode>(core, "TempoMode"));
+            Assert.Equal(120d, Get<double>(core, "TempoBase"));
+            window.Destroy();
+        }
+
+        [Fact]
+        public void LoopKeysAndButtonsReachEngine()
+        {
+            var engine = Engine(1, 1);
+            var window = new EldelixWindow { Eldelix = engine };
+            var panel = Panel(window);
+            Raise(panel, "OnKeyDown", new KeyEventArgs(Keys.OemOpenBrackets));
+            Raise(panel, "OnKeyDown", new KeyEventArgs(Keys.OemCloseBrackets));
+            window.SetProperty("Loop", null);
+            Assert.Equal(1, Get<GlyphButton>(panel, "loopInGlyphButton").GlyphColumn);
+            Assert.Equal(3, Get<GlyphButton>(panel, "loopOutGlyphButton").GlyphColumn);
+            window.Destroy();
+        }
+
+        [Fact]
+        public void EveryGlyphButtonRowIsOnItsSheet()
+        {
+            var panel = new MainControl();
+            foreach (var button in panel.Controls.OfType<GlyphButton>())
+            {
+                var rows = button.ImageSource.NumGlyphs.Height;
+                Assert.InRange(button.Indices.Default, 0, rows - 1);
+                Assert.InRange(button.Indices.Hover, 0, rows - 1);
+                Assert.InRange(button.Indices.Pressed, 0, rows - 1);
+            }
+            panel.Dispose();
+        }
+
+        class DragSlider : GlyphSlider
+        {
+            public void Drag(int dx)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, dx, 0, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, dx, 0, 0));
+            }
+        }
+
+        [Fact]
+        public void SliderReportsValueOfNewPositionOnDrag()
+        {
+            var path = new Label { Left = 0, Top = 0, Width = 110 };
+            var slider = new DragSlider { Width = 10, PathControl = path, Minimum = 0, Maximum = 100 };
+            double reported = -1;
+            slider.ValueChanged += (s, e) => reported = slider.Value;
+            slider.Drag(40);
+            Assert.Equal(40, slider.Left);
+            Assert.Equal(40d, reported);
+        }
+    }
+}
