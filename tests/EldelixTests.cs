@@ -177,10 +177,16 @@ namespace VELTEVAN.Tests
             window.SetProperty("BPM", 90);
             Assert.Equal(100d, Get<double>(core, "TempoBase"));
 
-            Call(panel, "tempoModeMenuItemClick", Get<MenuItem>(panel, "fromID3TagMenuItem"), EventArgs.Empty);
-            Assert.Equal(TempoMode.ID3, Get<TempoMode>(core, "TempoMode"));
-            Assert.Equal(120d, Get<double>(core, "TempoBase"));
-            window.Destroy();
+            using (var form = ShowUntilNag(panel))
+            {
+                Call(panel, "tempoModeMenuItemClick", Get<MenuItem>(panel, "fromID3TagMenuItem"), EventArgs.Empty);
+                Assert.Equal(120d, Get<double>(core, "TempoBase"));
+                Assert.Equal((engine.Tempo * 120).ToString("###.##"), Get<TextBox>(panel, "tempoTextBox").Text);
+                Assert.Equal("480 BPM", Get<Label>(panel, "tempoUpperLabel").Text);
+                Call(panel, "tempoModeMenuItemClick", Get<MenuItem>(panel, "percentMenuItem"), EventArgs.Empty);
+                Assert.Equal((engine.Tempo * 100).ToString("###.##"), Get<TextBox>(panel, "tempoTextBox").Text);
+                Assert.Equal("400%", Get<Label>(panel, "tempoUpperLabel").Text);
+            }
         }
 
         [Fact]

@@ -96,9 +96,10 @@ namespace Eldelix.UI {
             set {
                 if (value != m_TempoBase) {
                     m_TempoBase = value;
-                    // Lower, upper and center are raised too, because their displayed values are
-                    // scaled by the base even though the cents values are unchanged.
+                    // Tempo, lower, upper and center are raised too, because their displayed values
+                    // are scaled by the base even though the cents values are unchanged.
                     this.OnTempoBaseChanged(EventArgs.Empty);
+                    this.OnTempoChanged(EventArgs.Empty);
                     this.OnTempoLowerChanged(EventArgs.Empty);
                     this.OnTempoUpperChanged(EventArgs.Empty);
                     this.OnTempoCenterChanged(EventArgs.Empty);
@@ -363,6 +364,13 @@ namespace Eldelix.UI {
             set {
                 if (value != m_TempoMode) {
                     m_TempoMode = value;
+                    // The mode picks the base the tempo values are shown with (100 in Percent
+                    // mode), so they are raised as on a base change.
+                    this.OnTempoBaseChanged(EventArgs.Empty);
+                    this.OnTempoChanged(EventArgs.Empty);
+                    this.OnTempoLowerChanged(EventArgs.Empty);
+                    this.OnTempoUpperChanged(EventArgs.Empty);
+                    this.OnTempoCenterChanged(EventArgs.Empty);
                     this.OnTempoModeChanged(EventArgs.Empty);
                 }
             }
