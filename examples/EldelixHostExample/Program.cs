@@ -52,9 +52,11 @@ namespace EldelixHostExample {
             return 0;
         }
 
+        // A key the panel does not handle here goes on to the panel's focused window through the
+        // host's message loop; without Create the panel has no window in the host to get it.
         static void Forward(IEldelixWindow window, EldelixEngine engine, Keys key, string what) {
             var handled = window.HandleAcceleratorMessage(0, WM_KEYDOWN, (long)key, 0);
-            Print(engine, "key " + what + " forwarded, handled " + handled);
+            Print(engine, "key " + what + " forwarded, handled by the panel " + handled);
         }
 
         static void Print(EldelixEngine engine, string step) {
