@@ -30,9 +30,9 @@ namespace EldelixHostExample {
             window.Eldelix = engine;
             Print(engine, "engine handed over, panel " + window.Width + "x" + window.Height + ", visible " + window.Visible);
 
-            Forward(window, engine, Keys.Up, "Up (tempo up in the tempo box)");
-            Forward(window, engine, Keys.Oemplus, "'+' (Shift: tempo up, Ctrl: key up)");
-            Forward(window, engine, Keys.OemMinus, "'-' (Shift: tempo down, Ctrl: key down)");
+            Forward(window, engine, Keys.Up, "Up");
+            Forward(window, engine, Keys.Oemplus, "'+'");
+            Forward(window, engine, Keys.OemMinus, "'-'");
             Forward(window, engine, Keys.Tab, "Tab");
 
             window.SetProperty("BPM", bpm);
