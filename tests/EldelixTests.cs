@@ -107,11 +107,13 @@ namespace VELTEVAN.Tests
         public void LoadKeepsEngineLinkAndPitch(float tempo, float pitch, bool linked)
         {
             var engine = Engine(tempo, pitch);
+            engine.MixTransients = linked;
             var window = new EldelixWindow { Eldelix = engine };
             var panel = Panel(window);
             using (var form = ShowUntilNag(panel))
             {
                 Assert.Equal(linked, Get<GlyphButton>(panel, "linkButon").GlyphColumn == 1);
+                Assert.Equal(linked, engine.MixTransients);
                 // The sliders hold the values to their pixel steps (20 cents at most).
                 Assert.InRange(Cents(engine.Pitch), Cents(pitch) - 10, Cents(pitch) + 10);
             }
