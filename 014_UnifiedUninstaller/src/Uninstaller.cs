@@ -96,7 +96,7 @@ namespace UnifiedUninstaller
                     // null.
                     if (globalSettingsDir.Length == 2 && globalSettingsDir[1] == ':')
                     {
-                        globalSettingsDir += @"\VELTEVANSettings";
+                        globalSettingsDir += Path.DirectorySeparatorChar + "VELTEVANSettings";
                     }
                     else
                     {
