@@ -37,7 +37,7 @@ namespace VELTEVAN.Tippee {
                 appName = @"C:\Program Files\VELTEVAN\RaldaRo";
             }
             // add the name of the Tippee application itself
-            appName += @"\Tippee.exe";
+            appName = IO.Path.Combine(appName, "Tippee.exe");
 
             // now pop it
             Process.Start(new ProcessStartInfo(appName, "\"" + chmFilePath + "\" \"" + tipFileName + "\" " + category));

@@ -9,6 +9,7 @@ using Microsoft.Win32;
 using VELTEVAN.Forms;
 using VELTEVAN.Interop;
 using VELTEVAN.Error;
+using Exception = System.Exception;
 
 namespace VELTEVAN.Tippee {
     /// <summary>
@@ -23,7 +24,7 @@ namespace VELTEVAN.Tippee {
             Advice
         }
         public static string RegistryKey {
-            get {return Properties.Resources.RegistryKey;}
+            get {return Properties.Resources.RegistryKey.TrimStart('\\');}
         }
         public bool ShowingTip {
             get { return m_showingTip; }
@@ -65,7 +66,7 @@ namespace VELTEVAN.Tippee {
             // prepare Tippee options dialog
             m_options = new TippeeOptions();
             // setup the error manager
-            m_veltevanExManager = new ExceptionManager(Properties.Resources.ErrorSource, FacilityCode.veltevanINTERNAL_AUTOMATION_ERROR);
+            m_veltevanExManager = new ExceptionManager(Properties.Resources.ErrorSource, FacilityCode.Tippee);
         }
 
         /// <summary>
@@ -87,10 +88,10 @@ namespace VELTEVAN.Tippee {
             }
 
             // first ensure chmFile exists: if its just a file name and has no path, derive the full path
-            if (!chmFile.Contains(@"\")){				// this is just the file name
+            if (!chmFile.Contains(Path.DirectorySeparatorChar.ToString())){				// this is just the file name
                 try {
                     // try to find chm installation path in the registry
-                    helpFileFullPath = (string)Registry.LocalMachine.OpenSubKey(Properties.Resources.RegistryKeyHelpFiles).GetValue(chmFile, string.Empty) + chmFile;
+                    helpFileFullPath = (string)Registry.LocalMachine.OpenSubKey(Properties.Resources.RegistryKeyHelpFiles.TrimStart('\\')).GetValue(chmFile, string.Empty) + chmFile;
                 }
                 catch (Exception){
                     // A missing help-files key or value leads to an empty path, which the check
@@ -134,10 +135,10 @@ namespace VELTEVAN.Tippee {
 
                 try{
                     if (gTipCategory == TipCategory.Advice && m_playSoundAdvice){
-                        player.SoundLocation = m_installDir+Properties.Resources.SoundFileAdvice;
+                        player.SoundLocation = Path.Combine(m_installDir, Properties.Resources.SoundFileAdvice);
                     }
                     if (gTipCategory == TipCategory.Warning && m_playSoundWarning){
-                        player.SoundLocation = m_installDir+Properties.Resources.SoundFileWarning;
+                        player.SoundLocation = Path.Combine(m_installDir, Properties.Resources.SoundFileWarning);
                     }
                     // SoundLocation stays empty when sound is turned off for this category, so
                     // nothing plays.
@@ -294,8 +295,10 @@ namespace VELTEVAN.Tippee {
             // save persisted settings to registry
             SaveSettings();
             // Exits the whole app, including the hidden-window case where a close started in
-            // ShowTip.
-            Application.Exit();
+            // ShowTip. The close that Application.Exit itself raises must not call it again (Windows
+            // ignores that second call; Mono recurses).
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         // called from msg pump each n milliseconds, flash this window until it gets foreground window status
@@ -330,7 +333,7 @@ namespace VELTEVAN.Tippee {
                 ShowingTip = false;
                 // show the not found page
                 string tippeeFilePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                webBrowser1.Navigate(tippeeFilePath + Properties.Resources.TipNotFoundHtmlFileName);
+                webBrowser1.Navigate(tippeeFilePath + Properties.Resources.TipNotFoundHtmlFileName.Replace('\\', Path.DirectorySeparatorChar));
             }
         }
 
