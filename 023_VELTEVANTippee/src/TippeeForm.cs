@@ -122,6 +122,7 @@ namespace VELTEVAN.Tippee {
                 // picks the folder inside the help file. A badly formed category was treated as
                 // Advice above but still builds this path from the raw string.
                 m_tipUrl = m_prefURLPrefix + m_chmFile + "::/HelpTips/" + tipCategory + "/" + m_tipFile;
+                Trace.TraceInformation("Navigate( "+m_tipUrl+")");
                 webBrowser1.Navigate(m_tipUrl);
                 if (!this.Visible){
                     Show();
