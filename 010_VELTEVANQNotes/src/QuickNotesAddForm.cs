@@ -144,13 +144,13 @@ public class QuickNotesAddForm : Form, IMessageFilter
 					}
 					catch (System.Exception ex) {
 						VELTEVAN.Error.Exception.DisplayException (this,
-						new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QNotes, 1),
+						new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QuickNotes, 1),
 						Properties.Resources.ErrorAddingQuickNote, ex));
 					}
 				}
 				catch (System.Exception ex) {
 					VELTEVAN.Error.Exception.DisplayException (this,
-					new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QNotes, 3),
+					new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QuickNotes, 3),
 					Properties.Resources.ErrorSavingQuickNotes, ex));
 				}
 
@@ -163,13 +163,13 @@ public class QuickNotesAddForm : Form, IMessageFilter
 			}
 			catch (System.Exception ex) {
 				VELTEVAN.Error.Exception.DisplayException (this,
-				new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QNotes, 1),
+				new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QuickNotes, 1),
 				Properties.Resources.ErrorAddingQuickNote, ex));
 			}
 		}
 		catch (System.Exception ex) {
 			VELTEVAN.Error.Exception.DisplayException (this,
-			new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QNotes, 3),
+			new VELTEVAN.Error.Exception (MakeHResult.Error (FacilityCode.QuickNotes, 3),
 			Properties.Resources.ErrorSavingQuickNotes, ex));
 		}
 

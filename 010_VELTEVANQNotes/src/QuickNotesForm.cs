@@ -252,8 +252,7 @@ namespace VELTEVAN.QNotes
                     // Extract the first column width value
                     int colnum = 0;
                     // Saved widths look like "120, 80, 200". NumberStyles.Integer accepts the
-                    // leading space left after each comma, so " 80" parses as 80. A width is
-                    // parsed only when more text follows it.
+                    // leading space left after each comma, so " 80" parses as 80.
                     while (strTemp != "" && strTemp[0] != ',')
                     {
                         strColWidth += strTemp[0];
@@ -264,9 +263,9 @@ namespace VELTEVAN.QNotes
                     }
 
                     int colWidth = -1;
-                    // colWidth stays -1 when no comma follows the first value, and the loop below
-                    // then applies no widths.
-                    if (strTemp.Length > 0)
+                    // colWidth stays -1 when there is no first value, and the loop below then
+                    // applies no widths.
+                    if (strColWidth.Length > 0)
                         colWidth = int.Parse(strColWidth, System.Globalization.NumberStyles.Integer);
 
                     // Check we are not currently adjusting automatically
@@ -302,8 +301,7 @@ namespace VELTEVAN.QNotes
                             if (strTemp.Length > 1 && strTemp[0] == ',')
                                 strTemp = strTemp.Substring(1);
 
-                            if (strTemp != "")
-                                colWidth = int.Parse(strColWidth, System.Globalization.NumberStyles.Integer);
+                            colWidth = (strColWidth != "") ? int.Parse(strColWidth, System.Globalization.NumberStyles.Integer) : -1;
                         }
                         
                         // Allow column adjustments
@@ -691,7 +689,7 @@ namespace VELTEVAN.QNotes
         #region m_btnAdd
             private void m_btnAdd_Click(object sender, System.EventArgs e)
             {
-                if (m_QN.ReadOnly)
+                if (m_QN != null && m_QN.ReadOnly)
                     MessageBox.Show(m_readOnlyMessage, VELTEVAN.QNotes.Properties.Resources.QNTitle, MessageBoxButtons.OK, 
                         MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DefaultOptions);
                 else
@@ -820,7 +818,7 @@ namespace VELTEVAN.QNotes
                     XslCompiledTransform exportTransform = new XslCompiledTransform();
                     // The stylesheet always comes from the settings drive root, for example
                     // C:\VELTEVANSettings\VELTEVAN\QuickNotes\QuickNoteStyles.xsl.
-                    string strStyleSheet = GetSettingsDrive() + @"VELTEVANSettings\VELTEVAN\QuickNotes\QuickNoteStyles.xsl";
+                    string strStyleSheet = GetSettingsDrive() + @"VELTEVANSettings\VELTEVAN\QuickNotes\QuickNoteStyles.xsl".Replace('\\', System.IO.Path.DirectorySeparatorChar);
                     exportTransform.Load(strStyleSheet);
                     StringBuilder strTemp = new StringBuilder();
 
@@ -871,10 +869,10 @@ namespace VELTEVAN.QNotes
             /// <summary>
             /// Retrieves the drive that contains the VELTEVAN settings.
             /// </summary>
-            private string GetSettingsDrive()
+            internal static string GetSettingsDrive()
             {
-                // Default is same drive as operating system
-                string strDrive = System.IO.Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+                // Default is same drive as operating system ("/" where the system folder is "")
+                string strDrive = System.IO.Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + System.IO.Path.DirectorySeparatorChar);
 
                 Microsoft.Win32.RegistryKey rkSoftware 
                     = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\VELTEVAN");
@@ -882,14 +880,15 @@ namespace VELTEVAN.QNotes
                 {
                     // Look for a shared location first
                     object  objGlobalSettings   = rkSoftware.GetValue("GlobalSettingsLocation");
+                    // Without drives (Unix) the location itself stands for the drive
                     if (objGlobalSettings != null)
-                        strDrive = System.IO.Path.GetPathRoot(objGlobalSettings.ToString());
+                        strDrive = System.IO.Path.DirectorySeparatorChar == '\\' ? System.IO.Path.GetPathRoot(objGlobalSettings.ToString()) : objGlobalSettings.ToString();
                 }
 
                 // This guarantees a trailing separator so the relative path can be appended
                 // directly.
-                if (! strDrive.EndsWith(@"\"))
-                    strDrive += @"\";
+                if (! strDrive.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                    strDrive += System.IO.Path.DirectorySeparatorChar;
 
                 return strDrive;
             }

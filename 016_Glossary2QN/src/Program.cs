@@ -170,8 +170,11 @@ namespace Glossary2QN
                             if (parts.Length == 5)
                                 extra = 1;     // account for summary
 
+                            // the same <END> and <LINE> conversion as a note that keeps its key
+                            string keytext = parts[1 + extra].Replace("<END>", "<NEWNOTE>").Replace("<LINE>", "\n");
+
                             // annotate with a notation that it's been converted
-                            var note = new QuickNote(parts[1 + extra], parts[2 + extra] + " **converted**");
+                            var note = new QuickNote(keytext, parts[2 + extra] + " **converted**");
 
                             notes.Add(key, note);
                             // determine what the new key shortcut is for the note
@@ -196,7 +199,7 @@ namespace Glossary2QN
                                 if (parts.Length == 5)
                                 {
                                     var m1 = ConvertToModifiers((Keys)Convert.ToInt32(parts[1]));
-                                    oldKeyString = m1.ToString();
+                                    oldKeyString = (m1 != Keys.None) ? m1.ToString() : "";
                                     if (oldKeyString.Length > 0)
                                         oldKeyString += "+";
                                 }
