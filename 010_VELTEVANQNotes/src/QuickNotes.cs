@@ -233,26 +233,47 @@ namespace VELTEVAN.QNotes
                 if (!m_enabled || key == Keys.None)
                     return false;
 
-                SendKeys.Send(ToSendKeys(m_notes[key].Commands));
+                // Typed once the caller's event is handled, so that the keys reach the window that
+                // has the focus then (the list window hands the focus back to its owner after this).
+                List<string> keys = ToSendKeys(m_notes[key].Commands);
+                EventHandler type = null;
+                type = delegate
+                {
+                    Application.Idle -= type;
+                    // One key at a time: Mono's SendKeys mixes up the order of a longer string
+                    foreach (string k in keys)
+                    {
+                        try
+                        {
+                            SendKeys.SendWait(k);
+                        }
+                        catch (ArgumentException)
+                        {
+                            // a key this platform's SendKeys can't type (Mono: "{(}", "{[}", "{{}")
+                        }
+                    }
+                };
+                Application.Idle += type;
                 return true;
             }
 
             /// <summary>
-            /// Turns note commands into SendKeys text, e.g. "Dear Sir,<END>\r\n" into "Dear Sir,{END}{ENTER}".
+            /// Turns note commands into SendKeys keys, e.g. "Hi!&lt;END&gt;\r\n" into "H", "i", "!", "{END}", "{ENTER}".
             /// </summary>
-            internal static string ToSendKeys(string commands)
+            internal static List<string> ToSendKeys(string commands)
             {
-                StringBuilder keys = new StringBuilder();
-                foreach (Match token in Regex.Matches(commands, @"<([A-Za-z]+)>|\r\n|[\r\n]|[\s\S]"))
+                List<string> keys = new List<string>();
+                foreach (Match token in Regex.Matches(commands, @"<([A-Za-z]+)>|\r\n|[\s\S]"))
                 {
                     if (token.Groups[1].Success && Array.IndexOf(s_keyTokens, token.Groups[1].Value.ToUpper()) >= 0)
-                        keys.Append("{" + token.Groups[1].Value.ToUpper() + "}");
+                        keys.Add("{" + token.Groups[1].Value.ToUpper() + "}");
                     else if (token.Value == "\r\n" || token.Value == "\r" || token.Value == "\n")
-                        keys.Append("{ENTER}");
+                        keys.Add("{ENTER}");
                     else
-                        keys.Append(Regex.Replace(token.Value, @"[+^%~(){}\[\]]", "{$0}"));
+                        foreach (char c in token.Value)
+                            keys.Add(Regex.Replace(c.ToString(), @"[+^%~(){}\[\]]", "{$0}"));
                 }
-                return keys.ToString();
+                return keys;
             }
         #endregion
     }
