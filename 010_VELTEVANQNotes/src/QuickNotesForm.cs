@@ -1075,7 +1075,7 @@ namespace VELTEVAN.QNotes
                 this.m_helpProvider.SetHelpNavigator(this.m_listEntries, ((System.Windows.Forms.HelpNavigator)(resources.GetObject("m_listEntries.HelpNavigator"))));
                 this.m_helpProvider.SetHelpString(this.m_listEntries, resources.GetString("m_listEntries.HelpString"));
                 this.m_listEntries.HideSelection = false;
-                this.m_listEntries.MultiSelect = false;
+                this.m_listEntries.MultiSelect = true;
                 this.m_listEntries.Name = "m_listEntries";
                 this.m_helpProvider.SetShowHelp(this.m_listEntries, ((bool)(resources.GetObject("m_listEntries.ShowHelp"))));
                 this.m_listEntries.Sorting = System.Windows.Forms.SortOrder.Ascending;

@@ -1,0 +1,234 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using VELTEVAN.QNotes;
+using Xunit;
+
+namespace VELTEVAN.Tests
+{
+    /// <summary>
+    /// The QuickNotes engine and its windows. The settings folder is a temporary one, named by
+    /// GlobalSettingsLocation in a temporary registry (MONO_REGISTRY_PATH).
+    /// </summary>
+    public class QNotesTests
+    {
+        static readonly string s_settings = Path.Combine(Path.GetTempPath(), "qntests-" + Guid.NewGuid().ToString("N"));
+
+        static string Folder
+        {
+            get
+            {
+                if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                    Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(s_settings, "registry"));
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\VELTEVAN"))
+                    key.SetValue("GlobalSettingsLocation", s_settings);
+                return Path.Combine(s_settings, "VELTEVANSettings", "VELTEVAN", "QuickNotes");
+            }
+        }
+
+        static QuickNotes Notes()
+        {
+            var notes = new QuickNotes();
+            notes.Add(Keys.Control | Keys.G, new QuickNote("Dear Sir,<END>\r\n", "Greeting"));
+            notes.Add(Keys.Alt | Keys.R, new QuickNote("Regards", "Regards"));
+            notes.Add(Keys.F5, new QuickNote("J. Smith", "Sig"));
+            return notes;
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>Answers the next message box with the button of that text.</summary>
+        static void Answer(string button)
+        {
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    timer.Stop();
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        [Theory]
+        [InlineData("G, Control", "Ctrl+G", false)]
+        [InlineData("Ctrl+Alt+K", "Ctrl+Alt+K", false)]
+        [InlineData("F5", "F5", false)]
+        [InlineData("G", "", false)]
+        [InlineData("ControlKey, Control", "", false)]
+        [InlineData("F4, Alt", "", true)]
+        public void FilterKeyStringGivesDisplayTextOrEmptyForUnusableKey(string keyString, string display, bool reserved)
+        {
+            bool notAvailable = false;
+            Assert.Equal(display, new QuickNotes().FilterKeyString(keyString, ref notAvailable));
+            Assert.Equal(reserved, notAvailable);
+        }
+
+        [Fact]
+        public void KeysAreFoundByDisplayAndEnumTextAndBoundOnce()
+        {
+            var notes = Notes();
+
+            Assert.Equal(Keys.Control | Keys.G, notes.GetKeyForKeyString("Ctrl+G"));
+            Assert.Equal(Keys.Alt | Keys.R, notes.GetKeyForKeyString((Keys.Alt | Keys.R).ToString()));
+            Assert.Equal(Keys.None, notes.GetKeyForKeyString("Ctrl+H"));
+            Assert.Throws<ArgumentException>(() => notes.Add(Keys.F5, new QuickNote("x", "x")));
+        }
+
+        [Fact]
+        public void SavedNotesComeBackFromTheSettingsFolder()
+        {
+            string folder = Folder;
+            var notes = Notes();
+            notes.TemplateName = "Letters";
+            notes.SaveSettings();
+
+            var loaded = new QuickNotes();
+            Assert.False(loaded.RefreshList());
+
+            Assert.True(File.Exists(Path.Combine(folder, "QuickNotes.xml")));
+            Assert.Equal("Letters", loaded.TemplateName);
+            Assert.Equal(Notes().Select(n => n.Key + n.Value.Label + n.Value.Commands),
+                         loaded.Select(n => n.Key + n.Value.Label + n.Value.Commands));
+        }
+
+        [Fact]
+        public void NoteFiresOnlyWhenEnabledAndBound()
+        {
+            var notes = Notes();
+
+            Assert.True(notes.ProcessKey("Ctrl+G"));
+            Assert.False(notes.ProcessKey("Ctrl+H"));
+            notes.Enabled = false;
+            Assert.False(notes.ProcessKey("Ctrl+G"));
+        }
+
+        [Fact]
+        public void WindowListsNotesUnderTheTemplateName()
+        {
+            using (var form = new QuickNotesForm())
+            {
+                var notes = Notes();
+                notes.TemplateName = "Letters";
+                form.QuickNotes = notes;
+
+                var list = (ListView)Field(form, "m_listEntries");
+                Assert.Equal("Letters", ((GroupBox)Field(form, "m_groupBoxTemplate")).Text);
+                Assert.Contains(list.Items.Cast<ListViewItem>(),
+                    i => i.Text == "Greeting" && i.SubItems[1].Text == "Ctrl+G" && i.SubItems[2].Text == "Dear Sir,<END>\r\n");
+                Assert.Equal(3, list.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void AddFormRefusesKeyInUseAndAddsWithFreeKey()
+        {
+            string folder = Folder;
+            var notes = Notes();
+            using (var add = new QuickNotesAddForm(notes, "", "", Keys.None))
+            {
+                var key = (TextBox)Field(add, "m_textKey");
+                ((TextBox)Field(add, "m_textCommand")).Text = "Yours truly";
+
+                add.ProcessKey(Keys.Alt | Keys.F4);
+                Assert.Equal("Reserved key", key.Text);
+
+                add.ProcessKey(Keys.Control | Keys.G);
+                Assert.EndsWith("(already in use)", key.Text);
+                Answer("OK");
+                Call(add, "butAdd_Click", null, EventArgs.Empty);
+                Assert.Equal("Dear Sir,<END>\r\n", notes.Single(n => n.Key == (Keys.Control | Keys.G)).Value.Commands);
+
+                add.ProcessKey(Keys.Control | Keys.Y);
+                Assert.Equal("Ctrl+Y", key.Text);
+                Call(add, "butAdd_Click", null, EventArgs.Empty);
+            }
+
+            var stored = new QuickNotes();
+            stored.RefreshList();
+            Assert.Equal("Yours truly", stored.Single(n => n.Key == (Keys.Control | Keys.Y)).Value.Label);
+        }
+
+        [Fact]
+        public void EditKeepsTheNoteUnderItsNewKey()
+        {
+            string folder = Folder;
+            var notes = Notes();
+            using (var edit = new QuickNotesAddForm(notes, "Sig", "J. Smith", Keys.F5))
+            {
+                ((TextBox)Field(edit, "m_textCommand")).Text = "John Smith";
+                edit.ProcessKey(Keys.Shift | Keys.F6);
+                Call(edit, "butAdd_Click", null, EventArgs.Empty);
+            }
+
+            Assert.Equal(Keys.None, notes.GetKeyForKeyString("F5"));
+            Assert.Equal("John Smith", notes.Single(n => n.Key == (Keys.Shift | Keys.F6)).Value.Commands);
+        }
+
+        [Fact]
+        public void DeleteRemovesSelectedNotesAfterConfirmation()
+        {
+            string folder = Folder;
+            var form = new QuickNotesForm();
+            form.QuickNotes = Notes();
+            form.Show();
+            var list = (ListView)Field(form, "m_listEntries");
+            list.Items[0].Selected = true;
+            list.Items[1].Selected = true;
+
+            Answer("Yes");
+            Call(form, "m_btnDelete_Click", null, EventArgs.Empty);
+
+            Assert.Single(list.Items);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ReadOnlyNotesRefuseDelete()
+        {
+            var form = new QuickNotesForm();
+            var notes = Notes();
+            notes.ReadOnly = true;
+            form.QuickNotes = notes;
+            form.Show();
+            var list = (ListView)Field(form, "m_listEntries");
+            list.Items[0].Selected = true;
+
+            Answer("OK");
+            Call(form, "m_btnDelete_Click", null, EventArgs.Empty);
+
+            Assert.Equal(3, notes.Count());
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ExportPutsStyledNotesOnTheClipboard()
+        {
+            string folder = Folder;
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QuickNoteStyles.xsl"), Path.Combine(folder, "QuickNoteStyles.xsl"), true);
+            var form = new QuickNotesForm();
+            form.QuickNotes = Notes();
+
+            Call(form, "m_btnExport_Click", null, EventArgs.Empty);
+
+            string html = (string)Clipboard.GetDataObject().GetData(DataFormats.Html);
+            Assert.Contains("<td>Greeting</td>", html);
+            Assert.Contains("<td>Ctrl+G</td>", html);
+            Assert.Contains("Sig                        F5        J. Smith", (string)Clipboard.GetDataObject().GetData(DataFormats.Text));
+            form.Dispose();
+        }
+    }
+}
