@@ -133,6 +133,28 @@ namespace VELTEVAN.Tests
         }
 
         [Fact]
+        public void WindowKeepsItsPositionAndColumnWidths()
+        {
+            string folder = Folder;
+            using (var form = new QuickNotesForm())
+            {
+                form.QuickNotes = Notes();
+                form.Show();
+                form.Location = new System.Drawing.Point(123, 45);
+                ((ListView)Field(form, "m_listEntries")).Columns[0].Width = 150;
+                form.Close();
+            }
+
+            using (var form = new QuickNotesForm())
+            {
+                form.QuickNotes = Notes();
+                form.Show();
+                Assert.Equal(new System.Drawing.Point(123, 45), form.Location);
+                Assert.Equal(150, ((ListView)Field(form, "m_listEntries")).Columns[0].Width);
+            }
+        }
+
+        [Fact]
         public void AddFormRefusesKeyInUseAndAddsWithFreeKey()
         {
             string folder = Folder;

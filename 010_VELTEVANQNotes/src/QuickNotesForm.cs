@@ -969,6 +969,9 @@ namespace VELTEVAN.QNotes
                 // only on an explicit Dispose.
                 if (disposing == true)
                 {
+                    // Disposing stops the finalizer, which would otherwise store the column widths
+                    VELTEVAN.QNotes.Properties.Settings.Default.Save();
+
                     if (components != null)
                         components.Dispose();
                 }
