@@ -133,6 +133,25 @@ namespace VELTEVAN.Tests
         }
 
         [Fact]
+        public void ColumnClickSortsAndFindSelects()
+        {
+            using (var form = new QuickNotesForm())
+            {
+                form.QuickNotes = Notes();
+                form.Show();
+                var list = (ListView)Field(form, "m_listEntries");
+
+                Call(form, "m_listEntries_OnColumnClick", list, new ColumnClickEventArgs(1));
+                Assert.Equal(new[] { "Alt+R", "Ctrl+G", "F5" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                Call(form, "m_listEntries_OnColumnClick", list, new ColumnClickEventArgs(1));
+                Assert.Equal(new[] { "F5", "Ctrl+G", "Alt+R" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+                ((TextBox)Field(form, "m_textBoxFind")).Text = "si";
+                Assert.Equal("Sig", list.SelectedItems.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        [Fact]
         public void WindowKeepsItsPositionAndColumnWidths()
         {
             string folder = Folder;
