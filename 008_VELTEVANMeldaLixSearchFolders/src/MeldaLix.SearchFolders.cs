@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.ComponentModel;
 using System.IO;
-using VELTEVAN.Diagnostics;
 using System.Runtime.InteropServices;
 using VELTEVAN;
 using VELTEVAN.Interop.FoundationObjectInterfaces;
@@ -21,6 +20,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
     /// </summary>
     [Serializable]
     [ComVisible(true), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces(typeof(DTRESearchFolderManagerEvents)), Guid("D0B92AC8-D825-4a06-849E-B75A40ACB7F8")]
+    [ProgId("VELTEVAN.MeldaLix.SearchFolderManager")]
     public class SearchFolderManager : ITRESearchFolderManager
     {
         private static Logger s_logger = LogManager.GetCurrentClassLogger();
@@ -375,7 +375,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                 {
                     filename = System.IO.Path.Combine(
                                         Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                                        "VELTEVAN\\Navigator\\SearchFolders.xml");
+                                        "VELTEVAN", "Navigator", "SearchFolders.xml");
                     Settings.Default.UserFoldersFile = filename;
                 }
 
@@ -415,7 +415,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 
                     filename = System.IO.Path.Combine(
                                     Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                                    "VELTEVAN\\Navigator\\SearchFolders.xml");
+                                    "VELTEVAN", "Navigator", "SearchFolders.xml");
                     Settings.Default.SystemFoldersFile = filename;
                 }
 
@@ -453,14 +453,14 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 
             // Without a trailing backslash, Path.Combine on a bare drive such as "C:" would give
             // the drive-relative "C:VELTEVANSettings".
-            if(installRoot.EndsWith("\\") == false)
+            if(installRoot.EndsWith(Path.DirectorySeparatorChar.ToString()) == false)
             {
-                installRoot += "\\";
+                installRoot += Path.DirectorySeparatorChar;
             }
 
             installRoot = System.IO.Path.Combine(installRoot, "VELTEVANSettings");
 
-            installRoot = System.IO.Path.Combine(installRoot, "VELTEVAN\\Navigator\\SearchFolders.xml");
+            installRoot = System.IO.Path.Combine(installRoot, "VELTEVAN", "Navigator", "SearchFolders.xml");
 
             return installRoot;
         }

@@ -10,7 +10,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
     /// </summary>
     internal class NLogTraceMethodPath : IDisposable
     {
-        public NLogTraceMethodPath(Logger logger, string parameter)
+        public NLogTraceMethodPath(Logger logger, string parameter = null)
         {
             if (logger != null && logger.IsTraceEnabled)
             {

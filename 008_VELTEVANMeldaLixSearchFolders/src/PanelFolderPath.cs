@@ -101,14 +101,14 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 							throw new ArgumentException(VELTEVAN.MeldaLix.SearchFolders.Properties.Resources.SearchFolderWizard_PathInvalid); // invalid chars
 						}
 						// Ensure terminating backslash
-						if (!path.EndsWith("\\"))
+						if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							path = path + "\\";
+							path = path + Path.DirectorySeparatorChar;
 						}
 						break;
 					case FolderType.FolderTypeFtp:
 						// Ensure required prefix
-						if (!path.StartsWith("ftp://"))
+						if (!path.StartsWith("ftp://", StringComparison.CurrentCultureIgnoreCase))
 						{
 							throw new ArgumentException(VELTEVAN.MeldaLix.SearchFolders.Properties.Resources.SearchFolderWizard_FtpInvalid); // invalid prefix
 						}
@@ -135,9 +135,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 						string fpath = folder.Descriptor;
 						// Other descriptors get the same trailing backslash as the new local path,
 						// so both comparisons line up.
-						if ((SelectedSearchFolder.FolderType == FolderType.FolderTypeFolder) && !fpath.EndsWith("\\"))
+						if ((SelectedSearchFolder.FolderType == FolderType.FolderTypeFolder) && !fpath.EndsWith(Path.DirectorySeparatorChar.ToString()))
 						{
-							fpath = fpath + "\\";
+							fpath = fpath + Path.DirectorySeparatorChar;
 						}
 						if (path.Equals(fpath, StringComparison.CurrentCultureIgnoreCase)) // exact match for any type of folder
 						{

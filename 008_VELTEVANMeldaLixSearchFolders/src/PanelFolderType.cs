@@ -82,8 +82,15 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 		{
 			get
 			{
-				// GetTypeFromProgID returns null when the ProgID is not registered.
-				return (System.Type.GetTypeFromProgID("VELTEVAN.MeldaLix.WarehouseRepositoryDirector") != null);
+				// CreateObject throws when the ProgID is not registered.
+				try
+				{
+					return (Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.WarehouseRepositoryDirector") != null);
+				}
+				catch (System.Exception)
+				{
+					return false;
+				}
 			}
 		}
 		#endregion Private

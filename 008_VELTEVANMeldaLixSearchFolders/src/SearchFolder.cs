@@ -313,17 +313,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                 {
 
                     String progId = "VELTEVAN.MeldaLix.RepositoryDirectorFactory";
-                    Type t = Type.GetTypeFromProgID(progId);
-
-                    if (t == null)
-                    {
-                        // 0x80040154 is REGDB_E_CLASSNOTREG, the standard COM "class not
-                        // registered" code.
-                        throw new COMException("The RepositoryDirectorFactory has not been registered", unchecked((int)0x80040154));
-                    }
 
                     // Create an instance of this repository and perform a search for the specified URL.
-                    topLevelFactory = (ITRERepositoryDirectorFactory)Activator.CreateInstance(t);
+                    topLevelFactory = (ITRERepositoryDirectorFactory)Microsoft.VisualBasic.Interaction.CreateObject(progId);
                     if (!String.IsNullOrEmpty(m_xml))
                     {   // Create a director via xml
                         // Parsing first makes malformed XML fail here with an XmlException before
@@ -345,7 +337,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                 }
                 finally
                 {
-                    if (topLevelFactory != null)
+                    if (topLevelFactory != null && Marshal.IsComObject(topLevelFactory))
                     {
                         // The factory is only needed to build the director, so its COM reference
                         // is released fully even when creation throws.

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VELTEVAN.Interop.FoundationObject.Interfaces;
 
 namespace VELTEVAN.MeldaLix.SearchFolders
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using VELTEVAN.Interop.FoundationObject.Interfaces;
 using NLog;
 using Button = System.Windows.Forms.Button;
 using FolderBrowserDialog = System.Windows.Forms.FolderBrowserDialog;

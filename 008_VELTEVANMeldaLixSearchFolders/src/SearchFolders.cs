@@ -1,11 +1,9 @@
 using System;
 using System.Xml;
-using VELTEVAN.Diagnostics;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.ComponentModel;
-using VELTEVAN.ComponentModel;
 using NLog;
 
 namespace VELTEVAN.MeldaLix.SearchFolders
@@ -285,6 +283,8 @@ namespace VELTEVAN.MeldaLix.SearchFolders
             using (new NLogTraceMethodPath(s_logger, descriptor))
             {
                 bool used = false;
+                string separator = Path.DirectorySeparatorChar.ToString();
+                string child = descriptor.EndsWith(separator) ? descriptor : descriptor + separator;
                 foreach(SearchFolder sf in m_listFolders)
                 {
                     // Don't compare with given search folder...
@@ -297,11 +297,8 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                         }
 
                         // Make sure this new descriptor is not a child of an existing search folder
-                        if(descriptor.EndsWith("\\") == false)
-                        {
-                            descriptor += "\\";
-                        }
-                        if(descriptor.StartsWith(sf.Descriptor, StringComparison.CurrentCultureIgnoreCase) == true)
+                        string parent = sf.Descriptor.EndsWith(separator) ? sf.Descriptor : sf.Descriptor + separator;
+                        if(sf.Descriptor.Length > 0 && child.StartsWith(parent, StringComparison.CurrentCultureIgnoreCase) == true)
                         {
                             used = true;
                             break;

@@ -75,7 +75,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders {
             get {
                 if (m_searchFolderManager == null) {
                     String progId = "VELTEVAN.MeldaLix.SearchFolderManager";
-                    SearchFolderManager = (ITRESearchFolderManager)Activator.CreateInstance(Type.GetTypeFromProgID(progId));
+                    SearchFolderManager = (ITRESearchFolderManager)Microsoft.VisualBasic.Interaction.CreateObject(progId);
                 }
                 return m_searchFolderManager;
             }
