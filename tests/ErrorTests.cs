@@ -37,16 +37,15 @@ namespace VELTEVAN.Tests
             FormsTests.Sta(() =>
             {
                 ExceptionManager manager = new ExceptionManager("ErrorTests", FacilityCode.PenLink);
-                Form shown = FormsTests.WithModal(() => manager.DisplayError(null, 1, new IOException("disk"), "b.wav"), form =>
+                Form shown = FormsTests.WithModal<FormException>(() => manager.DisplayError(null, 1, new IOException("disk"), "b.wav"), form =>
                 {
-                    Assert.IsType<FormException>(form);
                     Assert.Equal("ErrorTests", form.Text);
                     Assert.Equal("Recording b.wav could not be opened. (E0C80001)", FormsTests.Field<TextBox>(form, "m_labelMessage").Text);
                     Assert.Contains("disk", FormsTests.Field<TextBox>(form, "m_textDetails").Text);
                 });
                 Assert.NotNull(shown);
 
-                shown = FormsTests.WithModal(() => VELTEVAN.Error.Exception.DisplayException(null, new InvalidOperationException("plain")), form =>
+                shown = FormsTests.WithModal<FormException>(() => VELTEVAN.Error.Exception.DisplayException(null, new InvalidOperationException("plain")), form =>
                     Assert.Equal("plain", FormsTests.Field<TextBox>(form, "m_labelMessage").Text));
                 Assert.NotNull(shown);
             });

@@ -9,6 +9,10 @@ using Microsoft.Win32;
 using VELTEVAN.Forms;
 using Xunit;
 
+// Mono's Windows Forms can't run forms on two threads at once (tests hang or the host crashes),
+// and several test classes show forms: they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace VELTEVAN.Tests
 {
     public class FormsTests
@@ -39,16 +43,29 @@ namespace VELTEVAN.Tests
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
 
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> s_work = new System.Collections.Concurrent.BlockingCollection<Action>();
+        static Thread s_ui;
+
         /// <summary>
-        /// Runs the body on an STA thread (the clipboard and modal dialogs need one).
+        /// Runs the body on one STA thread kept for all these tests (the clipboard and modal
+        /// dialogs need one; on Mono forms left behind on a thread that ended can crash the host).
         /// </summary>
         internal static void Sta(Action body)
         {
+            lock (s_work)
+            {
+                if (s_ui == null)
+                {
+                    s_ui = new Thread(() => { foreach (Action work in s_work.GetConsumingEnumerable()) work(); });
+                    s_ui.IsBackground = true;
+                    s_ui.SetApartmentState(ApartmentState.STA);
+                    s_ui.Start();
+                }
+            }
             System.Exception error = null;
-            Thread thread = new Thread(() => { try { body(); } catch (System.Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "timed out");
+            ManualResetEvent done = new ManualResetEvent(false);
+            s_work.Add(() => { try { body(); } catch (System.Exception e) { error = e; } done.Set(); });
+            Assert.True(done.WaitOne(60000), "timed out");
             if (error != null)
                 throw new Xunit.Sdk.XunitException(error.ToString());
         }
@@ -58,15 +75,16 @@ namespace VELTEVAN.Tests
         /// may close it); a dialog still open after act is closed. Returns the dialog, or null if
         /// none was shown.
         /// </summary>
-        internal static Form WithModal(Action show, Action<Form> act)
+        internal static Form WithModal<T>(Action show, Action<Form> act) where T : Form
         {
             Form seen = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
-                if (dialog == null || !dialog.Visible)
+                // Only a dialog of the type asked for: other test classes may show theirs at the same time.
+                Form dialog = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog == null)
                     return;
                 timer.Stop();
                 seen = dialog;
@@ -89,7 +107,7 @@ namespace VELTEVAN.Tests
                 try { throw new InvalidOperationException("outer text", new IOException("inner text")); }
                 catch (System.Exception e) { ex = e; ex.Source = "FormsTests"; }
 
-                Form shown = WithModal(() => DisplayExceptionForm.Show(ex), form =>
+                Form shown = WithModal<DisplayExceptionForm>(() => DisplayExceptionForm.Show(ex), form =>
                 {
                     Assert.Equal("FormsTests", form.Text);
                     Assert.Equal("outer text", Field<TextBox>(form, "m_labelMessage").Text);
@@ -159,7 +177,7 @@ namespace VELTEVAN.Tests
                 Sta(() =>
                 {
                     bool accepted = false;
-                    Form shown = WithModal(() => accepted = FormLicense.IsLicenseAccepted(key, "Licence", file), form =>
+                    Form shown = WithModal<FormLicense>(() => accepted = FormLicense.IsLicenseAccepted(key, "Licence", file), form =>
                     {
                         Assert.Equal("Licence", form.Text);
                         Assert.Equal("Terms of use", Field<TextBox>(form, "m_textLicense").Text);
@@ -169,7 +187,7 @@ namespace VELTEVAN.Tests
                     Assert.NotNull(shown);
                     Assert.True(accepted);
 
-                    shown = WithModal(() => accepted = FormLicense.IsLicenseAccepted(key, "Licence", file), form => { });
+                    shown = WithModal<FormLicense>(() => accepted = FormLicense.IsLicenseAccepted(key, "Licence", file), form => { });
                     Assert.Null(shown);
                     Assert.True(accepted);
                 });
@@ -195,7 +213,7 @@ namespace VELTEVAN.Tests
                 Sta(() =>
                 {
                     bool accepted = true;
-                    Form shown = WithModal(() => accepted = FormLicense.IsLicenseAccepted(key, null, file), form =>
+                    Form shown = WithModal<FormLicense>(() => accepted = FormLicense.IsLicenseAccepted(key, null, file), form =>
                     {
                         Assert.Equal(fileExists, Field<Button>(form, "m_btnAgree").Enabled);
                         if (!fileExists)
