@@ -289,7 +289,8 @@ namespace VELTEVAN.Tests
                     bool other = false;
                     Thread second = new Thread(() => other = SingleInstance.ActivateOtherInstance(new[] { "tip.chm", "a b", "advice" }));
                     second.Start();
-                    while (second.IsAlive)
+                    DateTime until = DateTime.Now.AddSeconds(10);
+                    while ((second.IsAlive || received == null) && DateTime.Now < until)
                     {
                         Application.DoEvents();
                         Thread.Sleep(20);

@@ -78,6 +78,8 @@ namespace VELTEVAN.Forms
 			{
 				using (TcpClient client = new TcpClient())
 				{
+					// A port left by an instance that crashed may now belong to another program.
+					client.ReceiveTimeout = 5000;
 					client.Connect(IPAddress.Loopback, port);
 					using (BinaryWriter writer = new BinaryWriter(client.GetStream()))
 					using (BinaryReader reader = new BinaryReader(client.GetStream()))
@@ -86,7 +88,7 @@ namespace VELTEVAN.Forms
 						foreach (string arg in args)
 							writer.Write(arg);
 						writer.Flush();
-						// The running instance answers once it has taken the arguments.
+						// The running instance answers as soon as it has the arguments.
 						return reader.ReadBoolean();
 					}
 				}
@@ -149,20 +151,23 @@ namespace VELTEVAN.Forms
 			{
 				try
 				{
+					string[] args;
 					using (TcpClient client = listener.AcceptTcpClient())
 					using (BinaryReader reader = new BinaryReader(client.GetStream()))
 					using (BinaryWriter writer = new BinaryWriter(client.GetStream()))
 					{
-						string[] args = new string[reader.ReadInt32()];
+						args = new string[reader.ReadInt32()];
 						for (int i = 0; i < args.Length; i++)
 							args[i] = reader.ReadString();
-
-						if (m_asynchronousEvents)
-							m_form.BeginInvoke(new OtherInstanceCallback(Activate), new object[] { args });
-						else
-							m_form.Invoke(new OtherInstanceCallback(Activate), new object[] { args });
 						writer.Write(true);
+						writer.Flush();
 					}
+
+					// Synchronous events are raised one at a time, in the order the starts came.
+					if (m_asynchronousEvents)
+						m_form.BeginInvoke(new OtherInstanceCallback(Activate), new object[] { args });
+					else
+						m_form.Invoke(new OtherInstanceCallback(Activate), new object[] { args });
 				}
 				catch (ObjectDisposedException)
 				{
