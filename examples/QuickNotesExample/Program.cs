@@ -37,6 +37,8 @@ namespace QuickNotesExample
             QuickNotesForm form = new QuickNotesForm();
             form.QuickNotes = notes;
             host.Shown += delegate { form.Show(host); };
+            // Mono does not close owned windows with their owner, and the window keeps its place when it closes
+            host.FormClosing += delegate { form.Close(); };
             Application.Run(host);
         }
     }
