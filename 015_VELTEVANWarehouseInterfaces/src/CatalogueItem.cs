@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Sealed state of a media session
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public enum SealedState
     {
         /// <summary>
@@ -31,7 +31,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// The structure represents an item that has had its metadata catalogued by the warehouse system
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public class CatalogueItem : IExtensibleDataObject
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Structure describing a file that was matched by search criteria
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public class ContentFile : IExtensibleDataObject
     {
         private ExtensionDataObject m_data;

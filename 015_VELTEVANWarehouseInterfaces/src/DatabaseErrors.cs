@@ -8,7 +8,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// Enum for possible errors with the database
 	/// </summary>
-	[DataContract(Namespace = "contracts.example")]
+	[DataContract(Namespace = "raldaro.com")]
 	public enum DatabaseErrors : byte
 	{
 		/// <summary>

@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Details command-line accessible duplication jobs targetted at a Warehouse folder
     /// </summary>
-    [DataContract( Namespace = "contracts.example" )]
+    [DataContract( Namespace = "raldaro.com" )]
     public class DuplicationTask : IExtensibleDataObject
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Warehouse services for catalogue statistics
     /// </summary>
-    [ServiceContract(Namespace = "contracts.example")]
+    [ServiceContract(Namespace = "raldaro.com")]
     public interface ICatalogStats
     {
         /// <summary>

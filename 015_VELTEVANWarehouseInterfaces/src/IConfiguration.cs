@@ -9,7 +9,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// A functional interface for the warehouse late-bound services
 	/// </summary>
-	[ServiceContract( Namespace = "contracts.example" )]
+	[ServiceContract( Namespace = "raldaro.com" )]
 	public interface IConfiguration
 	{
 
@@ -225,7 +225,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Possible formats when exporting an item to a local destination
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public enum DuplicationFormat
     {
         /// <summary>

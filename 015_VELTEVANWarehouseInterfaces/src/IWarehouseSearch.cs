@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// /Interface describes functions relating to warehouse searching
 	/// </summary>
-	[ServiceContract(Namespace = "contracts.example")]
+	[ServiceContract(Namespace = "raldaro.com")]
     [ServiceKnownType(typeof(KeyValuePair<string,string>[]))]
     [ServiceKnownType(typeof(Dictionary<string,string>))]
 	public interface IWarehouseSearch

@@ -5,7 +5,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// Interface for functions pertaining to warehouse insertion/deletion of nodes
 	/// </summary>
-	[ServiceContract(Namespace = "contracts.example")]
+	[ServiceContract(Namespace = "raldaro.com")]
 	public interface IWarehouseUpdate
 	{
         /// <summary>

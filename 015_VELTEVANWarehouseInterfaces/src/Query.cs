@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Structure describing the parameters of a Warehouse search
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public class Query : IExtensibleDataObject
     {
         /// <summary>

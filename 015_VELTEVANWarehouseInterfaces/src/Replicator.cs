@@ -7,7 +7,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Storage object for a replicator
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     [Flags]
     public enum ReplicatorStorageObject
     {
@@ -147,7 +147,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Type of replicator this object describes
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public enum ReplicatorType
     {
         /// <summary>
@@ -224,7 +224,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// This object represents a Reporter 5 or Touch client that uses replication
 	/// </summary>
-	[DataContract(Namespace = "contracts.example")]
+	[DataContract(Namespace = "raldaro.com")]
     public class Replicator : IExtensibleDataObject
 	{
         /// <summary>

@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Structure describing the properties of one search result
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public class SearchResult : IExtensibleDataObject
     {
         private ExtensionDataObject m_data;

@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.Interfaces
     /// <summary>
     /// Structure describing a detailed search string
     /// </summary>
-    [DataContract(Namespace = "contracts.example")]
+    [DataContract(Namespace = "raldaro.com")]
     public class SubQuery : IExtensibleDataObject
     {
         /// <summary>

@@ -7,7 +7,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// Object that represents a storage folder in a Warehouse catalogue
 	/// </summary>
-	[DataContract(Namespace = "contracts.example")]
+	[DataContract(Namespace = "raldaro.com")]
 	public class WarehouseFolder : IExtensibleDataObject
 	{
         /// <summary>
