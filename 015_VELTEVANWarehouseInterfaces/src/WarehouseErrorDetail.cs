@@ -9,7 +9,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// Component of the warehouse that produced an error
 	/// </summary>
-	[DataContract(Namespace = "contracts.example")]
+	[DataContract(Namespace = "raldaro.com")]
 	public enum WarehouseComponent : byte
 	{
 		/// <summary>
@@ -48,7 +48,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// Enum for possible errors with the configuration service
 	/// </summary>
 
-	[DataContract(Namespace = "contracts.example")]
+	[DataContract(Namespace = "raldaro.com")]
 	public enum ConfigServiceErrors : byte
 	{
 		/// <summary>
@@ -156,7 +156,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 	/// <summary>
 	/// Stores error details in WarehouseConfig 
 	/// </summary>
-	[DataContract( Namespace =  "contracts.example" )]
+	[DataContract( Namespace =  "raldaro.com" )]
     public class WarehouseErrorDetail
 	{
 		/// <summary>
@@ -211,7 +211,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 			// which enum the number belongs to.
 			ErrorNumber = errorNumber;
             // error codes are calculated from the 'Component'(a byte) * 256 + the ErrorNumber (also a byte)
-			ErrorCode = MakeHResult.Error(FacilityCode.Warehouse, (ushort)(Convert.ToUInt16(component) * 256 + errorNumber) );
+			ErrorCode = MakeHResult.Error(FacilityCode.ObviTiaWarehouse, (ushort)(Convert.ToUInt16(component) * 256 + errorNumber) );
 			// ErrorMessage is set before any logging happens, because LogError puts it, together
 			// with the hex code, into the log line.
 			ErrorMessage = errorMessage;
@@ -224,7 +224,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 		/// <param name="errorMessage">the human-readable error</param>
 		/// <param name="logger"> NLogger </param>
 		/// <param name="ex"> The exception </param>
-		public WarehouseErrorDetail(WarehouseComponent service, byte errorNumber, string errorMessage, Logger logger, Exception ex)
+		public WarehouseErrorDetail(WarehouseComponent service, byte errorNumber, string errorMessage, Logger logger, System.Exception ex)
 			: this(service, errorNumber, errorMessage)
 		{
 			// If no logger is given, the exception is dropped as well: ExceptionDetail and
@@ -241,7 +241,7 @@ namespace VELTEVAN.Warehouse.Interfaces
 		/// exception's text and stack trace onto the detail, so they travel to the client inside
 		/// the fault.
 		/// </summary>
-		private void LogError(Logger logger, Exception ex)
+		private void LogError(Logger logger, System.Exception ex)
 		{
 			// With a null exception, only the message is logged and both exception fields are left
 			// unset.
