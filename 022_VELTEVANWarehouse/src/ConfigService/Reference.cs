@@ -6,7 +6,7 @@ namespace VELTEVAN.Warehouse.ConfigService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="WarehouseErrorDetail", Namespace="forobvitia.com")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="WarehouseErrorDetail", Namespace="raldaro.com")]
     public partial class WarehouseErrorDetail : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
@@ -131,7 +131,7 @@ namespace VELTEVAN.Warehouse.ConfigService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="WarehouseFolder", Namespace="forobvitia.com")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="WarehouseFolder", Namespace="raldaro.com")]
     public partial class WarehouseFolder : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
@@ -224,7 +224,7 @@ namespace VELTEVAN.Warehouse.ConfigService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="Replicator", Namespace="forobvitia.com")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Replicator", Namespace="raldaro.com")]
     public partial class Replicator : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]
@@ -301,7 +301,7 @@ namespace VELTEVAN.Warehouse.ConfigService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DuplicationTask", Namespace="forobvitia.com")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DuplicationTask", Namespace="raldaro.com")]
     public partial class DuplicationTask : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [System.NonSerializedAttribute()]

@@ -10,7 +10,7 @@ namespace VELTEVAN.Warehouse.ContentUpdateService
     /// The various components of the Warehouse that we could want to connect to
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Namespace = "forobvitia.com", Name = ("WarehouseComponent"))]
+    [DataContract(Namespace = "raldaro.com", Name = ("WarehouseComponent"))]
     public enum WarehouseComponent : byte
     {
         [EnumMember]
