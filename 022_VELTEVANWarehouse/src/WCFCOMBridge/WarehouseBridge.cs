@@ -306,11 +306,8 @@ namespace VELTEVAN.Warehouse.WCFCOMBridge
                     folderList.Add(newFolder);
                 }
             }
-            catch (FaultException<ContentUpdateService.WarehouseErrorDetail> ex)
+            catch (FaultException<ConfigService.WarehouseErrorDetail> ex)
             {
-                // Only faults carrying the update service's error detail are caught here; a
-                // configuration-service fault falls to the general handler and is wrapped with the
-                // server address instead.
                 LogMessage(string.Empty, LogLevel.Error, "Error getting warehouse folders from warehouse {0}.\n{1}", warehouseServer, ex.Detail.ErrorMessage);
                 throw new ExternalException(ex.Message, ex.Detail.ErrorCode);
             }
@@ -426,7 +423,7 @@ namespace VELTEVAN.Warehouse.WCFCOMBridge
 
                 warehouseDisplayName = client.GetName();
             }
-            catch (FaultException<ContentUpdateService.WarehouseErrorDetail> ex)
+            catch (FaultException<ConfigService.WarehouseErrorDetail> ex)
             {
                 LogMessage(string.Empty, LogLevel.Error, "Error getting warehouse display name from warehouse {0}.\n{1}", warehouseServer, ex.Detail.ErrorMessage);
                 throw new ExternalException(ex.Message, ex.Detail.ErrorCode);
