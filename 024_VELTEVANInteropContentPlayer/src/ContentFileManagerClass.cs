@@ -55,4 +55,10 @@ public class ContentFileManagerClass : IContentFileManager, ContentFileManager, 
 	[DispId(8)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	public virtual extern void SetWorkingSetEnd([In] long llWorkingSetEnd);
+
+	public virtual extern event VELTEVAN.Interop.ContentPlayer._IContentFileManagerEvents_ContentFileChangedEventHandler ContentFileChanged;
+	public virtual extern event VELTEVAN.Interop.ContentPlayer._IContentFileManagerEvents_ContentFileAddedEventHandler ContentFileAdded;
+	public virtual extern event VELTEVAN.Interop.ContentPlayer._IContentFileManagerEvents_NewContentCachedEventHandler NewContentCached;
+	public virtual extern event VELTEVAN.Interop.ContentPlayer._IContentFileManagerEvents_ProtectedSegmentDetailsChangedEventHandler ProtectedSegmentDetailsChanged;
+	public virtual extern event VELTEVAN.Interop.ContentPlayer._IContentFileManagerEvents_ProtectedSegmentAccessChangedEventHandler ProtectedSegmentAccessChanged;
 }

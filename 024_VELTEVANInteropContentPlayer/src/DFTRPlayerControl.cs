@@ -64,4 +64,52 @@ public interface DFTRPlayerControl
 	[DispId(17)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	void IsVELTEVANContent();
+
+	[DispId(10)]
+	[IndexerName("ChannelVolume")]
+	int this[[In] short ChannelNumber]
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
+
+	[DispId(12)]
+	int MasterVolume
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
+
+	[DispId(13)]
+	short AudioChannelCount
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+	}
+
+	[DispId(14)]
+	bool MonoPlayback
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
+
+	[DispId(18)]
+	double PlaybackSpeedEx
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
 }

@@ -52,5 +52,15 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// </summary>
         [DispId(20)]
         void QueryRangeLinking(out bool RangeStartLinked, out bool RangeEndLinked);
+        [DispId(10)]
+        string LocationName { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(11)]
+        DateTime Day { get; }
+        [DispId(12)]
+        string Path { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(13)]
+        long DayStart { get; }
+        [DispId(0x11)]
+        long DayEnd { get; }
     }
 }

@@ -22,5 +22,7 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// </summary>
         [DispId(5)]
         void SetVideoDestination([In] int Top, [In] int Left, [In] int Bottom, [In] int Right);
+        [DispId(1)]
+        int VideoWindow { [param: In] set; }
     }
 }

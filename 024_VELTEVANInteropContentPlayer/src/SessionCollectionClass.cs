@@ -124,6 +124,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         public virtual extern void ProtectSegment([In, MarshalAs(UnmanagedType.Struct)] object start, [In, MarshalAs(UnmanagedType.Struct)] object end, [In, MarshalAs(UnmanagedType.Interface)] VELTEVAN.Interop.FoundationObjectInterfaces.ITREReadOnlyPropertyCollection propertyCollection);
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void UnprotectSegment([In, MarshalAs(UnmanagedType.Struct)] object start, [In, MarshalAs(UnmanagedType.Struct)] object end);
+        
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_ProtectedSegmentDetailsChangedEventHandler ProtectedSegmentDetailsChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_ProtectedSegmentAccessChangedEventHandler ProtectedSegmentAccessChanged;
     }
     
     /// <summary>

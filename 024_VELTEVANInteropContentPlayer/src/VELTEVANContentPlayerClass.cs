@@ -15,7 +15,7 @@ namespace VELTEVAN.Interop.ContentPlayer {
         "RPlayerSessionEventsEx\0VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx\0VELTEVAN." +
         "Interop.ContentPlayer._IFTRPlayerSessionEvents\0VELTEVAN.Interop.ContentPlayer._IFTRPl" +
         "ayerControlEvents\0VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents\0\0")]
-    public class VELTEVANContentPlayerClass : VELTEVAN.Interop.ContentPlayer.DFTRPlayerControl, VELTEVAN.Interop.ContentPlayer.VELTEVANContentPlayer, VELTEVAN.Interop.ContentPlayer._IFTRPlayerVideoEvents_Event, VELTEVAN.Interop.ContentPlayer.IFTRPlayerControl, VELTEVAN.Interop.ContentPlayer.IFTRPlayerSession, VELTEVAN.Interop.ContentPlayer.IFTRPlayerFiles, VELTEVAN.Interop.ContentPlayer.ITRFoundationFiles, VELTEVAN.Interop.ContentPlayer.IFTRPlayerVideo, VELTEVAN.Interop.ContentPlayer.IFTRPlayerSystemInfo, VELTEVAN.Interop.CommonInterfaces.IFTRErrorDescription, VELTEVAN.Interop.ContentPlayer.ITRMRURecordings, VELTEVAN.Interop.FoundationObjectInterfaces.ITREProtectedSegments, VELTEVAN.Interop.ContentPlayer.IFTRPlayerMultiVideo, VELTEVAN.Interop.ContentPlayer._IFTRPlayerErrorEvents_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerLevelEvents_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEvents_Event, VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_Event {
+    public class VELTEVANContentPlayerClass : VELTEVAN.Interop.ContentPlayer.DFTRPlayerControl, VELTEVAN.Interop.ContentPlayer.VELTEVANContentPlayer, VELTEVAN.Interop.ContentPlayer._IFTRPlayerVideoEvents_Event, VELTEVAN.Interop.ContentPlayer.IFTRPlayerControl, VELTEVAN.Interop.ContentPlayer.IFTRPlayerSession, VELTEVAN.Interop.ContentPlayer.IFTRPlayerFiles, VELTEVAN.Interop.ContentPlayer.ITRFoundationFiles, VELTEVAN.Interop.ContentPlayer.IFTRPlayerVideo, VELTEVAN.Interop.ContentPlayer.IFTRPlayerSystemInfo, VELTEVAN.Interop.CommonInterfaces.IFTRErrorDescription, VELTEVAN.Interop.ContentPlayer.ITRMRURecordings, VELTEVAN.Interop.FoundationObjectInterfaces.ITREProtectedSegments, VELTEVAN.Interop.ContentPlayer.IFTRPlayerMultiVideo, VELTEVAN.Interop.ContentPlayer._IFTRPlayerErrorEvents_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerLevelEvents_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_Event, VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_Event, VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_Event {
         
         // DispIds on this class must match the dispatch numbers of the COM type library;
         // renumbering one makes late-bound callers invoke a different member.
@@ -75,6 +75,49 @@ namespace VELTEVAN.Interop.ContentPlayer {
         [System.Runtime.InteropServices.DispIdAttribute(17)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void IsVELTEVANContent();
+        
+        [System.Runtime.InteropServices.DispIdAttribute(10)]
+        [System.Runtime.CompilerServices.IndexerNameAttribute("ChannelVolume")]
+        public virtual extern int this[[System.Runtime.InteropServices.InAttribute()] short ChannelNumber] {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(12)]
+        public virtual extern int MasterVolume {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(13)]
+        public virtual extern short AudioChannelCount {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(14)]
+        public virtual extern bool MonoPlayback {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
+        
+        [System.Runtime.InteropServices.DispIdAttribute(18)]
+        public virtual extern double PlaybackSpeedEx {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
         
         // Explicit implementations of IFTRPlayerControl route calls made through the interface
         // type; they are separate extern slots from the public virtual methods above, so both sets
@@ -222,6 +265,33 @@ namespace VELTEVAN.Interop.ContentPlayer {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void QueryRangeLinking(out bool RangeStartLinked, out bool RangeEndLinked);
         
+        public virtual extern string LocationName {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern System.DateTime Day {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        public virtual extern string Path {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        public virtual extern long DayStart {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        public virtual extern long DayEnd {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
+        
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void ContentFile([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] string FileName);
         
@@ -249,6 +319,12 @@ namespace VELTEVAN.Interop.ContentPlayer {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void SetVideoDestination([System.Runtime.InteropServices.In()] int Top, [System.Runtime.InteropServices.In()] int Left, [System.Runtime.InteropServices.In()] int Bottom, [System.Runtime.InteropServices.In()] int Right);
+        
+        public virtual extern int VideoWindow {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.InAttribute()]
+            set;
+        }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)]
@@ -314,5 +390,31 @@ namespace VELTEVAN.Interop.ContentPlayer {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void RefreshVideoRect([System.Runtime.InteropServices.In()] short VideoStream, [System.Runtime.InteropServices.In()] int videoWindowHandle, [System.Runtime.InteropServices.In()] int Width, [System.Runtime.InteropServices.In()] int Height);
+        
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler VideoDimensionChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerVideoEvents_VideoWindowChangedEventHandler VideoWindowChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerVideoEvents_VideoContentAvailableEventHandler VideoContentAvailable;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerErrorEvents_ErrorEventHandler Error;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerLevelEvents_AudioLevelsEventHandler AudioLevels;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler OnRangeStartTimeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler OnRangeEndTimeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler OnSessionDetailsChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler OnDayEndChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler PlayTimeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_PlayStateChangedEventHandler PlayStateChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_ContentLoadingEventHandler ContentLoading;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_ContentLoadedEventHandler ContentLoaded;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler ContentIntegrityStateChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler PlaySpeedChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_ContentRecordingEventHandler ContentRecording;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler ChannelVolumeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler MasterVolumeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler PlaySpeedExChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler RangeStartTimeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler RangeEndTimeChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler SessionDetailsChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._IFTRPlayerSessionEvents_DayEndChangedEventHandler DayEndChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_ProtectedSegmentDetailsChangedEventHandler ProtectedSegmentDetailsChanged;
+        public virtual extern event VELTEVAN.Interop.ContentPlayer._DPlayerProtectedSegmentsEvents_ProtectedSegmentAccessChangedEventHandler ProtectedSegmentAccessChanged;
     }
 }

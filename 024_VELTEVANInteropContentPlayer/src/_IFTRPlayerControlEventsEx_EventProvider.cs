@@ -7,7 +7,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 
   // Implements "dispinterface _IFTRPlayerControlEventsEx". Handles connection and disconnection 
   // of event sinks during calls to IConnectionPoint.
-  internal sealed class _IFTRPlayerControlEventsEx_EventProvider : _IFTRPlayerControlEventsEx_Event, System.IDisposable
+  internal sealed partial class _IFTRPlayerControlEventsEx_EventProvider : _IFTRPlayerControlEventsEx_Event, System.IDisposable
   {
 
     // The connection point container.
@@ -44,8 +44,9 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Every add, for any event, advises a new sink, so the component keeps one connection per
     /// subscribed handler.
     /// </summary>
-    public  void add_PlayTimeChanged(_IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler PlayTimeChanged { add
     {
+      _IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler handler = value;
       // Adds and removes for all events share this lock and the one sink list, so Init runs once
       // and scans see a stable list.
       lock(this)
@@ -71,8 +72,9 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Searches only sinks whose play-time field matches, so a handler with the same target
     /// subscribed to another event is not removed here.
     /// </summary>
-    public  void remove_PlayTimeChanged(_IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_PlayTimeChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -114,10 +116,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_PlayStateChanged(_IFTRPlayerControlEventsEx_PlayStateChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_PlayStateChangedEventHandler PlayStateChanged { add
     {
+      _IFTRPlayerControlEventsEx_PlayStateChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -138,8 +141,9 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// <summary>
     /// Same removal rule as for play time: first matching sink only, unknown handlers ignored.
     /// </summary>
-    public  void remove_PlayStateChanged(_IFTRPlayerControlEventsEx_PlayStateChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_PlayStateChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -177,10 +181,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_ContentLoading(_IFTRPlayerControlEventsEx_ContentLoadingEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_ContentLoadingEventHandler ContentLoading { add
     {
+      _IFTRPlayerControlEventsEx_ContentLoadingEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -201,8 +206,9 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// <summary>
     /// Removal of one handler leaves sinks for other events connected.
     /// </summary>
-    public  void remove_ContentLoading(_IFTRPlayerControlEventsEx_ContentLoadingEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_ContentLoadingEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -239,10 +245,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_ContentLoaded(_IFTRPlayerControlEventsEx_ContentLoadedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_ContentLoadedEventHandler ContentLoaded { add
     {
+      _IFTRPlayerControlEventsEx_ContentLoadedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -260,8 +267,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_ContentLoaded(_IFTRPlayerControlEventsEx_ContentLoadedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_ContentLoadedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -297,10 +305,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_ContentIntegrityStateChanged(_IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler ContentIntegrityStateChanged { add
     {
+      _IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -318,8 +327,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_ContentIntegrityStateChanged(_IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_ContentIntegrityStateChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -355,10 +365,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_PlaySpeedChanged(_IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler PlaySpeedChanged { add
     {
+      _IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -376,8 +387,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_PlaySpeedChanged(_IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_PlaySpeedChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -413,10 +425,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_ContentRecording(_IFTRPlayerControlEventsEx_ContentRecordingEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_ContentRecordingEventHandler ContentRecording { add
     {
+      _IFTRPlayerControlEventsEx_ContentRecordingEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -434,8 +447,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_ContentRecording(_IFTRPlayerControlEventsEx_ContentRecordingEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_ContentRecordingEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -471,10 +485,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_ChannelVolumeChanged(_IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler ChannelVolumeChanged { add
     {
+      _IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -492,8 +507,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_ChannelVolumeChanged(_IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_ChannelVolumeChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -529,10 +545,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_MasterVolumeChanged(_IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler MasterVolumeChanged { add
     {
+      _IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -550,8 +567,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_MasterVolumeChanged(_IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_MasterVolumeChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -587,10 +605,11 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
-    public  void add_PlaySpeedExChanged(_IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler handler)
+    public event _IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler PlaySpeedExChanged { add
     {
+      _IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler handler = value;
       lock(this)
       {
         // Initialize the connection point if this isn't done already.
@@ -608,8 +627,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       }
     }
 
-    public  void remove_PlaySpeedExChanged(_IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler handler)
+    remove
     {
+      _IFTRPlayerControlEventsEx_PlaySpeedExChangedEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -645,7 +665,7 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
     /// <summary>
     /// The cast fails here if the object does not expose connection points.
@@ -662,7 +682,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     public  void Dispose()
     {
       // Disconnect any event sinks.
-      this.Finalize();
+      GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
       GC.SuppressFinalize(this);
     }
   }		

@@ -60,8 +60,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		#endregion
 
 		#region _IFTRPlayerControlEvents Member
-		public void add_PlayTimeChanged(_IFTRPlayerControlEvents_PlayTimeChangedEventHandler m_PlayTimeChangedDelegate)
+		public event _IFTRPlayerControlEvents_PlayTimeChangedEventHandler PlayTimeChanged { add
 		{
+			_IFTRPlayerControlEvents_PlayTimeChangedEventHandler m_PlayTimeChangedDelegate = value;
 			// Locking on this serialises all add_ and remove_ calls, so Init, Advise and the list
 			// update happen as one step per subscription.
 			Monitor.Enter(this);
@@ -98,8 +99,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// Removes the first helper whose delegate equals the given one; a handler added twice must
 		/// be removed twice, and an unknown handler is ignored.
 		/// </summary>
-		public void remove_PlayTimeChanged(_IFTRPlayerControlEvents_PlayTimeChangedEventHandler m_PlayTimeChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_PlayTimeChangedEventHandler m_PlayTimeChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -147,13 +149,14 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// Same register pattern as add_PlayTimeChanged: one advised helper per handler, connection
 		/// point created on first use.
 		/// </summary>
-		public void add_PlayStateChanged(_IFTRPlayerControlEvents_PlayStateChangedEventHandler m_PlayStateChangedDelegate)
+		public event _IFTRPlayerControlEvents_PlayStateChangedEventHandler PlayStateChanged { add
 		{
+			_IFTRPlayerControlEvents_PlayStateChangedEventHandler m_PlayStateChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -182,8 +185,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// Same unregister pattern as remove_PlayTimeChanged; the connection point is released only
 		/// when the list empties.
 		/// </summary>
-		public void remove_PlayStateChanged(_IFTRPlayerControlEvents_PlayStateChangedEventHandler m_PlayStateChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_PlayStateChangedEventHandler m_PlayStateChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -218,13 +222,14 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per ContentLoading handler; Init runs first if no connection point
 		/// is held.
 		/// </summary>
-		public void add_ContentLoading(_IFTRPlayerControlEvents_ContentLoadingEventHandler m_ContentLoadingDelegate)
+		public event _IFTRPlayerControlEvents_ContentLoadingEventHandler ContentLoading { add
 		{
+			_IFTRPlayerControlEvents_ContentLoadingEventHandler m_ContentLoadingDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -253,8 +258,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// Only helpers holding an equal ContentLoading delegate can match; others are left
 		/// advised.
 		/// </summary>
-		public void remove_ContentLoading(_IFTRPlayerControlEvents_ContentLoadingEventHandler m_ContentLoadingDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_ContentLoadingEventHandler m_ContentLoadingDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -289,13 +295,14 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per ContentLoaded handler under the same lock as every other
 		/// subscription.
 		/// </summary>
-		public void add_ContentLoaded(_IFTRPlayerControlEvents_ContentLoadedEventHandler m_ContentLoadedDelegate)
+		public event _IFTRPlayerControlEvents_ContentLoadedEventHandler ContentLoaded { add
 		{
+			_IFTRPlayerControlEvents_ContentLoadedEventHandler m_ContentLoadedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -324,8 +331,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// Removing the last helper of any event type releases the shared connection point for all
 		/// types.
 		/// </summary>
-		public void remove_ContentLoaded(_IFTRPlayerControlEvents_ContentLoadedEventHandler m_ContentLoadedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_ContentLoadedEventHandler m_ContentLoadedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -360,13 +368,14 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per ContentIntegrityStateChanged handler; its cookie is kept for
 		/// Unadvise.
 		/// </summary>
-		public void add_ContentIntegrityStateChanged(_IFTRPlayerControlEvents_ContentIntegrityStateChangedEventHandler m_ContentIntegrityStateChangedDelegate)
+		public event _IFTRPlayerControlEvents_ContentIntegrityStateChangedEventHandler ContentIntegrityStateChanged { add
 		{
+			_IFTRPlayerControlEvents_ContentIntegrityStateChangedEventHandler m_ContentIntegrityStateChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -394,8 +403,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// <summary>
 		/// The first equal delegate is removed and unadvised; duplicates stay registered.
 		/// </summary>
-		public void remove_ContentIntegrityStateChanged(_IFTRPlayerControlEvents_ContentIntegrityStateChangedEventHandler m_ContentIntegrityStateChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_ContentIntegrityStateChangedEventHandler m_ContentIntegrityStateChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -430,13 +440,14 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// Registration for the single-precision speed event; PlaySpeedExChanged is a separate
 		/// subscription.
 		/// </summary>
-		public void add_PlaySpeedChanged(_IFTRPlayerControlEvents_PlaySpeedChangedEventHandler m_PlaySpeedChangedDelegate)
+		public event _IFTRPlayerControlEvents_PlaySpeedChangedEventHandler PlaySpeedChanged { add
 		{
+			_IFTRPlayerControlEvents_PlaySpeedChangedEventHandler m_PlaySpeedChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -465,8 +476,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// Removes only a PlaySpeedChanged registration; a handler on PlaySpeedExChanged is
 		/// untouched.
 		/// </summary>
-		public void remove_PlaySpeedChanged(_IFTRPlayerControlEvents_PlaySpeedChangedEventHandler m_PlaySpeedChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_PlaySpeedChangedEventHandler m_PlaySpeedChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -501,12 +513,13 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per ContentRecording handler; Init runs first if needed.
 		/// </summary>
-		public void add_ContentRecording(_IFTRPlayerControlEvents_ContentRecordingEventHandler m_ContentRecordingDelegate)
+		public event _IFTRPlayerControlEvents_ContentRecordingEventHandler ContentRecording { add
 		{
+			_IFTRPlayerControlEvents_ContentRecordingEventHandler m_ContentRecordingDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -534,8 +547,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// <summary>
 		/// A handler not in the list, or removal after all listeners are gone, does nothing.
 		/// </summary>
-		public void remove_ContentRecording(_IFTRPlayerControlEvents_ContentRecordingEventHandler m_ContentRecordingDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_ContentRecordingEventHandler m_ContentRecordingDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -570,12 +584,13 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per ChannelVolumeChanged handler.
 		/// </summary>
-		public void add_ChannelVolumeChanged(_IFTRPlayerControlEvents_ChannelVolumeChangedEventHandler m_ChannelVolumeChangedDelegate)
+		public event _IFTRPlayerControlEvents_ChannelVolumeChangedEventHandler ChannelVolumeChanged { add
 		{
+			_IFTRPlayerControlEvents_ChannelVolumeChangedEventHandler m_ChannelVolumeChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -603,8 +618,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// <summary>
 		/// The Count == 1 check treats this removal as the last listener across all event types.
 		/// </summary>
-		public void remove_ChannelVolumeChanged(_IFTRPlayerControlEvents_ChannelVolumeChangedEventHandler m_ChannelVolumeChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_ChannelVolumeChangedEventHandler m_ChannelVolumeChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -639,12 +655,13 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per MasterVolumeChanged handler.
 		/// </summary>
-		public void add_MasterVolumeChanged(_IFTRPlayerControlEvents_MasterVolumeChangedEventHandler m_MasterVolumeChangedDelegate)
+		public event _IFTRPlayerControlEvents_MasterVolumeChangedEventHandler MasterVolumeChanged { add
 		{
+			_IFTRPlayerControlEvents_MasterVolumeChangedEventHandler m_MasterVolumeChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -672,8 +689,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// <summary>
 		/// Matching uses delegate equality, so an equal delegate instance removes the subscription.
 		/// </summary>
-		public void remove_MasterVolumeChanged(_IFTRPlayerControlEvents_MasterVolumeChangedEventHandler m_MasterVolumeChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_MasterVolumeChangedEventHandler m_MasterVolumeChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -708,12 +726,13 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		/// <summary>
 		/// One helper is advised per PlaySpeedExChanged handler.
 		/// </summary>
-		public void add_PlaySpeedExChanged(_IFTRPlayerControlEvents_PlaySpeedExChangedEventHandler m_PlaySpeedExChangedDelegate)
+		public event _IFTRPlayerControlEvents_PlaySpeedExChangedEventHandler PlaySpeedExChanged { add
 		{
+			_IFTRPlayerControlEvents_PlaySpeedExChangedEventHandler m_PlaySpeedExChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -742,8 +761,9 @@ namespace VELTEVAN.Interop.ContentPlayer
 		/// The first matching helper is removed and unadvised; the connection point is freed when
 		/// none remain.
 		/// </summary>
-		public void remove_PlaySpeedExChanged(_IFTRPlayerControlEvents_PlaySpeedExChangedEventHandler m_PlaySpeedExChangedDelegate)
+		remove
 		{
+			_IFTRPlayerControlEvents_PlaySpeedExChangedEventHandler m_PlaySpeedExChangedDelegate = value;
 			Monitor.Enter(this);
 
 			try
@@ -778,7 +798,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 			{
 				Monitor.Exit(this);
 			}
-		}
+		} }
 		#endregion
 
 		#region Constructors
@@ -802,7 +822,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 		{
 			// Finalize is expected to release whatever subscriptions remain; SuppressFinalize then
 			// stops the GC from running it a second time.
-			Finalize();
+			GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
 			GC.SuppressFinalize(this);
 		}
 		#endregion

@@ -7,7 +7,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 
   // Implements "dispinterface _IFTRPlayerErrorEvents". Handles connection and disconnection 
   // of event sinks during calls to IConnectionPoint.
-  internal sealed class _IFTRPlayerErrorEvents_EventProvider : _IFTRPlayerErrorEvents_Event, System.IDisposable
+  internal sealed partial class _IFTRPlayerErrorEvents_EventProvider : _IFTRPlayerErrorEvents_Event, System.IDisposable
   {
 
     // The connection point container.
@@ -40,8 +40,9 @@ namespace VELTEVAN.Interop.ContentPlayer
       m_aEventSinkHelpers = new System.Collections.ArrayList();
     }
 
-    public  void add_Error(_IFTRPlayerErrorEvents_ErrorEventHandler handler)
+    public event _IFTRPlayerErrorEvents_ErrorEventHandler Error { add
     {
+      _IFTRPlayerErrorEvents_ErrorEventHandler handler = value;
       // Locking serializes subscribe and unsubscribe, so Init runs once and the sink list is not
       // changed while it is being scanned.
       lock(this)
@@ -67,8 +68,9 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Removes only the first sink whose handler equals the one given; a handler added twice needs
     /// two removals, and an unknown handler is ignored.
     /// </summary>
-    public  void remove_Error(_IFTRPlayerErrorEvents_ErrorEventHandler handler)
+    remove
     {
+      _IFTRPlayerErrorEvents_ErrorEventHandler handler = value;
       lock(this)
       {
         // Just return if the connection point has been set to null.
@@ -111,7 +113,7 @@ namespace VELTEVAN.Interop.ContentPlayer
           }
         }
       }
-    }
+    } }
 
     /// <summary>
     /// The container is cast eagerly, so an object that does not expose connection points fails
@@ -125,7 +127,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     public  void Dispose()
     {
       // Disconnect any event sinks.
-      this.Finalize();
+      GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
       GC.SuppressFinalize(this);
     }
   }		

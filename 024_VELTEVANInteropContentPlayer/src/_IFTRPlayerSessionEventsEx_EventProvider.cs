@@ -47,8 +47,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Each add advises a fresh sink helper. Adding the same handler twice gives two
         /// connections, and the event fires twice.
         /// </summary>
-        public void add_OnRangeStartTimeChanged(_IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler handler)
+        public event _IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler OnRangeStartTimeChanged { add
         {
+            _IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler handler = value;
             // Locking on the provider serializes every add and remove, so Init and the last-remove
             // cleanup can never overlap.
             System.Threading.Monitor.Enter(this);
@@ -78,8 +79,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Removes only the first helper whose delegate equals the handler. A handler that was
         /// never added, or a null one, changes nothing.
         /// </summary>
-        public void remove_OnRangeStartTimeChanged(_IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEventsEx_OnRangeStartTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -129,13 +131,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Same scheme as the range-start add. Only the helper field that gets the handler differs.
         /// </summary>
-        public void add_OnRangeEndTimeChanged(_IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler handler)
+        public event _IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler OnRangeEndTimeChanged { add
         {
+            _IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -157,8 +160,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Matches only against the range-end delegate slot. A range-start handler equal to it is
         /// not touched.
         /// </summary>
-        public void remove_OnRangeEndTimeChanged(_IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEventsEx_OnRangeEndTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -198,13 +202,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// A new helper and cookie are made for each session-details subscription.
         /// </summary>
-        public void add_OnSessionDetailsChanged(_IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler handler)
+        public event _IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler OnSessionDetailsChanged { add
         {
+            _IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -225,8 +230,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// Removing the last helper of any event type tears down the shared connection point.
         /// </summary>
-        public void remove_OnSessionDetailsChanged(_IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEventsEx_OnSessionDetailsChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -266,14 +272,15 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The day-end subscription shares the same connection point and helper list as the other
         /// events.
         /// </summary>
-        public void add_OnDayEndChanged(_IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler handler)
+        public event _IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler OnDayEndChanged { add
         {
+            _IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -294,8 +301,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// Same first-match removal as the other remove methods, keyed on the day-end slot.
         /// </summary>
-        public void remove_OnDayEndChanged(_IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEventsEx_OnDayEndChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -335,7 +343,7 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The argument must implement IConnectionPointContainer, or this cast throws at
@@ -348,7 +356,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

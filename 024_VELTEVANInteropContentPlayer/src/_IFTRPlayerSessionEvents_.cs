@@ -124,8 +124,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Every call advises its own helper. Subscribing twice means two callbacks per event and
         /// needs two removes.
         /// </summary>
-        public void add_RangeStartTimeChanged(_IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler handler)
+        public event _IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler RangeStartTimeChanged { add
         {
+            _IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler handler = value;
             // The lock on this instance keeps the lazy Init, the advise and the list update atomic
             // against concurrent removes.
             System.Threading.Monitor.Enter(this);
@@ -153,8 +154,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Removes the earliest helper whose range-start delegate equals the handler. Any later
         /// duplicates stay subscribed.
         /// </summary>
-        public void remove_RangeStartTimeChanged(_IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEvents_RangeStartTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -205,14 +207,15 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Same pattern as the range-start add, except that the handler goes into the range-end
         /// slot.
         /// </summary>
-        public void add_RangeEndTimeChanged(_IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler handler)
+        public event _IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler RangeEndTimeChanged { add
         {
+            _IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -234,8 +237,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Compares only range-end slots, so the same delegate added under another event stays
         /// subscribed.
         /// </summary>
-        public void remove_RangeEndTimeChanged(_IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEvents_RangeEndTimeChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -275,13 +279,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Each session-details subscription gets its own connection cookie.
         /// </summary>
-        public void add_SessionDetailsChanged(_IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler handler)
+        public event _IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler SessionDetailsChanged { add
         {
+            _IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -303,8 +308,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// Removing the final helper of any kind releases the connection point shared by all four
         /// events.
         /// </summary>
-        public void remove_SessionDetailsChanged(_IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEvents_SessionDetailsChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -344,13 +350,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Day-end handlers share one connection point with the other session events.
         /// </summary>
-        public void add_DayEndChanged(_IFTRPlayerSessionEvents_DayEndChangedEventHandler handler)
+        public event _IFTRPlayerSessionEvents_DayEndChangedEventHandler DayEndChanged { add
         {
+            _IFTRPlayerSessionEvents_DayEndChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -371,8 +378,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// First-match removal keyed on the day-end slot. An unknown handler changes nothing.
         /// </summary>
-        public void remove_DayEndChanged(_IFTRPlayerSessionEvents_DayEndChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerSessionEvents_DayEndChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -412,7 +420,7 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The object passed in must support IConnectionPointContainer, or the cast throws here.
@@ -424,7 +432,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }

@@ -106,8 +106,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// A new helper and advise per call. Duplicate adds mean duplicate callbacks.
         /// </summary>
-        public void add_VideoDimensionChanged(_IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler handler)
+        public event _IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler VideoDimensionChanged { add
         {
+            _IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -130,8 +131,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// Removes just the first match. Each duplicate needs its own remove.
         /// </summary>
-        public void remove_VideoDimensionChanged(_IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerVideoEvents_VideoDimensionChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -177,13 +179,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// Same as the dimension add, with the handler placed in the window slot.
         /// </summary>
-        public void add_VideoWindowChanged(_IFTRPlayerVideoEvents_VideoWindowChangedEventHandler handler)
+        public event _IFTRPlayerVideoEvents_VideoWindowChangedEventHandler VideoWindowChanged { add
         {
+            _IFTRPlayerVideoEvents_VideoWindowChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -204,8 +207,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// Matches only window-change delegates.
         /// </summary>
-        public void remove_VideoWindowChanged(_IFTRPlayerVideoEvents_VideoWindowChangedEventHandler handler)
+        remove
         {
+            _IFTRPlayerVideoEvents_VideoWindowChangedEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -245,13 +249,14 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// A content-available subscription gets its own helper and cookie.
         /// </summary>
-        public void add_VideoContentAvailable(_IFTRPlayerVideoEvents_VideoContentAvailableEventHandler handler)
+        public event _IFTRPlayerVideoEvents_VideoContentAvailableEventHandler VideoContentAvailable { add
         {
+            _IFTRPlayerVideoEvents_VideoContentAvailableEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -272,8 +277,9 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// <summary>
         /// Removing the last video helper of any kind releases the shared connection point.
         /// </summary>
-        public void remove_VideoContentAvailable(_IFTRPlayerVideoEvents_VideoContentAvailableEventHandler handler)
+        remove
         {
+            _IFTRPlayerVideoEvents_VideoContentAvailableEventHandler handler = value;
             System.Threading.Monitor.Enter(this);
             try
             {
@@ -313,7 +319,7 @@ namespace VELTEVAN.Interop.ContentPlayer
             {
                 System.Threading.Monitor.Exit(this);
             }
-        }
+        } }
 
         /// <summary>
         /// The cast throws at construction if the object lacks IConnectionPointContainer.
@@ -325,7 +331,7 @@ namespace VELTEVAN.Interop.ContentPlayer
 
         public void Dispose()
         {
-            this.Finalize();
+            GetType().GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
         }
     }
