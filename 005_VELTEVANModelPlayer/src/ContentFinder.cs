@@ -171,9 +171,8 @@ namespace VELTEVAN.Model.Player
 
                 // Get the repository director
                 _logger.LogIt(LogLevel.Debug, "Creating repository director factory");
-                // Passing true makes a missing ProgID throw instead of returning null.
-                Type directorFactoryType = Type.GetTypeFromProgID("VELTEVAN.MeldaLix.RepositoryDirectorFactory", true);
-                ITRERepositoryDirectorFactory directorFactory = (ITRERepositoryDirectorFactory)Activator.CreateInstance(directorFactoryType);
+                // A missing ProgID throws instead of returning null.
+                ITRERepositoryDirectorFactory directorFactory = (ITRERepositoryDirectorFactory)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.RepositoryDirectorFactory");
                 TRERepositoryDirector director = directorFactory.Create(path);
 
                 // Get a search plugin for the director
@@ -187,8 +186,7 @@ namespace VELTEVAN.Model.Player
 
                 // Create a query object
                 _logger.LogIt(LogLevel.Debug, "Creating query");
-                Type queryType = Type.GetTypeFromProgID("VELTEVAN.MeldaLix.QueryObjects.Query", true);
-                ITREQuery query = (ITREQuery)Activator.CreateInstance(queryType);
+                ITREQuery query = (ITREQuery)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.QueryObjects.Query");
                 query.RepositoryDirector = director;
                 query.Label = label;
                 query.From = start;
@@ -264,8 +262,7 @@ namespace VELTEVAN.Model.Player
                         // creating them.
                         if (searcher == null) {
                             try {
-                                Type searcherType = Type.GetTypeFromProgID(progid, true);
-                                ITRERepositorySearch search = (ITRERepositorySearch)Activator.CreateInstance(searcherType);
+                                ITRERepositorySearch search = (ITRERepositorySearch)Microsoft.VisualBasic.Interaction.CreateObject(progid);
                                 // The first plugin that supports the director wins, so registry
                                 // value order decides which plugin is used.
                                 if (search.IsSupported(director)) {

@@ -411,11 +411,10 @@ namespace VELTEVAN.Model.Player
                     // catchers may call back into the On... methods and those methods index
                     // Events. On a null list they would throw.
                     Events = new System.ComponentModel.EventHandlerList();
-                    // The 'true' argument makes a missing registration throw at this point. The
+                    // A missing registration throws at this point. The
                     // catch block below then turns that into a NoContentPlayerException, so
                     // callers never get a half-built player with a null engine.
-                    var progId = Type.GetTypeFromProgID("VELTEVAN.ContentPlayer", true);
-                    _player = (VELTEVANContentPlayer)Activator.CreateInstance(progId);
+                    _player = (VELTEVANContentPlayer)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.ContentPlayer");
                     // Each catcher is handed the engine as an IConnectionPointContainer to
                     // subscribe to its own outgoing interface. Every catcher made here is disposed
                     // in Dispose before the engine itself is released.
@@ -1184,7 +1183,7 @@ namespace VELTEVAN.Model.Player
                 }
                 try
                 {
-                    _player.set_ChannelVolume(channel, value);
+                    _player[channel] = value;
                 }
                 catch (Exception ex)
                 {
@@ -1376,7 +1375,10 @@ namespace VELTEVAN.Model.Player
                     // _player to null is what makes the disposal checks throw
                     // ObjectDisposedException from then on. A second call to Dispose finds
                     // everything already null.
-                    Marshal.ReleaseComObject(_player);
+                    if (Marshal.IsComObject(_player))
+                    {
+                        Marshal.ReleaseComObject(_player);
+                    }
                     _player = null;
                 }
             }

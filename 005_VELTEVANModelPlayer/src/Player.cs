@@ -187,22 +187,22 @@ namespace VELTEVAN.Model.Player
             using (new NLogTraceMethodPath(_logger, playState.ToString()))
                 switch (playState)
                 {
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystateFastForward:
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStateFASTFOWARDING:
                         Parent.Status = ContentPlayer.PlayerStatus.FastForwarding;
                         break;
-                    // Loaded and Paused both map to Stopped, so the model does not tell a freshly
-                    // loaded file from a paused one.
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystateLoaded:
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystatePaused:
+                    // Stopped and Paused both map to Stopped, so the model does not tell a stopped
+                    // file from a paused one.
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStateSTOPPED:
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStatePAUSED:
                         Parent.Status = ContentPlayer.PlayerStatus.Stopped;
                         break;
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystatePlayComplete:
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStatePLAYATEND:
                         Parent.Status = ContentPlayer.PlayerStatus.PlayingAtEnd;
                         break;
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystatePlaying:
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStatePLAYING:
                         Parent.Status = ContentPlayer.PlayerStatus.Playing;
                         break;
-                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcontentPlayerPlaystateReverse:
+                    case VELTEVAN.Interop.ContentPlayer.ftrcontentPlayerPlaystate.ftrcpPlayStateREWINDING:
                         Parent.Status = ContentPlayer.PlayerStatus.Rewinding;
                         break;
                 }

@@ -1,5 +1,5 @@
 using System;
-using ContentPlayer;
+using static VELTEVAN.Model.Player.ContentPlayer;
 
 namespace VELTEVAN.Model.Player
 {
