@@ -92,12 +92,12 @@ namespace VELTEVAN.Stubs.WarehouseService
             m_warehouse = warehouse;
         }
 
-        public string GetName()
+        public virtual string GetName()
         {
             return m_warehouse.Name;
         }
 
-        public List<WarehouseFolder> GetFolders()
+        public virtual List<WarehouseFolder> GetFolders()
         {
             return m_warehouse.Folders;
         }
