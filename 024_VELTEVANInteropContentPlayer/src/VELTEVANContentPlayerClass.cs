@@ -368,9 +368,10 @@ namespace VELTEVAN.Interop.ContentPlayer {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern void Load([System.Runtime.InteropServices.In()] int index);
         
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_IsProtected();
+        public virtual extern bool IsProtected {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+        }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern ulong[] ProtectedSegmentDetails();

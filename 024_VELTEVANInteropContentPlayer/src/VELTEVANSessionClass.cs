@@ -81,16 +81,16 @@ namespace VELTEVAN.Interop.ContentPlayer {
         public virtual extern void RemoveFile([System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)] string LocalFileName);
         
         /// <summary>
-        /// SpecialName getter and setter form one COM property, so both must keep the same name and
+        /// The getter and setter form one COM property, so both must keep the same name and
         /// type.
         /// </summary>
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_SessionScanningOnly();
-        
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_SessionScanningOnly([System.Runtime.InteropServices.In()] bool pVal);
+        public virtual extern bool SessionScanningOnly {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [param: System.Runtime.InteropServices.In()]
+            set;
+        }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.BStr)]
