@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
 using VELTEVAN.Interop.FoundationObjectInterfaces;
+using VELTEVAN.MeldaLix;
 using VELTEVAN.Stubs.WarehouseService;
 using VELTEVAN.Warehouse.Interfaces;
 using VELTEVAN.Warehouse.WCFCOMBridge;
@@ -132,25 +133,34 @@ namespace VELTEVAN.Tests
     /// <summary>
     /// A recording's content file as the calling program hands it to the bridge.
     /// </summary>
-    public class ContentFile : ITREContentFile, ITREPropertyCollection
+    public class ContentFile : ITREContentFile
     {
-        private readonly Dictionary<string, object> m_properties;
+        private readonly PropertyCollection m_properties = new PropertyCollection();
 
         public ContentFile(string label, DateTime start, DateTime end, Dictionary<string, object> properties)
         {
             Label = label;
             StartTime = start.ToFileTimeUtc();
             EndTime = end.ToFileTimeUtc();
-            m_properties = properties;
+            foreach (var property in properties)
+            {
+                m_properties.SetProperty(property.Key, property.Value);
+            }
         }
 
-        public string Label { get; set; }
-        public long StartTime { get; set; }
-        public long EndTime { get; set; }
+        public ITREPropertyCollection Properties { get { return m_properties; } }
         public string ContentType { get { return "audio/trm"; } }
-        public ITREPropertyCollection Properties { get { return this; } set { } }
-        public bool HasProperty(string name) { return m_properties.ContainsKey(name); }
-        public object GetProperty(string name) { return m_properties[name]; }
+        public string Label { get; private set; }
+        public long StartTime { get; private set; }
+        public long EndTime { get; private set; }
+        public void LoadFile(ITRERepositoryFile repositoryFile) { throw new NotSupportedException(); }
+        public bool IsModified() { throw new NotSupportedException(); }
+        public void Save() { throw new NotSupportedException(); }
+        public ITREContentFile SaveTo(TRERepositoryDirector pFolder) { throw new NotSupportedException(); }
+        public bool CanSaveRange() { throw new NotSupportedException(); }
+        public ITREContentFile SaveRangeTo(TRERepositoryDirector pFolder, object start, object end) { throw new NotSupportedException(); }
+        public ITREContentFile MoveTo(TRERepositoryDirector pFolder) { throw new NotSupportedException(); }
+        public ITREContentFile MoveRangeTo(TRERepositoryDirector pFolder, object start, object end) { throw new NotSupportedException(); }
     }
 
     public class WarehouseTests : IClassFixture<WarehouseFixture>
