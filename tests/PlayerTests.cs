@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using VELTEVAN.Interop.FoundationObjectInterfaces;
+using VELTEVAN.MeldaLix;
+using VELTEVAN.Model.Player;
+using Xunit;
+
+namespace VELTEVAN.Tests
+{
+    /// <summary>
+    /// A recording as the search plug-ins hand it to the player.
+    /// </summary>
+    public class Recording : ITREContentFile
+    {
+        private readonly PropertyCollection m_properties = new PropertyCollection();
+
+        public Recording(string label, DateTime start, DateTime end, string path)
+        {
+            Label = label;
+            StartTime = start.ToFileTimeUtc();
+            EndTime = end.ToFileTimeUtc();
+            m_properties.SetProperty("path", path);
+        }
+
+        public ITREPropertyCollection Properties { get { return m_properties; } }
+        public string ContentType { get { return "audio/trm"; } }
+        public string Label { get; private set; }
+        public long StartTime { get; private set; }
+        public long EndTime { get; private set; }
+        public void LoadFile(ITRERepositoryFile repositoryFile) { throw new NotSupportedException(); }
+        public bool IsModified() { throw new NotSupportedException(); }
+        public void Save() { throw new NotSupportedException(); }
+        public ITREContentFile SaveTo(TRERepositoryDirector pFolder) { throw new NotSupportedException(); }
+        public bool CanSaveRange() { throw new NotSupportedException(); }
+        public ITREContentFile SaveRangeTo(TRERepositoryDirector pFolder, object start, object end) { throw new NotSupportedException(); }
+        public ITREContentFile MoveTo(TRERepositoryDirector pFolder) { throw new NotSupportedException(); }
+        public ITREContentFile MoveRangeTo(TRERepositoryDirector pFolder, object start, object end) { throw new NotSupportedException(); }
+    }
+
+    public class PlayerTests : IDisposable
+    {
+        private static readonly DateTime Nine = new DateTime(2026, 12, 1, 9, 0, 0, DateTimeKind.Utc);
+        private readonly ContentPlayer m_player = new ContentPlayer();
+        private readonly List<string> m_events = new List<string>();
+
+        public PlayerTests()
+        {
+            m_player.MasterVolumeChanged += (s, e) => Note("master " + e.Volume);
+            m_player.ChannelVolumeChanged += (s, e) => Note(string.Format("channel {0} {1} {2}", ((ChannelVolumeEventArgs)e).Channel, e.Volume, ((ChannelVolumeEventArgs)e).Muted));
+            m_player.PlaySpeedChanged += (s, e) => Note("speed " + e.Speed);
+            m_player.PlaybackError += (s, e) => Note("error " + e.GetException().Message);
+        }
+
+        public void Dispose()
+        {
+            m_player.Dispose();
+        }
+
+        private void Note(string what)
+        {
+            lock (m_events) m_events.Add(what);
+        }
+
+        private static void Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 50 && !condition(); i++) Thread.Sleep(100);
+            Assert.True(condition());
+        }
+
+        private void LoadTwo()
+        {
+            m_player.Load(new ITREContentFile[]
+            {
+                new Recording("Court 1", Nine, Nine.AddMinutes(30), "/rec/court1"),
+                new Recording("Court 1", Nine.AddMinutes(30), Nine.AddHours(1), "/rec/court1"),
+            });
+        }
+
+        [Fact]
+        public void LoadTakesTheContentFromTheEngine()
+        {
+            LoadTwo();
+            Assert.Equal("Court 1", m_player.Content.Label);
+            Assert.Equal("/rec/court1", m_player.Content.Path);
+            Assert.Equal(Nine, m_player.Content.StartTime);
+            Assert.Equal(Nine.AddHours(1), m_player.Content.EndTime);
+            Assert.Null(m_player.Content.RangeStartTime);
+            Assert.Equal(ContentPlayer.PlayerStatus.Stopped, m_player.Status);
+            Assert.Equal(2, m_player.Channels.Length);
+        }
+
+        [Theory]
+        [InlineData("Play", ContentPlayer.PlayerStatus.Playing)]
+        [InlineData("PlayAtEnd", ContentPlayer.PlayerStatus.PlayingAtEnd)]
+        [InlineData("Rewind", ContentPlayer.PlayerStatus.Rewinding)]
+        [InlineData("FastForward", ContentPlayer.PlayerStatus.FastForwarding)]
+        public void TransportReachesTheStatusFromTheEnginesPlayState(string call, ContentPlayer.PlayerStatus status)
+        {
+            LoadTwo();
+            typeof(ContentPlayer).GetMethod(call).Invoke(m_player, null);
+            Until(() => m_player.Status == status);
+            m_player.Stop();
+            Until(() => m_player.Status == ContentPlayer.PlayerStatus.Stopped);
+        }
+
+        [Fact]
+        public void SetPlayTimeAndRangeReturnWhatTheEngineSet()
+        {
+            LoadTwo();
+            Assert.Equal(Nine.AddMinutes(10), m_player.SetPlayTime(Nine.AddMinutes(10)));
+            Assert.Equal(Nine.AddHours(1), m_player.SetPlayTime(Nine.AddHours(2)));
+            Until(() => m_player.Content.PlayTime == Nine.AddHours(1));
+
+            m_player.SetRange(Nine.AddMinutes(5), null);
+            Assert.Equal(Nine.AddMinutes(5), m_player.Content.RangeStartTime);
+            Assert.Null(m_player.Content.RangeEndTime);
+        }
+
+        [Fact]
+        public void SettingsReachTheEngineAndNotifyOnce()
+        {
+            LoadTwo();
+            m_player.MasterVolume = 50;
+            m_player.Channels[1].Volume = 30;
+            m_player.Channels[0].Muted = true;
+            m_player.PlaybackSpeed = 2.0;
+            m_player.MonoPlayback = true;
+            Thread.Sleep(500);
+
+            m_events.Sort();
+            Assert.Equal(new[] { "channel 0 100 True", "channel 1 30 False", "master 50", "speed 2" }, m_events);
+            Assert.True(m_player.MonoPlayback);
+        }
+
+        [Fact]
+        public void FailuresComeAsPlayerExceptionsWithTheEnginesDescription()
+        {
+            PlayerException ex = Assert.Throws<PlayerException>(() => m_player.Play());
+            Assert.Equal("No content is loaded in the player.", ex.Message);
+            Until(() => m_events.Contains("error No content is loaded in the player."));
+        }
+    }
+}
