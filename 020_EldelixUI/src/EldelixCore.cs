@@ -21,7 +21,9 @@ namespace Eldelix.UI {
                     if (m_Eldelix != null) {
                         // The previous COM object is released here, so this component owns its
                         // reference once assigned.
-                        Marshal.ReleaseComObject(m_Eldelix);
+                        if (Marshal.IsComObject(m_Eldelix)) {
+                            Marshal.ReleaseComObject(m_Eldelix);
+                        }
                     }
                     m_Eldelix = value;
                     // Values are loaded before IsPlayerWindow is raised, so its handlers already
@@ -94,9 +96,10 @@ namespace Eldelix.UI {
             set {
                 if (value != m_TempoBase) {
                     m_TempoBase = value;
-                    // Lower, upper and center are raised too, because their displayed values are
-                    // scaled by the base even though the cents values are unchanged.
+                    // Tempo, lower, upper and center are raised too, because their displayed values
+                    // are scaled by the base even though the cents values are unchanged.
                     this.OnTempoBaseChanged(EventArgs.Empty);
+                    this.OnTempoChanged(EventArgs.Empty);
                     this.OnTempoLowerChanged(EventArgs.Empty);
                     this.OnTempoUpperChanged(EventArgs.Empty);
                     this.OnTempoCenterChanged(EventArgs.Empty);
@@ -361,6 +364,13 @@ namespace Eldelix.UI {
             set {
                 if (value != m_TempoMode) {
                     m_TempoMode = value;
+                    // The mode picks the base the tempo values are shown with (100 in Percent
+                    // mode), so they are raised as on a base change.
+                    this.OnTempoBaseChanged(EventArgs.Empty);
+                    this.OnTempoChanged(EventArgs.Empty);
+                    this.OnTempoLowerChanged(EventArgs.Empty);
+                    this.OnTempoUpperChanged(EventArgs.Empty);
+                    this.OnTempoCenterChanged(EventArgs.Empty);
                     this.OnTempoModeChanged(EventArgs.Empty);
                 }
             }
