@@ -105,6 +105,18 @@ namespace VELTEVAN.Tests
     /// </summary>
     public class BridgeRunner : MarshalByRefObject
     {
+        private readonly NLog.Targets.MemoryTarget m_log = new NLog.Targets.MemoryTarget { Layout = "${message}" };
+
+        public BridgeRunner()
+        {
+            NLog.Config.SimpleConfigurator.ConfigureForTargetLogging(m_log, NLog.LogLevel.Error);
+        }
+
+        public string[] ErrorsLogged()
+        {
+            return new List<string>(m_log.Logs).ToArray();
+        }
+
         public object Call(string method, params object[] args)
         {
             try
@@ -233,6 +245,20 @@ namespace VELTEVAN.Tests
                 ErrorCodeOf(() => m_fixture.Bridge.Call("DeleteContentFile", missing, "localhost")));
             Assert.Equal(new WarehouseErrorDetail(WarehouseComponent.LogsheetUpdater, (byte)DatabaseErrors.InvalidSessionError, "").ErrorCode,
                 ErrorCodeOf(() => m_fixture.Bridge.Call("AddLogSheet", missing, "localhost")));
+        }
+
+        [Fact]
+        public void RepeatedFailuresForOneFileAreLoggedOnce()
+        {
+            string first = Path.Combine(m_fixture.Folder, "first-missing.trm");
+            string second = Path.Combine(m_fixture.Folder, "second-missing.trm");
+            foreach (string file in new[] { first, first, second })
+            {
+                Assert.Throws<ExternalException>(() => m_fixture.Bridge.Call("DeleteContentFile", file, "localhost"));
+            }
+            string[] errors = m_fixture.Bridge.ErrorsLogged();
+            Assert.Single(errors, e => e.Contains(first));
+            Assert.Single(errors, e => e.Contains(second));
         }
 
         [Fact]
