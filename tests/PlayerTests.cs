@@ -11,11 +11,11 @@ namespace VELTEVAN.Tests
     /// <summary>
     /// A recording as the search plug-ins hand it to the player.
     /// </summary>
-    public class Recording : ITREContentFile
+    public class PlayerRecording : ITREContentFile
     {
         private readonly PropertyCollection m_properties = new PropertyCollection();
 
-        public Recording(string label, DateTime start, DateTime end, string path)
+        public PlayerRecording(string label, DateTime start, DateTime end, string path)
         {
             Label = label;
             StartTime = start.ToFileTimeUtc();
@@ -72,8 +72,8 @@ namespace VELTEVAN.Tests
         {
             m_player.Load(new ITREContentFile[]
             {
-                new Recording("Court 1", Nine, Nine.AddMinutes(30), "/rec/court1"),
-                new Recording("Court 1", Nine.AddMinutes(30), Nine.AddHours(1), "/rec/court1"),
+                new PlayerRecording("Court 1", Nine, Nine.AddMinutes(30), "/rec/court1"),
+                new PlayerRecording("Court 1", Nine.AddMinutes(30), Nine.AddHours(1), "/rec/court1"),
             });
         }
 

@@ -138,18 +138,18 @@ namespace VELTEVAN.Tests
         public void UpdateContentFile(string sessionFile, string label, DateTime start, DateTime end,
             Dictionary<string, object> properties, string server)
         {
-            Call("UpdateContentFile", sessionFile, new ContentFile(label, start, end, properties), server);
+            Call("UpdateContentFile", sessionFile, new WarehouseContentFile(label, start, end, properties), server);
         }
     }
 
     /// <summary>
     /// A recording's content file as the calling program hands it to the bridge.
     /// </summary>
-    public class ContentFile : ITREContentFile
+    public class WarehouseContentFile : ITREContentFile
     {
         private readonly PropertyCollection m_properties = new PropertyCollection();
 
-        public ContentFile(string label, DateTime start, DateTime end, Dictionary<string, object> properties)
+        public WarehouseContentFile(string label, DateTime start, DateTime end, Dictionary<string, object> properties)
         {
             Label = label;
             StartTime = start.ToFileTimeUtc();
