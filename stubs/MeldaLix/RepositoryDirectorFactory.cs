@@ -24,6 +24,10 @@ namespace VELTEVAN.MeldaLix
             {
                 return new RepositoryDirector(Descriptor);
             }
+            if (Descriptor.StartsWith("trw://", StringComparison.OrdinalIgnoreCase))
+            {
+                return new WarehouseRepositoryDirector(Descriptor);
+            }
             if (Descriptor.IndexOf("://", StringComparison.Ordinal) >= 0)
             {
                 throw new COMException("Descriptor not supported: " + Descriptor, (int)TRERepositoryErrors.TRERepositoryError_DescriptorNotSupported);
