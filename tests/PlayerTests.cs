@@ -50,6 +50,7 @@ namespace VELTEVAN.Tests
             m_player.ChannelVolumeChanged += (s, e) => Note(string.Format("channel {0} {1} {2}", ((ChannelVolumeEventArgs)e).Channel, e.Volume, ((ChannelVolumeEventArgs)e).Muted));
             m_player.PlaySpeedChanged += (s, e) => Note("speed " + e.Speed);
             m_player.PlaybackError += (s, e) => Note("error " + e.GetException().Message);
+            m_player.PlayStateChanged += (s, e) => Note("state " + e.State);
         }
 
         public void Dispose()
@@ -60,6 +61,11 @@ namespace VELTEVAN.Tests
         private void Note(string what)
         {
             lock (m_events) m_events.Add(what);
+        }
+
+        private bool Noted(string what)
+        {
+            lock (m_events) return m_events.Contains(what);
         }
 
         private static void Until(Func<bool> condition)
@@ -98,8 +104,9 @@ namespace VELTEVAN.Tests
         public void TransportReachesTheStatusFromTheEnginesPlayState(string call, ContentPlayer.PlayerStatus status)
         {
             LoadTwo();
+            m_player.SetPlayTime(Nine.AddMinutes(30));
             typeof(ContentPlayer).GetMethod(call).Invoke(m_player, null);
-            Until(() => m_player.Status == status);
+            Until(() => Noted("state " + status));
             m_player.Stop();
             Until(() => m_player.Status == ContentPlayer.PlayerStatus.Stopped);
         }
@@ -128,9 +135,22 @@ namespace VELTEVAN.Tests
             m_player.MonoPlayback = true;
             Thread.Sleep(500);
 
+            m_events.RemoveAll(e => e.StartsWith("state "));
             m_events.Sort();
             Assert.Equal(new[] { "channel 0 100 True", "channel 1 30 False", "master 50", "speed 2" }, m_events);
             Assert.True(m_player.MonoPlayback);
+        }
+
+        [Fact]
+        public void FindContentWithoutASearchPluginThrows()
+        {
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+            {
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PlayerTestsRegistry"));
+            }
+            string folder = System.IO.Path.GetTempPath();
+            NoSearchPluginException ex = Assert.Throws<NoSearchPluginException>(() => ContentFinder.FindContent(folder, "Court 1", Nine, Nine.AddHours(1)));
+            Assert.Contains(folder, ex.Message);
         }
 
         [Fact]
@@ -138,7 +158,7 @@ namespace VELTEVAN.Tests
         {
             PlayerException ex = Assert.Throws<PlayerException>(() => m_player.Play());
             Assert.Equal("No content is loaded in the player.", ex.Message);
-            Until(() => m_events.Contains("error No content is loaded in the player."));
+            Until(() => Noted("error No content is loaded in the player."));
         }
     }
 }
