@@ -23,7 +23,16 @@ namespace VELTEVAN.Examples.PlayerExample
             DateTime from = DateTime.Parse(args[2], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
             DateTime to = DateTime.Parse(args[3], CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal);
 
-            ITREContentFile[] files = ContentFinder.FindContent(args[0], args[1], from, to);
+            ITREContentFile[] files;
+            try
+            {
+                files = ContentFinder.FindContent(args[0], args[1], from, to);
+            }
+            catch (PlayerException ex)
+            {
+                Console.WriteLine("Find '{0}': {1} (0x{2:X8}) {3}", args[1], ex.GetType().Name, ex.HResult, ex.Message);
+                return 2;
+            }
             Console.WriteLine("Found {0} recordings of '{1}':", files.Length, args[1]);
             foreach (ITREContentFile file in files)
             {
