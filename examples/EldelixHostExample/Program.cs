@@ -1,10 +1,12 @@
 // Does the audio host's part for EldelixWindow (ProgID Eldelix.MainWindow): creates the window by
 // its ProgID, hands it the engine (the stand-in of stubs/EldelixEngine), forwards keys and
 // properties, and prints the engine's tempo and pitch after each step.
-// Create(parent) is not called: it re-parents the panel with user32 SetParent, which Mono lacks.
+// Create(parent) is not called: it re-parents the panel with user32 SetParent, which Mono lacks; the
+// host's form takes the panel itself instead.
 namespace EldelixHostExample {
     using System;
     using System.Globalization;
+    using System.Reflection;
     using System.Windows.Forms;
     using Eldelix.Stubs;
     using Eldelix.UI;
@@ -30,10 +32,21 @@ namespace EldelixHostExample {
             window.Eldelix = engine;
             Print(engine, "engine handed over, panel " + window.Width + "x" + window.Height + ", visible " + window.Visible);
 
-            Forward(window, engine, Keys.Up, "Up");
-            Forward(window, engine, Keys.Oemplus, "'+'");
-            Forward(window, engine, Keys.OemMinus, "'-'");
-            Forward(window, engine, Keys.Tab, "Tab");
+            // What Create's SetParent would do: the panel becomes a child of the host's window.
+            var panel = (ContainerControl)typeof(EldelixWindow).GetField("m_Window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+            var host = new Form { ClientSize = panel.Size, Text = "Eldelix host" };
+            host.Controls.Add(panel);
+            host.Show();
+            host.Activate();
+            panel.Focus();
+            Application.DoEvents();
+            Print(engine, "panel shown in the host's window");
+
+            Forward(window, engine, panel, Keys.Up, "Up");
+            Forward(window, engine, panel, Keys.Shift | Keys.Up, "Shift+Up");
+            Forward(window, engine, panel, Keys.Shift | Keys.Oemplus, "Shift+'+'");
+            Forward(window, engine, panel, Keys.Control | Keys.OemMinus, "Ctrl+'-'");
+            Forward(window, engine, panel, Keys.Down, "Down");
 
             window.SetProperty("BPM", bpm);
             Print(engine, "SetProperty BPM " + bpm);
@@ -49,14 +62,21 @@ namespace EldelixHostExample {
 
             window.Destroy();
             Console.WriteLine("destroyed, visible " + window.Visible);
+            host.Close();
             return 0;
         }
 
-        // A key the panel does not handle here goes on to the panel's focused window through the
-        // host's message loop; without Create the panel has no window in the host to get it.
-        static void Forward(IEldelixWindow window, EldelixEngine engine, Keys key, string what) {
-            var handled = window.HandleAcceleratorMessage(0, WM_KEYDOWN, (long)key, 0);
-            Print(engine, "key " + what + " forwarded, handled by the panel " + handled);
+        // The host's message loop: the key goes to the window that has the focus, first through the
+        // panel's accelerator handling; a key the panel leaves is dispatched to that window. No key
+        // is held down here, so Shift and Ctrl ride in the key data, where Mono adds the held ones.
+        static void Forward(IEldelixWindow window, EldelixEngine engine, ContainerControl panel, Keys key, string what) {
+            var focused = panel.ActiveControl ?? panel;
+            var msg = Message.Create(focused.Handle, WM_KEYDOWN, new IntPtr((int)key), IntPtr.Zero);
+            var handled = window.HandleAcceleratorMessage(msg.HWnd.ToInt64(), msg.Msg, msg.WParam.ToInt64(), msg.LParam.ToInt64());
+            if (!handled) {
+                focused.WindowTarget.OnMessage(ref msg);
+            }
+            Print(engine, "key " + what + " forwarded to " + focused.Name + ", handled by the panel " + handled);
         }
 
         static void Print(EldelixEngine engine, string step) {
