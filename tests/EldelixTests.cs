@@ -165,6 +165,8 @@ namespace VELTEVAN.Tests
             var window = new EldelixWindow { Eldelix = Engine(1, 1) };
             Assert.False(Get<bool>(Get<object>(Panel(window), "Core"), "IsRegistered"));
             window.Destroy();
+            // HKCU is the user's own here (MONO_REGISTRY_PATH moves only HKLM): leave nothing in it.
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Eldelix.com");
         }
 
         [Fact]
