@@ -35,11 +35,15 @@ namespace EldelixHostExample {
             // What Create's SetParent would do: the panel becomes a child of the host's window.
             var panel = (ContainerControl)typeof(EldelixWindow).GetField("m_Window", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
             var host = new Form { ClientSize = panel.Size, Text = "Eldelix host" };
-            host.Controls.Add(panel);
             host.Show();
             host.Activate();
+            host.Controls.Add(panel);
             panel.Focus();
-            Application.DoEvents();
+            // An unregistered copy's reminder opens (modal, on its own thread): give it 2 s to come up.
+            for (var i = 0; i < 40 && host.Enabled; i++) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
             Print(engine, "panel shown in the host's window");
 
             Forward(window, engine, panel, Keys.Up, "Up");
