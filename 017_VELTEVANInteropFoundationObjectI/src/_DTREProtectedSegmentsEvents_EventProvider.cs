@@ -174,7 +174,8 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Finalize is called directly, then suppressed so cleanup does not run twice.
+        /// The finalizer's cleanup (Release) runs now, then finalization is suppressed so it does
+        /// not run twice.
         /// </summary>
         public void Dispose()
         {
