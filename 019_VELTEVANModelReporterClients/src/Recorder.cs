@@ -7,6 +7,7 @@ using System.ServiceModel;
 using System.Collections.ObjectModel;
 
 using NLog;
+using VELTEVAN.Model.Player;
 
 using VELTEVAN.Model.ReporterClients.RecorderService;
 using VELTEVAN.Model.ReporterClients.Properties;
@@ -763,7 +764,7 @@ namespace VELTEVAN.Model.ReporterClients
 
         /// <summary>
         /// Cancels the start/stop timeout, because the callback makes the status refresh
-        /// unnecessary. A nonzero code is reported as a StartRecording error, and the state always
+        /// unnecessary. A nonzero code is reported as a StopRecording error, and the state always
         /// returns to Connected.
         /// </summary>
         internal void OnRecordingStopped(DateTime time, int code, string message)
@@ -780,7 +781,7 @@ namespace VELTEVAN.Model.ReporterClients
                 if (recordError != null)
                 {
                     RecorderException ex = new RecorderException(code, message);
-                    recordError(this, new ErrorEventArgs(RecorderClient.OperationType.StartRecording, ex));
+                    recordError(this, new ErrorEventArgs(RecorderClient.OperationType.StopRecording, ex));
                 }
             }
             RecordState = RecordStatus.Connected;
@@ -826,10 +827,9 @@ namespace VELTEVAN.Model.ReporterClients
 
         internal void OnInputLost(int channel)
         {
-            // This throws NullReferenceException if a callback arrives before the first
-            // SetRecordingInfo has created the array. Channels past the array end still raise the
-            // event but are not recorded.
-            if (channel < _inputAlarm.Length)
+            // Before the first SetRecordingInfo there is no array yet. Channels past the array end
+            // still raise the event but are not recorded.
+            if (_inputAlarm != null && channel < _inputAlarm.Length)
             {
                 _inputAlarm[channel] = true;
             }
@@ -842,7 +842,7 @@ namespace VELTEVAN.Model.ReporterClients
 
         internal void OnInputRecovered(int channel)
         {
-            if (channel < _inputAlarm.Length)
+            if (_inputAlarm != null && channel < _inputAlarm.Length)
             {
                 _inputAlarm[channel] = false;
             }
@@ -881,8 +881,7 @@ namespace VELTEVAN.Model.ReporterClients
                     if (recordError != null)
                     {
                         RecorderException ex = new RecordingNotStoppedException(RecorderName, Parent.Machine);
-                        // The stop mismatch is also reported with OperationType.StartRecording.
-                        recordError(this, new ErrorEventArgs(RecorderClient.OperationType.StartRecording, ex));
+                        recordError(this, new ErrorEventArgs(RecorderClient.OperationType.StopRecording, ex));
                     }
                 }
             }
@@ -1419,10 +1418,11 @@ namespace VELTEVAN.Model.ReporterClients
                         ProcessNextPendingAction();
                         break;
                     // After an unsubscribe succeeds, Monitor may already have been switched back
-                    // on, in which case the recorder subscribes again straight away.
+                    // on, in which case the recorder subscribes again straight away. With no
+                    // events attached, subscribing is itself an unsubscribe, so it stops here.
                     case RecorderClient.OperationType.Unsubscribe:
                         RecordState = RecordStatus.Disconnected;
-                        if (Monitor)
+                        if (Monitor && EventFlags != EventTypeFlags.None)
                         {
                             Subscribe();
                         }

@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.ServiceModel.Channels;
 using VELTEVAN.Model.ReporterClients.Properties;
 using NLog;
+using VELTEVAN.Model.Player;
 using System.Threading;
 using System.Security.Principal;
 
@@ -577,7 +578,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error starting recording on {0} {1}. {2}", recorderName, Machine, ex);
-                    AuditAction(Resources.AuditStartRecording, recorderName);
+                    AuditAction(Resources.AuditStartRecording, recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.StartRecording, ex);
                     throw;
                 }
@@ -600,7 +601,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error stopping recording on {0} {1}. {2}", recorderName, Machine, ex);
-                    AuditAction(Resources.AuditStopRecording, recorderName);
+                    AuditAction(Resources.AuditStopRecording, recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.StopRecording, ex);
                     throw;
                 }
@@ -628,7 +629,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error configuring recording {0} on {1}. {2}", recorderName, Machine, ex );
-                    AuditAction(string.Format(Resources.AuditConfigureRecorder, label, subfolder), recorderName);
+                    AuditAction(string.Format(Resources.AuditConfigureRecorder, label, subfolder), recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.Configure, ex);
                     throw;
                 }
@@ -670,9 +671,7 @@ namespace VELTEVAN.Model.ReporterClients
                 try
                 {
                     var auditAction = string.Format(Resources.AuditAddSchedule, start, end, reference, recurrence);
-                    // A null end makes end.Value throw InvalidOperationException. That is caught
-                    // below, audited with the exception, reported to the recorder and rethrown.
-                    Client.AddScheduledRecordingAsync(recorderName, start, end.Value, reference, recurrence, overwrite, new string[] { recorderName, auditAction });
+                    Client.AddScheduledRecordingAsync(recorderName, start, end, reference, recurrence, overwrite, new string[] { recorderName, auditAction });
                 }
                 catch (Exception ex)
                 {
@@ -717,7 +716,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 this.IsOperationInProgress = false;
                 // The user state is the string array built in StartRecording, with the name at
@@ -740,7 +739,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var userState = (string[])e.UserState;
@@ -758,7 +757,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var recorderName = ((string[])e.UserState)[0];
@@ -797,7 +796,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((ScheduledRecording)e.UserState).RecorderName)))
             {
                 // The user state is the ScheduledRecording passed in
                 // BeginRemoveScheduledRecording.
@@ -820,7 +819,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 var recorderName = ((string[])e.UserState)[0];
 
@@ -839,7 +838,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 this.IsOperationInProgress = false;
                 var userState = (string[])e.UserState;
@@ -865,7 +864,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var userState = (string[])e.UserState;

@@ -48,106 +48,41 @@ namespace VELTEVAN.Model.ReporterClients.RecorderService {
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordingStarted")]
         void OnRecordingStarted(string recorder, string user);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordingStarted")]
-        System.IAsyncResult BeginOnRecordingStarted(string recorder, string user, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordingStarted(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordingStopped")]
         void OnRecordingStopped(string recorder, System.DateTime time, int code, string message);
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordingStopped")]
-        System.IAsyncResult BeginOnRecordingStopped(string recorder, System.DateTime time, int code, string message, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordingStopped(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordTimeChanged")]
         void OnRecordTimeChanged(string recorder, System.DateTime time);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordTimeChanged")]
-        System.IAsyncResult BeginOnRecordTimeChanged(string recorder, System.DateTime time, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordTimeChanged(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordLabelChanged")]
         void OnRecordLabelChanged(string recorder, string label);
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordLabelChanged")]
-        System.IAsyncResult BeginOnRecordLabelChanged(string recorder, string label, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordLabelChanged(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordDateChanged")]
         void OnRecordDateChanged(string recorder, System.DateTime time);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordDateChanged")]
-        System.IAsyncResult BeginOnRecordDateChanged(string recorder, System.DateTime time, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordDateChanged(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnSealedStateChanged")]
         void OnSealedStateChanged(string recorder, bool isSealed, string sealedFolder);
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnSealedStateChanged")]
-        System.IAsyncResult BeginOnSealedStateChanged(string recorder, bool isSealed, string sealedFolder, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnSealedStateChanged(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnLiveListeningStarted")]
         void OnLiveListeningStarted(string recorder);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnLiveListeningStarted")]
-        System.IAsyncResult BeginOnLiveListeningStarted(string recorder, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnLiveListeningStarted(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnLiveListeningStopped")]
         void OnLiveListeningStopped(string recorder, System.DateTime time, int code, string message);
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnLiveListeningStopped")]
-        System.IAsyncResult BeginOnLiveListeningStopped(string recorder, System.DateTime time, int code, string message, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnLiveListeningStopped(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnInputLevels")]
         void OnInputLevels(string recorder, System.DateTime time, long durationMs, short[] levels);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnInputLevels")]
-        System.IAsyncResult BeginOnInputLevels(string recorder, System.DateTime time, long durationMs, short[] levels, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnInputLevels(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnRecordLevels")]
         void OnRecordLevels(string recorder, System.DateTime time, long durationMs, short[] levels);
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnRecordLevels")]
-        System.IAsyncResult BeginOnRecordLevels(string recorder, System.DateTime time, long durationMs, short[] levels, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnRecordLevels(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnInputLost")]
         void OnInputLost(string recorder, int channel);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnInputLost")]
-        System.IAsyncResult BeginOnInputLost(string recorder, int channel, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnInputLost(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnInputRecovered")]
         void OnInputRecovered(string recorder, int channel);
         
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnInputRecovered")]
-        System.IAsyncResult BeginOnInputRecovered(string recorder, int channel, System.AsyncCallback callback, object asyncState);
-        
-        void EndOnInputRecovered(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, Action="raldaro.com/IRecorderSubscribe/OnHeartbeat")]
         void OnHeartbeat();
-        
-        [System.ServiceModel.OperationContractAttribute(IsOneWay=true, AsyncPattern=true, Action="raldaro.com/IRecorderSubscribe/OnHeartbeat")]
-        System.IAsyncResult BeginOnHeartbeat(System.AsyncCallback callback, object asyncState);
-        
-        void EndOnHeartbeat(System.IAsyncResult result);
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -320,6 +320,9 @@ namespace VELTEVAN.Model.ReporterClients.RecorderService {
     public enum EventTypeFlags : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
+        None = 0,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
         Standard = 1,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
