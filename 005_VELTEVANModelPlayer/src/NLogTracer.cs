@@ -60,7 +60,7 @@ namespace VELTEVAN.Model.Player
         /// </summary>
         /// <param name="logger"></param>
         /// <param name="parameter"></param>
-        public NLogTraceMethodPath(NLog.Logger logger, string parameter)
+        public NLogTraceMethodPath(NLog.Logger logger, string parameter = "")
         {
             // The stack walk is costly and runs only when trace is enabled. When tracing is off,
             // the object does nothing and Dispose writes no exit line.
@@ -103,7 +103,7 @@ namespace VELTEVAN.Model.Player
         /// The message is formatted only when the level is enabled, which saves the string.Format
         /// cost for filtered levels.
         /// </summary>
-        public static void LogIt(NLog.Logger logger, NLog.LogLevel level, string format, params object[] args)
+        public static void LogIt(this NLog.Logger logger, NLog.LogLevel level, string format, params object[] args)
         {
             if (logger.IsEnabled(level))
             {
@@ -111,7 +111,7 @@ namespace VELTEVAN.Model.Player
             }
         }
 
-        public static void LogError(NLog.Logger logger, Exception ex, string format, params object[] args)
+        public static void LogError(this NLog.Logger logger, Exception ex, string format, params object[] args)
         {
             if (logger.IsErrorEnabled)
             {
