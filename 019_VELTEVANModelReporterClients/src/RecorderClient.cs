@@ -474,7 +474,9 @@ namespace VELTEVAN.Model.ReporterClients
                     if (_subscribeClient.State == CommunicationState.Opened)
                     {
                         _subscribeClient.UnsubscribeAll();
-                        _subscribeClient.Close();
+                        // The binding's close timeout, as Close() takes on .NET; Mono's Close() of a
+                        // duplex channel waits a fixed minute, and never ends sooner.
+                        ((ICommunicationObject)_subscribeClient).Close(_subscribeClient.Endpoint.Binding.CloseTimeout);
                     }
                     else
                     {
