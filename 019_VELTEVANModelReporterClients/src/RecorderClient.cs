@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.ServiceModel.Channels;
 using VELTEVAN.Model.ReporterClients.Properties;
 using NLog;
+using VELTEVAN.Model.Player;
 using System.Threading;
 using System.Security.Principal;
 
@@ -473,7 +474,9 @@ namespace VELTEVAN.Model.ReporterClients
                     if (_subscribeClient.State == CommunicationState.Opened)
                     {
                         _subscribeClient.UnsubscribeAll();
-                        _subscribeClient.Close();
+                        // The binding's close timeout, as Close() takes on .NET; Mono's Close() of a
+                        // duplex channel waits a fixed minute, and never ends sooner.
+                        ((ICommunicationObject)_subscribeClient).Close(_subscribeClient.Endpoint.Binding.CloseTimeout);
                     }
                     else
                     {
@@ -577,7 +580,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error starting recording on {0} {1}. {2}", recorderName, Machine, ex);
-                    AuditAction(Resources.AuditStartRecording, recorderName);
+                    AuditAction(Resources.AuditStartRecording, recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.StartRecording, ex);
                     throw;
                 }
@@ -600,7 +603,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error stopping recording on {0} {1}. {2}", recorderName, Machine, ex);
-                    AuditAction(Resources.AuditStopRecording, recorderName);
+                    AuditAction(Resources.AuditStopRecording, recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.StopRecording, ex);
                     throw;
                 }
@@ -628,7 +631,7 @@ namespace VELTEVAN.Model.ReporterClients
                 {
                     IsOperationInProgress = false;
                     _logger.LogIt(LogLevel.Debug, "Error configuring recording {0} on {1}. {2}", recorderName, Machine, ex );
-                    AuditAction(string.Format(Resources.AuditConfigureRecorder, label, subfolder), recorderName);
+                    AuditAction(string.Format(Resources.AuditConfigureRecorder, label, subfolder), recorderName, ex);
                     this[recorderName].OnOperationCompleted(OperationType.Configure, ex);
                     throw;
                 }
@@ -670,9 +673,7 @@ namespace VELTEVAN.Model.ReporterClients
                 try
                 {
                     var auditAction = string.Format(Resources.AuditAddSchedule, start, end, reference, recurrence);
-                    // A null end makes end.Value throw InvalidOperationException. That is caught
-                    // below, audited with the exception, reported to the recorder and rethrown.
-                    Client.AddScheduledRecordingAsync(recorderName, start, end.Value, reference, recurrence, overwrite, new string[] { recorderName, auditAction });
+                    Client.AddScheduledRecordingAsync(recorderName, start, end, reference, recurrence, overwrite, new string[] { recorderName, auditAction });
                 }
                 catch (Exception ex)
                 {
@@ -717,7 +718,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 this.IsOperationInProgress = false;
                 // The user state is the string array built in StartRecording, with the name at
@@ -740,7 +741,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var userState = (string[])e.UserState;
@@ -758,7 +759,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var recorderName = ((string[])e.UserState)[0];
@@ -797,7 +798,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((ScheduledRecording)e.UserState).RecorderName)))
             {
                 // The user state is the ScheduledRecording passed in
                 // BeginRemoveScheduledRecording.
@@ -820,7 +821,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 var recorderName = ((string[])e.UserState)[0];
 
@@ -839,7 +840,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 this.IsOperationInProgress = false;
                 var userState = (string[])e.UserState;
@@ -865,7 +866,7 @@ namespace VELTEVAN.Model.ReporterClients
             using (
                 new NLogTraceMethodPath(
                     _logger,
-                    this.GetRecorderID(e.UserState.ToString())))
+                    this.GetRecorderID(((string[])e.UserState)[0])))
             {
                 IsOperationInProgress = false;
                 var userState = (string[])e.UserState;
