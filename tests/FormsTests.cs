@@ -94,7 +94,7 @@ namespace VELTEVAN.Tests
             };
             timer.Start();
             show();
-            timer.Stop();
+            timer.Dispose();
             return seen;
         }
 
