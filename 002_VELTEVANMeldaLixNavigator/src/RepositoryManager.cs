@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 
 using VELTEVAN.Error;
+using Exception = System.Exception;
 using VELTEVAN.Error.Diagnostics;
 using VELTEVAN.MeldaLix.Navigator.Properties;
 using VELTEVAN.Interop.FoundationObjectInterfaces;
@@ -132,17 +133,17 @@ namespace VELTEVAN.MeldaLix.Navigator
                     {
                         try
                         {
-                            // Type.GetTypeFromProgID returns null for an unregistered ProgID, so
-                            // such entries are skipped quietly.
-                            Type pluginType = Type.GetTypeFromProgID(pair.Key);
-                            if (pluginType != null)
+                            // CreateObject throws for an unregistered ProgID, which the outer
+                            // catch logs.
+                            object pluginObject = Microsoft.VisualBasic.Interaction.CreateObject(pair.Key);
+                            if (pluginObject != null)
                             {
                                 try
                                 {
                                     // A failed cast or a throwing IsSupported is logged and the
                                     // next plugin is tried; browsePlugin may keep the failed
                                     // instance if IsSupported threw.
-                                    browsePlugin = (ITRERepositoryBrowse)Activator.CreateInstance(pluginType);
+                                    browsePlugin = (ITRERepositoryBrowse)pluginObject;
                                     // if the browse plugin recognizes and supports this repository
                                     // then set bBrowsePluginFound to true
                                     if (browsePlugin.IsSupported((VELTEVAN.Interop.FoundationObjectInterfaces.TRERepositoryDirector)repositoryDirector))
@@ -189,7 +190,7 @@ namespace VELTEVAN.MeldaLix.Navigator
                     // name and priority.
                     foreach (VELTEVAN.MeldaLix.SearchFolders.ITRESearchFolder sf in this.SearchFolderManager.GetSearchFolders())
                     {
-                        SearchFolder searchFolder = new VELTEVAN.MeldaLix.SearchFolders.SearchFolder(sf.Descriptor, sf.DisplayName, sf.Priority);
+                        SearchFolder searchFolder = new VELTEVAN.MeldaLix.SearchFolders.SearchFolder(sf.RepositoryDirector, sf.DisplayName, sf.Priority, sf.ReadOnly);
                         searchFolders.Add(searchFolder);
                     }
                 }
@@ -213,7 +214,7 @@ namespace VELTEVAN.MeldaLix.Navigator
                 {
                     // Created on first use; if the ProgID is not registered the null type makes
                     // CreateInstance throw ArgumentNullException.
-                    m_searchFolderManager = (ITRESearchFolderManager)Activator.CreateInstance(Type.GetTypeFromProgID("VELTEVAN.MeldaLix.SearchFolderManager"));
+                    m_searchFolderManager = (ITRESearchFolderManager)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.SearchFolderManager");
                 }
                 return m_searchFolderManager;
             }
@@ -265,19 +266,23 @@ namespace VELTEVAN.MeldaLix.Navigator
                     m_searches[queryID].SearchFoldersEnum = m_searchFolders.GetEnumerator();
                     // With no configured folders MoveNext returns false and Current is default, so
                     // the next line throws.
-                    m_searches[queryID].SearchFoldersEnum.MoveNext();
                     // SearchFoldersEnum is a struct field, so it is accessed through the
                     // dictionary entry each time to advance the stored copy.
-                    repositoryDirector = m_searches[queryID].SearchFoldersEnum.Current.Value.RepositoryDirector;
+                    if (m_searches[queryID].SearchFoldersEnum.MoveNext())
+                    {
+                        repositoryDirector = m_searches[queryID].SearchFoldersEnum.Current.Value.RepositoryDirector;
+                    }
                 }
-                StartSearchInFolder(query, repositoryDirector, queryID);
+                if (repositoryDirector != null)
+                {
+                    StartSearchInFolder(query, repositoryDirector, queryID);
+                }
             }
 
             lock (m_lockPluginOperations)
             {
-                // Counts operations of all queries, so this only catches the case where no
-                // operation was ever registered.
-                if (m_searchPluginOperations.Count <= 0)
+                // Counts the operations of this query only.
+                if (!HasOperations(queryID))
                 {
                     NavigatorTrace.Trace.Error("The query was not supported by any of the Search plugins installed.");
                     throw new VELTEVAN.Error.Exception(

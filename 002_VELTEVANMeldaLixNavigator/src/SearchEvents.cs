@@ -13,7 +13,7 @@ namespace VELTEVAN.MeldaLix.Navigator
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface SearchEvents
     {
-        void SearchStarted(int queryID);
+        void SearchBegun(int queryID);
 
         /// <summary>
         /// queryID matches the id passed to StartSearch; resultCode and errorMsg report how the

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using Microsoft.Win32;
 using VELTEVAN.Error;
+using Exception = System.Exception;
 using VELTEVAN.MeldaLix.Navigator.Properties;
 
 namespace VELTEVAN.MeldaLix.Navigator
