@@ -14,10 +14,11 @@ namespace VELTEVAN.Tests
     /// The search folder lists live under a temporary folder: the machine list under the registry's
     /// GlobalSettingsLocation, the system and user lists where the settings point.
     /// </summary>
+    [Collection("SearchFolders")]
     public class SearchFoldersTests
     {
-        static readonly string Root = Path.Combine(Path.GetTempPath(), "veltevan-searchfolders-" + Guid.NewGuid().ToString("N"));
-        static readonly string MachineFile = Path.Combine(Root, "VELTEVANSettings", "VELTEVAN", "Navigator", "SearchFolders.xml");
+        internal static readonly string Root = Path.Combine(Path.GetTempPath(), "veltevan-searchfolders-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string MachineFile = Path.Combine(Root, "VELTEVANSettings", "VELTEVAN", "Navigator", "SearchFolders.xml");
         static readonly string SystemFile = Path.Combine(Root, "system.xml");
         static readonly string UserFile = Path.Combine(Root, "user.xml");
 
