@@ -146,7 +146,9 @@ namespace VELTEVAN.Tests
         {
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
             {
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "PlayerTestsRegistry"));
+                string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "veltevan-tests-registry-" + Guid.NewGuid().ToString("N"));
+                System.IO.Directory.CreateDirectory(dir);
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", dir);
             }
             string folder = System.IO.Path.GetTempPath();
             NoSearchPluginException ex = Assert.Throws<NoSearchPluginException>(() => ContentFinder.FindContent(folder, "Court 1", Nine, Nine.AddHours(1)));

@@ -22,10 +22,10 @@ namespace VELTEVAN.Tests
     /// </summary>
     public class WarehouseFixture : IDisposable
     {
-        public const int Port = 18731;
+        public readonly int Port = FreePort();
         public readonly Warehouse Warehouse = new Warehouse { Name = "Test Warehouse" };
         public readonly FaultingConfiguration Configuration;
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "WarehouseTests");
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "WarehouseTests-" + Guid.NewGuid().ToString("N"));
         private readonly List<ServiceHost> m_hosts = new List<ServiceHost>();
         private readonly AppDomain m_domain;
 
@@ -54,6 +54,15 @@ namespace VELTEVAN.Tests
 
         public BridgeRunner Bridge { get; private set; }
 
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         public string NewFile(string name)
         {
             string path = Path.Combine(Folder, name);
@@ -73,6 +82,7 @@ namespace VELTEVAN.Tests
         {
             m_hosts.ForEach(h => h.Close());
             AppDomain.Unload(m_domain);
+            Directory.Delete(Folder, true);
         }
     }
 
