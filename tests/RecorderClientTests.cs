@@ -11,43 +11,31 @@ using Xunit;
 namespace VELTEVAN.Tests
 {
     /// <summary>
-    /// The stand-in recorder service on ports of its own, and an application domain whose
-    /// configuration file is the example's App.config pointed at those ports.
+    /// The stand-in recorder service on the ports of the test host's App.config, whose endpoints are
+    /// the example's.
     /// </summary>
     public class RecorderServiceFixture : IDisposable
     {
         public const int ControlPort = 18741, SubscribePort = 18742;
         public static readonly string[] Names = { "Studio1", "Studio2", "Studio3", "Studio4", "Studio5" };
         public readonly RecorderStandIn Service = new RecorderStandIn(Names);
-        private readonly AppDomain m_domain;
 
         public RecorderServiceFixture()
         {
             Service.Open(ControlPort, SubscribePort, TimeSpan.FromSeconds(1));
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "examples", "RecorderExample", "App.config")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string config = Path.Combine(Path.GetTempPath(), "RecorderClientTests.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(dir, "examples", "RecorderExample", "App.config"))
-                .Replace("localhost:8741", "localhost:" + ControlPort).Replace("localhost:8742", "localhost:" + SubscribePort));
-            m_domain = AppDomain.CreateDomain("recorder client", null,
-                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
         }
 
         /// <summary>Runs a test body in the configured domain and returns what it logged.</summary>
         public string[] Run(Action body)
         {
-            m_domain.SetData("body", body);
-            m_domain.DoCallBack(Session.Run);
-            return (string[])m_domain.GetData("log");
+            AppDomain.CurrentDomain.SetData("body", body);
+            Session.Run();
+            return (string[])AppDomain.CurrentDomain.GetData("log");
         }
 
         public void Dispose()
         {
             Service.Dispose();
-            AppDomain.Unload(m_domain);
         }
     }
 

@@ -17,17 +17,16 @@ namespace VELTEVAN.Tests
     using WarehouseFolder = VELTEVAN.Warehouse.Interfaces.WarehouseFolder;
 
     /// <summary>
-    /// The stand-in warehouse on a port of its own, and an application domain whose configuration
-    /// file is the bridge's own (022's app.config) pointed at that port.
+    /// The stand-in warehouse on the port of the test host's App.config, which holds the bridge's
+    /// own sections (022's app.config).
     /// </summary>
     public class WarehouseFixture : IDisposable
     {
-        public readonly int Port = FreePort();
+        public readonly int Port = 18731;
         public readonly Warehouse Warehouse = new Warehouse { Name = "Test Warehouse" };
         public readonly FaultingConfiguration Configuration;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "WarehouseTests-" + Guid.NewGuid().ToString("N"));
         private readonly List<ServiceHost> m_hosts = new List<ServiceHost>();
-        private readonly AppDomain m_domain;
 
         public WarehouseFixture()
         {
@@ -39,29 +38,10 @@ namespace VELTEVAN.Tests
             m_hosts.Add(Open(new UpdateService(Warehouse, WarehouseComponent.LogsheetUpdater), typeof(IWarehouseUpdate), address + "LogSheetUpdater"));
             m_hosts.Add(Open(Configuration, typeof(IConfiguration), address + "Configuration"));
 
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "022_VELTEVANWarehouse", "src", "app.config")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            string config = Path.Combine(Folder, "bridge.config");
-            File.WriteAllText(config, File.ReadAllText(Path.Combine(dir, "022_VELTEVANWarehouse", "src", "app.config"))
-                .Replace("localhost:8731", "localhost:" + Port));
-            m_domain = AppDomain.CreateDomain("bridge", null,
-                new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
-            Bridge = (BridgeRunner)m_domain.CreateInstanceAndUnwrap(typeof(BridgeRunner).Assembly.FullName, typeof(BridgeRunner).FullName);
+            Bridge = new BridgeRunner();
         }
 
         public BridgeRunner Bridge { get; private set; }
-
-        private static int FreePort()
-        {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
 
         public string NewFile(string name)
         {
@@ -81,7 +61,6 @@ namespace VELTEVAN.Tests
         public void Dispose()
         {
             m_hosts.ForEach(h => h.Close());
-            AppDomain.Unload(m_domain);
             Directory.Delete(Folder, true);
         }
     }
@@ -111,7 +90,7 @@ namespace VELTEVAN.Tests
     }
 
     /// <summary>
-    /// Calls the bridge inside the domain that has its configuration, as a COM caller would.
+    /// Calls the bridge as a COM caller would.
     /// </summary>
     public class BridgeRunner : MarshalByRefObject
     {
