@@ -133,7 +133,8 @@ namespace VELTEVAN.Tests
             m_player.Channels[0].Muted = true;
             m_player.PlaybackSpeed = 2.0;
             m_player.MonoPlayback = true;
-            Thread.Sleep(500);
+            Until(() => Noted("channel 0 100 True"));
+            Thread.Sleep(300);
 
             m_events.RemoveAll(e => e.StartsWith("state "));
             m_events.Sort();
@@ -150,7 +151,8 @@ namespace VELTEVAN.Tests
                 System.IO.Directory.CreateDirectory(dir);
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", dir);
             }
-            string folder = System.IO.Path.GetTempPath();
+            // No plug-in searches an ftp:// folder, whichever are registered.
+            string folder = "ftp://localhost/recordings";
             NoSearchPluginException ex = Assert.Throws<NoSearchPluginException>(() => ContentFinder.FindContent(folder, "Court 1", Nine, Nine.AddHours(1)));
             Assert.Contains(folder, ex.Message);
         }
