@@ -11,6 +11,14 @@ using Xunit;
 namespace VELTEVAN.Tests
 {
     /// <summary>
+    /// The search folder and navigator tests share the lists and show the wizard: they run alone.
+    /// </summary>
+    [CollectionDefinition("SearchFolders", DisableParallelization = true)]
+    public class SearchFoldersCollection
+    {
+    }
+
+    /// <summary>
     /// The search folder lists live under a temporary folder: the machine list under the registry's
     /// GlobalSettingsLocation, the system and user lists where the settings point.
     /// </summary>
