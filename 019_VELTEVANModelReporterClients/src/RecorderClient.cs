@@ -769,6 +769,12 @@ namespace VELTEVAN.Model.ReporterClients
                     // both cases.
                     this[recorderName].SetRecordingInfo(e.Result);
                 }
+                else if (!(e.Error is FaultException))
+                {
+                    // Mono leaves a channel whose connection broke Opened, not Faulted: it is aborted
+                    // here so that Client makes a new one when the recorder reconnects.
+                    ((ICommunicationObject)sender).Abort();
+                }
                 this[recorderName].OnOperationCompleted(OperationType.GetRecorderInfo, e.Error);
             }
         }
@@ -1100,7 +1106,7 @@ namespace VELTEVAN.Model.ReporterClients
                 // A faulted WCF channel cannot be reused. It is aborted and replaced on the next
                 // access.
                 if (_controlClient != null
-                    && _controlClient.State == CommunicationState.Faulted)
+                    && (_controlClient.State == CommunicationState.Faulted || _controlClient.State == CommunicationState.Closed))
                 {
                     _logger.LogIt(LogLevel.Debug, "Aborting connection to client on {0}", Machine);
                     _controlClient.Abort();
