@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Threading;
 using VELTEVAN.Interop.FoundationObjectInterfaces;
@@ -138,7 +139,8 @@ namespace VELTEVAN.Tests
 
             m_events.RemoveAll(e => e.StartsWith("state "));
             m_events.Sort();
-            Assert.Equal(new[] { "channel 0 100 True", "channel 1 30 False", "master 50", "speed 2" }, m_events);
+            // The engine's own notice of a new master volume may cross the setter's on its thread.
+            Assert.Equal(new[] { "channel 0 100 True", "channel 1 30 False", "master 50", "speed 2" }, m_events.Distinct());
             Assert.True(m_player.MonoPlayback);
         }
 

@@ -48,14 +48,23 @@ namespace VELTEVAN.Tests
         }
 
         /// <summary>Answers the next message box with the button of that text.</summary>
+        static Timer s_answer;
+
         static void Answer(string button)
         {
-            var timer = new Timer { Interval = 300 };
+            if (s_answer != null)
+                s_answer.Stop();
+            var timer = s_answer = new Timer { Interval = 300 };
+            bool clicked = false;
             timer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
+                // Clicks again until the box is gone: Mono may not close a box clicked as it opens.
+                var boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList();
+                if (boxes.Count == 0 && clicked)
                     timer.Stop();
+                foreach (Form box in boxes)
+                {
+                    clicked = true;
                     box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
                 }
             };
