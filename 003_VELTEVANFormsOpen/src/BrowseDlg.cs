@@ -11,6 +11,7 @@ using VELTEVAN.MeldaLix.SearchFolders;
 using VELTEVAN.Interop.FoundationObjectInterfaces;
 using VELTEVAN.MeldaLix.QueryObjects;
 using VELTEVAN.Error;
+using Exception = System.Exception;
 
 using VELTEVAN.Forms.Open.Properties;
 
@@ -44,12 +45,12 @@ namespace VELTEVAN.Forms.Open
 
 		private void DisplayError(Exception ex, UInt16 iErr)
 		{
-			m_exceptionMgr.DisplayError(this, iErr, ex);
+			m_exceptionMgr.DisplayError(this, iErr, ex, ex.Message);
 		}
 
 		private void DisplayError(UInt16 iErr)
 		{
-			m_exceptionMgr.DisplayError(this, iErr, null);
+			m_exceptionMgr.DisplayError(this, iErr, null, "");
 		}
 
 		private string m_strExtensions = "";
@@ -139,7 +140,7 @@ namespace VELTEVAN.Forms.Open
 			{
 				if (m_searchFolderManager == null)
 				{
-					m_searchFolderManager = (ITRESearchFolderManager)Activator.CreateInstance(Type.GetTypeFromProgID("VELTEVAN.MeldaLix.SearchFolderManager"));
+					m_searchFolderManager = (ITRESearchFolderManager)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.SearchFolderManager");
 				}
 				return m_searchFolderManager;
 			}
@@ -535,7 +536,7 @@ namespace VELTEVAN.Forms.Open
 								break;
                             }
 						}
-						TopLevelTreeNodes.Add(node);
+						TopLevelTreeNodes.Insert(i, node);
                         
                         //Expand this node at start up
                         if (m_strRepository != "")
@@ -624,10 +625,8 @@ namespace VELTEVAN.Forms.Open
 			ITREReadOnlyPropertyCollection propCollection = null;
 			try
 			{
-				propCollection = isrResult.ReturnValues;
-				string[] propertyNames = propCollection.GetPropertyNames();
-				if (isrResult != null && propCollection != null &&
-					propertyNames.Length != 0 && propertyNames.Length != 0)
+				if (isrResult != null && (propCollection = isrResult.ReturnValues) != null &&
+					propCollection.GetPropertyNames().Length != 0)
 				{
 					ProcessNewSearchResult(queryId, isrResult);
 				}
@@ -737,6 +736,8 @@ namespace VELTEVAN.Forms.Open
 		private void m_butOpen_Click(object sender, EventArgs e)
 		{
 			m_bAutoLoadMode = false;
+			// Files of an earlier open are not returned again.
+			m_contentfiles = null;
 			// This stops the Open button from closing the dialog by itself. OpenSelection sets
 			// DialogResult only when something was actually chosen.
 			m_butOpen.DialogResult = DialogResult.None;
@@ -744,7 +745,7 @@ namespace VELTEVAN.Forms.Open
 			if (m_list.SelectedItems.Count > 0 && m_nodeDisplayedInList != null)
 			{
 				if (m_bSearcherTestMode ||
-					(m_tree.SelectedNode.Tag != null &&
+					(m_nodeDisplayedInList.Tag != null &&
 					((ResultsCacheItem)m_nodeDisplayedInList.Tag).ChildrenCanOpen))
 				{
 					OpenSelection();
@@ -1818,6 +1819,8 @@ namespace VELTEVAN.Forms.Open
 										// A single shot. StopRefreshListTimer or the next refresh
 										// clears it, and only then can a new one be created.
 										m_timerRefreshList.AutoReset = false;
+										// Elapsed is raised on the dialog's thread, which owns the list.
+										m_timerRefreshList.SynchronizingObject = this;
 										m_timerRefreshList.Elapsed += new System.Timers.ElapsedEventHandler(RefreshListEvent);
 										m_timerRefreshList.Interval = 1000;
 										m_timerRefreshList.Start();
@@ -1923,6 +1926,100 @@ namespace VELTEVAN.Forms.Open
 			catch (Exception e)
 			{
 				DisplayError(e, (UInt16)0xA01C);
+			}
+			Monitor.Exit(m_dictSearchesInProgress);
+			ResetCursor();
+		}
+
+		/// <summary>
+		/// Starts browsing a repository node through the browse plugin of its director. The
+		/// plugin is kept in the node's ResultsCacheItem, where the nodes below take it from, and
+		/// its search events go to the browseevents_ handlers. False when the node has no folder
+		/// or no plugin browses it.
+		/// </summary>
+		private bool BrowseTopLevel(TreeNode node)
+		{
+			bool br = false;
+			this.Cursor = Cursors.WaitCursor;
+			Monitor.Enter(m_dictSearchesInProgress);
+			try
+			{
+				ResultsCacheItem item = node.Tag as ResultsCacheItem;
+				if (item != null && item.SearchFolder != null)
+				{
+					if (item.Browse == null && item.SearchFolder.RepositoryDirector != null)
+					{
+						item.Browse = m_repmgr.BrowsePlugin(item.SearchFolder.RepositoryDirector);
+						item.browseevents = item.Browse as _DTRESearchEvents_Event;
+						if (item.browseevents != null)
+						{
+							item.browseevents.SearchStarted += new _DTRESearchEvents_SearchStartedEventHandler(browseevents_SearchStarted);
+							item.browseevents.SearchResultFound += new _DTRESearchEvents_SearchResultFoundEventHandler(browseevents_SearchResultFound);
+							item.browseevents.SearchCompleted += new _DTRESearchEvents_SearchCompletedEventHandler(browseevents_SearchCompleted);
+						}
+					}
+					if (item.Browse != null)
+					{
+						br = true;
+						// As below the top level, a repository is browsed only once.
+						if (false == item.Enumerating && false == item.EnumeratedSuccessfully)
+						{
+							item.Children.Clear();
+							Query query = new Query();
+							query.RepositoryDirector = item.RepositoryDirector;
+							m_dictSearchesInProgress.Add(++m_iQueryId, node);
+							item.Browse.Browse(m_iQueryId, query, item.ChildrenGroupBy);
+						}
+					}
+					else
+					{
+						DisplayError((UInt16)0xA001);
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				DisplayError(e, (UInt16)0xA004);
+			}
+			Monitor.Exit(m_dictSearchesInProgress);
+			ResetCursor();
+			return br;
+		}
+
+		/// <summary>
+		/// Lists the sessions of a node whose children stay out of the tree (a day of a label, or a
+		/// label of a day), browsed once like any node below the top level.
+		/// </summary>
+		private void BrowseSessions(TreeNode node)
+		{
+			BrowseSubLevel(node);
+		}
+
+		/// <summary>
+		/// Stops the browses still running, when the dialog closes.
+		/// </summary>
+		private void CancelBrowsing()
+		{
+			StopRefreshListTimer();
+			Monitor.Enter(m_dictSearchesInProgress);
+			try
+			{
+				foreach (int queryId in new List<int>(m_dictSearchesInProgress.Keys))
+				{
+					TreeNode node;
+					if (m_dictSearchesInProgress.TryGetValue(queryId, out node))
+					{
+						ResultsCacheItem tag = node.Tag as ResultsCacheItem;
+						if (tag != null && tag.Browse != null)
+						{
+							tag.Browse.CancelBrowse(queryId);
+						}
+					}
+				}
+			}
+			catch (Exception e)
+			{
+				DisplayError(e, (UInt16)0xA01A);
 			}
 			Monitor.Exit(m_dictSearchesInProgress);
 			ResetCursor();
@@ -2092,7 +2189,7 @@ namespace VELTEVAN.Forms.Open
 				{
 					foreach (string filename in m_dlgOpenOther.FileNames)
 					{
-						ITRERepositoryDirectorFactory repofactory = (ITRERepositoryDirectorFactory)Activator.CreateInstance(Type.GetTypeFromProgID("VELTEVAN.MeldaLix.RepositoryDirectorFactory"));
+						ITRERepositoryDirectorFactory repofactory = (ITRERepositoryDirectorFactory)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.RepositoryDirectorFactory");
 						if (repofactory != null)
 						{
 							if (strRepoFolder == "")
@@ -2101,7 +2198,7 @@ namespace VELTEVAN.Forms.Open
 								//remove file name
 								for (int i = strRepoFolder.Length - 1; i > 0; i--)
 								{
-									bool foo = strRepoFolder[i - 1] == '\\';
+									bool foo = strRepoFolder[i - 1] == System.IO.Path.DirectorySeparatorChar;
 									strRepoFolder = strRepoFolder.Substring(0, i);
 									if (foo)
 									{
@@ -2126,7 +2223,7 @@ namespace VELTEVAN.Forms.Open
 
 					if (repofiles.Count > 0)
 					{
-						ITREContentFileFactory contentfactory = (ITREContentFileFactory)Activator.CreateInstance(Type.GetTypeFromProgID("VELTEVAN.MeldaLix.ContentFileFactory"));
+						ITREContentFileFactory contentfactory = (ITREContentFileFactory)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.ContentFileFactory");
 						object[] oContentFiles = null;
 						if (contentfactory != null)
 						{

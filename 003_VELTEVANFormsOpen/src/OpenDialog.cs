@@ -19,8 +19,8 @@ namespace VELTEVAN.Forms.Open
     public class OpenDialog : ITROpenDialog, ITRPlayerOpenDialog
     {
         /// <summary>
-        /// A single dialog is reused across calls, so repository, extensions and mode settings
-        /// persist between shows.
+        /// A single dialog is reused across calls, so repository and extensions settings persist
+        /// between shows.
         /// </summary>
         BrowseDlg m_dlg = new BrowseDlg();
 
@@ -51,7 +51,6 @@ namespace VELTEVAN.Forms.Open
             dtStartTime = DateTime.MinValue;
             dtEndTime = DateTime.MinValue;
 
-            // Once set, player mode stays on for later Show calls on this instance.
             m_dlg.PlayerMode = 1;
             m_dlg.AlwaysOnTop = bAlwaysOnTop;
             m_dlg.LaunchManageDlgIfNoSearchFolders = bLaunchManageDlgIfNoSearchFolders;
@@ -98,6 +97,7 @@ namespace VELTEVAN.Forms.Open
         {
             ITREContentFile[] listfiles = null;
 
+            m_dlg.PlayerMode = 0;
             if (m_dlg.ShowDialog() == DialogResult.OK)
             {
                 ITREContentFile[] files = m_dlg.GetContentFiles();
