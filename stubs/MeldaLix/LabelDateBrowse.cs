@@ -2,7 +2,7 @@
 // browse plugin (not in the repository). It searches the local folder of a stand-in director for
 // recordings (see RecordingContentFile for their layout) that match the query's label, time range
 // and content types, raises the search events through its connection point, and retrieves the
-// content file of a result.
+// content file of a result. Its browsing by label and date is in LabelDateBrowse.Browse.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +18,7 @@ namespace VELTEVAN.MeldaLix
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("8F1C3B52-6A7D-4E09-B2C4-5D9E0A1F7C63")]
     [ProgId("VELTEVAN.MeldaLix.LabelDateBrowse")]
-    public class LabelDateBrowse : ITRERepositorySearch, ITRERepositoryBrowse, IConnectionPointContainer, IConnectionPoint
+    public partial class LabelDateBrowse : ITRERepositorySearch, ITRERepositoryBrowse, IConnectionPointContainer, IConnectionPoint
     {
         private readonly Dictionary<int, _DTRESearchEvents> m_sinks = new Dictionary<int, _DTRESearchEvents>();
         private readonly Dictionary<int, bool> m_stopped = new Dictionary<int, bool>();
@@ -130,11 +130,6 @@ namespace VELTEVAN.MeldaLix
                 raise(sink);
             }
         }
-
-        // Browsing by label and date is not done by this stand-in; only its support is asked.
-        public void Browse(int browseId, ITREQuery query, string groupBy) { throw new NotSupportedException(); }
-        public void BrowseResults(int browseId, ITRESearchResult pResult, string groupBy) { throw new NotSupportedException(); }
-        public void CancelBrowse(int browseId) { throw new NotSupportedException(); }
 
         #region Connection point for _DTRESearchEvents
 

@@ -75,5 +75,14 @@ namespace VELTEVAN.MeldaLix
         public FolderRepositoryDirector(string path) : base(path)
         {
         }
+
+        /// <summary>
+        /// A file of this folder (a name in it, or a full path).
+        /// </summary>
+        public override ITRERepositoryFile GetRepositoryFile(string filename)
+        {
+            string path = System.IO.Path.Combine(Descriptor, filename);
+            return System.IO.File.Exists(path) ? new RepositoryFile(path) : base.GetRepositoryFile(filename);
+        }
     }
 }
