@@ -23,6 +23,7 @@ namespace VELTEVAN.Tests
 
         public NavigatorTests()
         {
+            new SearchFoldersTests();   // the system list and settings the search folder tests lay
             foreach (string file in new[] {
                 Court + "Court 1_20261213-090000_20261213-093000.wav", Court + "Court 2_20261213-090000_20261213-100000.wav",
                 Court + "notes.txt", Archive + "Court 1_20261212-140000_20261212-150000.mp4" })
