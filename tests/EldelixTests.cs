@@ -42,20 +42,35 @@ namespace VELTEVAN.Tests
 
         static double Cents(float rate) { return Math.Log(rate, 2) * 1200; }
 
-        /// <summary>Shows the panel as Create does (without re-parenting) and waits for the nag of the unregistered copy.</summary>
-        static Form ShowUntilNag(MainControl panel)
+        /// <summary>
+        /// Shows the panel as Create does (without re-parenting), waits for the nag of the unregistered
+        /// copy and closes it, so that only the test's thread shows windows from then on (Mono's forms
+        /// crash with two threads at work). Tells whether the nag was shown.
+        /// </summary>
+        static Form ShowUntilNag(MainControl panel, out bool nagShown)
         {
             var form = new Form();
             form.Controls.Add(panel);
             form.Show();
-            for (int i = 0; i < 100; i++)
+            nagShown = false;
+            for (int i = 0; i < 100 && !nagShown; i++)
             {
                 Application.DoEvents();
                 var nag = Get<AboutForm>(panel, "m_AboutForm");
-                if (nag != null && nag.IsHandleCreated && nag.Visible) break;
-                Thread.Sleep(50);
+                nagShown = nag != null && nag.IsHandleCreated && nag.Visible;
+                if (nagShown)
+                    nag.Invoke((EventHandler)delegate { nag.Close(); });
+                else
+                    Thread.Sleep(50);
             }
+            for (int i = 0; i < 100 && Get<AboutForm>(panel, "m_AboutForm") != null; i++) { Application.DoEvents(); Thread.Sleep(50); }
             return form;
+        }
+
+        static Form ShowUntilNag(MainControl panel)
+        {
+            bool nagShown;
+            return ShowUntilNag(panel, out nagShown);
         }
 
         [Fact]
@@ -128,8 +143,6 @@ namespace VELTEVAN.Tests
             using (var form = ShowUntilNag(panel))
             {
                 // The nag is modal: the panel takes keys once it is closed.
-                var nag = Get<AboutForm>(panel, "m_AboutForm");
-                nag.Invoke((EventHandler)delegate { nag.Close(); });
                 for (int i = 0; i < 20 && panel.Parent.Enabled == false; i++) { Application.DoEvents(); Thread.Sleep(50); }
                 panel.ActiveControl = Get<TextBox>(panel, "tempoTextBox");
                 Assert.True(window.HandleAcceleratorMessage(0, WM_KEYDOWN, (long)Keys.Tab, 0));
@@ -143,11 +156,10 @@ namespace VELTEVAN.Tests
         {
             var window = new EldelixWindow { Eldelix = Engine(1, 1) };
             var panel = Panel(window);
-            using (var form = ShowUntilNag(panel))
+            bool nagShown;
+            using (var form = ShowUntilNag(panel, out nagShown))
             {
-                var nag = Get<AboutForm>(panel, "m_AboutForm");
-                Assert.NotNull(nag);
-                Assert.True(nag.Visible);
+                Assert.True(nagShown);
             }
         }
 
