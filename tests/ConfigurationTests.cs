@@ -38,10 +38,10 @@ namespace VELTEVAN.Tests
         [SettingsProvider(typeof(RegistrySettingsProvider))]
         class RegistrySettings : ApplicationSettingsBase
         {
-            [UserScopedSetting]
+            [UserScopedSetting, DefaultSettingValue("none")]
             public string TestRecording { get { return (string)this["TestRecording"]; } set { this["TestRecording"] = value; } }
 
-            [UserScopedSetting]
+            [UserScopedSetting, DefaultSettingValue("none")]
             public string TestMachineDefault { get { return (string)this["TestMachineDefault"]; } set { this["TestMachineDefault"] = value; } }
         }
 
@@ -92,9 +92,11 @@ namespace VELTEVAN.Tests
             string path = @"Software\VELTEVAN\" + new RegistrySettingsProvider().ApplicationName;
             using (RegistryKey machine = Registry.LocalMachine.CreateSubKey(path))
                 machine.SetValue("TestMachineDefault", "from HKLM");
+            Registry.CurrentUser.DeleteSubKeyTree(path, false);
             try
             {
                 RegistrySettings settings = new RegistrySettings();
+                Assert.Equal("none", settings.TestRecording);
                 settings.TestRecording = "c.wav";
                 settings.Save();
 
@@ -106,8 +108,7 @@ namespace VELTEVAN.Tests
             }
             finally
             {
-                using (RegistryKey user = Registry.CurrentUser.OpenSubKey(path, true))
-                    user.DeleteValue("TestRecording", false);
+                Registry.CurrentUser.DeleteSubKeyTree(path, false);
             }
         }
 

@@ -71,27 +71,30 @@ namespace VELTEVAN.Configuration
                 value.IsDirty = false;
 
                 // Determine where to get the setting from
+                object registryValue = null;
                 RegistryKey key = OpenRegKey(setting, false);
                 if (key != null)
                 {
                     // This opens the key a second time, and neither handle is closed.
-                    value.SerializedValue = OpenRegKey(setting, false).GetValue(setting.Name);
+                    registryValue = OpenRegKey(setting, false).GetValue(setting.Name);
                 }
 
                 // If the user setting is not found, try to retrieve an application setting if available
-                if (value.SerializedValue == null && IsUserScoped(setting) == true)
+                if (registryValue == null && IsUserScoped(setting) == true)
                 {
                     // A user setting with no HKCU value falls back to the HKLM value under the
                     // same subkey, so machine-wide values act as defaults.
                     key = Registry.LocalMachine.OpenSubKey(GetSubKeyPath());
                     if (key != null)
-                        value.SerializedValue = key.GetValue(setting.Name);
+                        registryValue = key.GetValue(setting.Name);
                 }
 
-                // Only ProviderSpecific values are assigned directly. Other serialization modes
-                // are left for the settings base class to deserialize.
-                if ((value.SerializedValue != null) && (value.Property.SerializeAs == SettingsSerializeAs.ProviderSpecific))
-                    value.PropertyValue = value.SerializedValue;
+                // A value found is deserialized by the settings base class, or assigned directly
+                // when ProviderSpecific; with none the property keeps its default.
+                if (registryValue != null)
+                    value.SerializedValue = registryValue;
+                if ((registryValue != null) && (value.Property.SerializeAs == SettingsSerializeAs.ProviderSpecific))
+                    value.PropertyValue = registryValue;
 
                 values.Add(value);
             }
