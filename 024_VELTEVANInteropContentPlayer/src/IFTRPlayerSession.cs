@@ -52,15 +52,15 @@ namespace VELTEVAN.Interop.ContentPlayer
         /// </summary>
         [DispId(20)]
         void QueryRangeLinking(out bool RangeStartLinked, out bool RangeEndLinked);
-        [DispId(10)]
+        [DispId(21)]
         string LocationName { [return: MarshalAs(UnmanagedType.BStr)] get; }
-        [DispId(11)]
+        [DispId(22)]
         DateTime Day { get; }
-        [DispId(12)]
+        [DispId(23)]
         string Path { [return: MarshalAs(UnmanagedType.BStr)] get; }
-        [DispId(13)]
+        [DispId(24)]
         long DayStart { get; }
-        [DispId(0x11)]
+        [DispId(25)]
         long DayEnd { get; }
     }
 }
