@@ -70,7 +70,7 @@ namespace VELTEVAN.Examples.PlayerExample
                 Step("Channel 1 muted", () => player.Channels[1].Muted = true);
                 Step("PlaybackSpeed 2", () => player.PlaybackSpeed = 2.0);
                 Step("MonoPlayback", () => player.MonoPlayback = true);
-                Console.WriteLine("Status {0}, master volume {1}, speed {2}, mono {3}", player.Status, player.MasterVolume, player.PlaybackSpeed, player.MonoPlayback);
+                Console.WriteLine("Status {0}, master volume {1}, speed {2}, mono {3}, video {4}", player.Status, player.MasterVolume, player.PlaybackSpeed, player.MonoPlayback, player.Content.HasVideo);
             }
             return 0;
         }

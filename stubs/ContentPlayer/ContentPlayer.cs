@@ -1,7 +1,8 @@
 // Stand-in for the native player engine (COM server VELTEVAN.ContentPlayer, a renderer and audio
 // device that is not in the repository). It keeps the transport, play time, range, volumes, speed,
 // mono, channels and video window of the content files loaded into it, moves the play time while
-// playing, and raises the events of its connection points, each only when its value changes.
+// playing, tells whether loaded content holds video (a file of type video), and raises the events of
+// its connection points, each only when its value changes.
 // It renders nothing.
 using System;
 using System.Collections.Concurrent;
@@ -41,6 +42,7 @@ namespace VELTEVAN.Stubs.ContentPlayer
         private bool[] m_channelMute = new bool[0];
         private int[] m_levels = new int[0];
         private int m_videoWindow;
+        private int m_videoTicks;
 
         public ContentPlayerEngine()
         {
@@ -128,6 +130,11 @@ namespace VELTEVAN.Stubs.ContentPlayer
                 {
                     return;
                 }
+                if (m_videoTicks > 0 && --m_videoTicks == 0)
+                {
+                    bool video = Array.Exists(m_files, f => f.ContentType == "video");
+                    Raise<_IFTRPlayerVideoEvents>(s => s.VideoContentAvailable(video));
+                }
                 long step = TimeSpan.FromMilliseconds(TickMs).Ticks;
                 bool playing = true;
                 switch (m_state)
@@ -210,6 +217,8 @@ namespace VELTEVAN.Stubs.ContentPlayer
                     Raise<_IFTRPlayerSessionEventsEx>(s => s.OnSessionDetailsChanged(channels));
                 }
                 m_state = ftrcontentPlayerPlaystate.ftrcpPlayStateSTOPPED;
+                // Whether the content holds video is told a tick later, as a decoder finds its streams.
+                m_videoTicks = 2;
                 Raise<_IFTRPlayerControlEventsEx>(s => s.ContentLoaded(LocationNameOf(first), DayOf(llWorkingSetStart), PathOf(first)));
             }
         }
