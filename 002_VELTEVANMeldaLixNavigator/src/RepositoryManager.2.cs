@@ -79,11 +79,27 @@ namespace VELTEVAN.MeldaLix.Navigator
                 }
             }
 
-            // When nothing runs on this folder, the walk goes on (or completes) here, as long as
-            // the query has operations at all; with none, StartSearch reports the query unsupported.
+            // When nothing runs on this folder, the walk goes on (or completes) here once the query
+            // has operations; before it has any, an all-folders search only goes on to the next
+            // folder, and when none is left StartSearch reports the query unsupported.
             if (!running && HasOperations(queryID))
             {
                 CheckCompleted(queryID, query);
+            }
+            else if (!running)
+            {
+                ITRERepositoryDirector nextDirector = null;
+                lock (m_lockSearches)
+                {
+                    if (m_searches[queryID].SearchingAllFolders && m_searches[queryID].SearchFoldersEnum.MoveNext())
+                    {
+                        nextDirector = m_searches[queryID].SearchFoldersEnum.Current.Value.RepositoryDirector;
+                    }
+                }
+                if (nextDirector != null)
+                {
+                    StartSearchInFolder(query, nextDirector, queryID);
+                }
             }
         }
 

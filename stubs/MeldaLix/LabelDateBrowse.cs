@@ -94,7 +94,7 @@ namespace VELTEVAN.MeldaLix
         {
             bool labelMatches = string.IsNullOrEmpty(label) || label == "*"
                 || string.Equals(label, recording.Label, StringComparison.CurrentCultureIgnoreCase);
-            bool timeMatches = recording.Start < to && recording.End > from;
+            bool timeMatches = recording.Start.ToUniversalTime() < to && recording.End.ToUniversalTime() > from;
             bool typeMatches = types.Length == 0;
             foreach (string type in types)
             {
