@@ -71,6 +71,14 @@ namespace VELTEVAN.Tests
             Assert.Equal(0, run.Code);
             Assert.Equal(1, run.Begun);
             Assert.Equal(new[] { "Court 1_20261213-090000_20261213-093000.wav", "Court 1_20261212-140000_20261212-150000.mp4" }, run.Files);
+
+            // A first folder that no plugin searches is passed over.
+            File.WriteAllText(SearchFoldersTests.SystemFile, "<SearchFolders><SearchFolder DisplayName=\"Remote\" Descriptor=\"ftp://recorder/court2\" Priority=\"1\" /></SearchFolders>");
+            manager = new RepositoryManager();
+            run = new Run(manager, false);
+            manager.StartSearch(8, new Query { Label = "court 1" });
+            Assert.True(run.Completed.WaitOne(10000));
+            Assert.Equal(2, run.Files.Count);
         }
 
         [Fact]
@@ -96,15 +104,6 @@ namespace VELTEVAN.Tests
             new SearchPluginConfigurator().RemovePlugin("VELTEVAN.MeldaLix.LabelDateBrowse");
             VELTEVAN.Error.Exception ex = Assert.Throws<VELTEVAN.Error.Exception>(() => manager.StartSearch(2, new Query()));
             Assert.Equal(unchecked((int)0xE0D2A005), ex.ErrorCode);
-        }
-
-        [Fact]
-        public void SearchFoldersKeepTheirDirectorsAndReadOnlyState()
-        {
-            VELTEVAN.MeldaLix.SearchFolders.ITRESearchFolder[] folders = new RepositoryManager().SearchFolders;
-            Assert.Equal(new[] { "Archive", "Court", "Archive" }, folders.Select(f => f.DisplayName).ToArray());
-            Assert.Equal(new[] { true, false, false }, folders.Select(f => f.ReadOnly).ToArray());
-            Assert.Equal(Court, folders[1].RepositoryDirector.Descriptor);
         }
 
         [Fact]

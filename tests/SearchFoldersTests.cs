@@ -27,7 +27,7 @@ namespace VELTEVAN.Tests
     {
         internal static readonly string Root = Path.Combine(Path.GetTempPath(), "veltevan-searchfolders-" + Guid.NewGuid().ToString("N"));
         internal static readonly string MachineFile = Path.Combine(Root, "VELTEVANSettings", "VELTEVAN", "Navigator", "SearchFolders.xml");
-        static readonly string SystemFile = Path.Combine(Root, "system.xml");
+        internal static readonly string SystemFile = Path.Combine(Root, "system.xml");
         static readonly string UserFile = Path.Combine(Root, "user.xml");
 
         static SearchFoldersTests()
