@@ -19,7 +19,10 @@ namespace VELTEVAN.Examples.WarehouseExample
             Label = Path.GetFileNameWithoutExtension(path);
             EndTime = file.LastWriteTimeUtc.ToFileTimeUtc();
             StartTime = Math.Min(file.CreationTimeUtc.ToFileTimeUtc(), EndTime);
-            m_properties.SetProperty("size", file.Length);
+            if (file.Exists)
+            {
+                m_properties.SetProperty("size", file.Length);
+            }
             m_properties.SetProperty("typedescription", "VELTEVAN Recording");
         }
 
