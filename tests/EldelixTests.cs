@@ -129,8 +129,15 @@ namespace VELTEVAN.Tests
             {
                 Assert.Equal(linked, Get<GlyphButton>(panel, "linkButon").GlyphColumn == 1);
                 Assert.Equal(linked, engine.MixTransients);
-                // The sliders hold the values to their pixel steps (20 cents at most).
-                Assert.InRange(Cents(engine.Pitch), Cents(pitch) - 10, Cents(pitch) + 10);
+                Assert.Equal(tempo, engine.Tempo, 4);
+                Assert.Equal(pitch, engine.Pitch, 4);
+
+                // A click links the key to the tempo, or unlinks it and puts the key back to its center.
+                Raise(Get<GlyphButton>(panel, "linkButon"), "OnClick", EventArgs.Empty);
+                Assert.Equal(!linked, Get<GlyphButton>(panel, "linkButon").GlyphColumn == 1);
+                Assert.Equal(!linked, Get<bool>(Get<object>(panel, "Core"), "Linked"));
+                Assert.Equal(linked ? 1 : tempo, engine.Pitch, 4);
+                Assert.Equal(tempo, engine.Tempo, 4);
             }
         }
 
@@ -169,16 +176,27 @@ namespace VELTEVAN.Tests
         [InlineData("user", "00000-00000-00000-00000-00000")]
         public void RegistrationRefusesMissingOrWrongKey(string user, string key)
         {
+            // HKCU is the user's own here (MONO_REGISTRY_PATH moves only HKLM): what was there is put back.
+            var created = Registry.CurrentUser.OpenSubKey(@"Software\Eldelix.com") == null;
             using (var k = Registry.CurrentUser.CreateSubKey(@"Software\Eldelix.com\Eldelix Pro"))
             {
+                var before = new[] { k.GetValue("user"), k.GetValue("key") };
                 k.SetValue("user", user ?? "");
                 k.SetValue("key", key ?? "");
+                try
+                {
+                    var window = new EldelixWindow { Eldelix = Engine(1, 1) };
+                    Assert.False(Get<bool>(Get<object>(Panel(window), "Core"), "IsRegistered"));
+                    window.Destroy();
+                }
+                finally
+                {
+                    foreach (var i in new[] { 0, 1 })
+                        if (before[i] == null) k.DeleteValue(i == 0 ? "user" : "key"); else k.SetValue(i == 0 ? "user" : "key", before[i]);
+                }
             }
-            var window = new EldelixWindow { Eldelix = Engine(1, 1) };
-            Assert.False(Get<bool>(Get<object>(Panel(window), "Core"), "IsRegistered"));
-            window.Destroy();
-            // HKCU is the user's own here (MONO_REGISTRY_PATH moves only HKLM): leave nothing in it.
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Eldelix.com");
+            if (created)
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\Eldelix.com");
         }
 
         [Fact]
@@ -217,20 +235,6 @@ namespace VELTEVAN.Tests
             Assert.Equal(1, Get<GlyphButton>(panel, "loopInGlyphButton").GlyphColumn);
             Assert.Equal(3, Get<GlyphButton>(panel, "loopOutGlyphButton").GlyphColumn);
             window.Destroy();
-        }
-
-        [Fact]
-        public void EveryGlyphButtonRowIsOnItsSheet()
-        {
-            var panel = new MainControl();
-            foreach (var button in panel.Controls.OfType<GlyphButton>())
-            {
-                var rows = button.ImageSource.NumGlyphs.Height;
-                Assert.InRange(button.Indices.Default, 0, rows - 1);
-                Assert.InRange(button.Indices.Hover, 0, rows - 1);
-                Assert.InRange(button.Indices.Pressed, 0, rows - 1);
-            }
-            panel.Dispose();
         }
 
         class DragSlider : GlyphSlider

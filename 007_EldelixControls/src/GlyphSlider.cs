@@ -53,10 +53,9 @@ namespace Eldelix.Controls
                                                                   PathPoint point = Path.GetPoint(pathValue * Path.Length);
                                                                   this.Location = new System.Drawing.Point(point.X, point.Y);
                                                                   Repaint(); }
-                                                              // The stored value is read back from the new
-                                                              // location, so it is snapped to the nearest path
-                                                              // point, not the value passed in.
-                                                              UpdateValue(); } } }
+                                                              // The value passed in is kept, not the one the
+                                                              // location snaps to.
+                                                              m_Value = value; OnValueChanged(EventArgs.Empty); } } }
 
         public GlyphSlider() { InitializeComponent(); }
 

@@ -308,15 +308,18 @@ namespace Eldelix.UI {
             get { return m_Linked; }
             set {
                 if (value != m_Linked) {
-                    // When linking, the key bounds are widened before Key = Tempo, and m_Linked is
-                    // still false so Key's setter does not write back to Tempo.
+                    // When linking, the key bounds are widened first, and the link state is set
+                    // before Key = Tempo, so that the bindings that re-enter on the key's change read
+                    // the new state; Key's setter then gives Tempo the value it already has.
                     if (value) {
                         SetKeyBoundaries(TempoLower, TempoUpper);
-                        Key = Tempo;
                     }
                     // When unlinking, the flag is cleared first so that resetting Key to KeyCenter
                     // leaves Tempo where it is.
                     m_Linked = value;
+                    if (value) {
+                        Key = Tempo;
+                    }
                     if (!value) {
                         // Unlinked key bounds are always ±KeyRange, i.e. ±600 cents, half an
                         // octave each way.
