@@ -1,6 +1,6 @@
 // Does the audio host's part for EldelixWindow (ProgID Eldelix.MainWindow): creates the window by
 // its ProgID, hands it the engine (the stand-in of stubs/EldelixEngine), forwards keys and
-// properties, and prints the engine's tempo and pitch after each step.
+// properties, picks the ID3 tempo unit, and prints the engine's tempo and pitch after each step.
 // Create(parent) is not called: it re-parents the panel with user32 SetParent, which Mono lacks; the
 // host's form takes the panel itself instead.
 namespace EldelixHostExample {
@@ -52,8 +52,12 @@ namespace EldelixHostExample {
             Forward(window, engine, panel, Keys.Control | Keys.OemMinus, "Ctrl+'-'");
             Forward(window, engine, panel, Keys.Down, "Down");
 
+            // The user picks "BPM From ID3 Tag" from the tempo unit's menu: the panel asks the host for
+            // the BPM, which it takes only in that unit.
+            ((MenuItem)typeof(MainControl).GetField("fromID3TagMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel)).PerformClick();
+            Print(engine, "tempo unit BPM From ID3 Tag, the panel shows " + Shown(panel));
             window.SetProperty("BPM", bpm);
-            Print(engine, "SetProperty BPM " + bpm);
+            Print(engine, "SetProperty BPM " + bpm + ", the panel shows " + Shown(panel));
             window.SetProperty("URL", "file:///tmp/track.mp3");
             Print(engine, "SetProperty URL");
             engine.LoopIn(false);
@@ -81,6 +85,11 @@ namespace EldelixHostExample {
                 focused.WindowTarget.OnMessage(ref msg);
             }
             Print(engine, "key " + what + " forwarded to " + focused.Name + ", handled by the panel " + handled);
+        }
+
+        static string Shown(ContainerControl panel) {
+            Func<string, string> text = name => ((Control)typeof(MainControl).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel)).Text;
+            return text("tempoTextBox") + " " + text("tempoUnitLabel");
         }
 
         static void Print(EldelixEngine engine, string step) {
