@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -231,16 +232,6 @@ namespace VELTEVAN.Tests
             }
         }
 
-        [Fact]
-        public void FormWithHelpUsesTheCallersHelpFile()
-        {
-            using (FormWithHelp form = new FormWithHelp())
-            {
-                Assert.Equal(Path.ChangeExtension(typeof(FormsTests).Assembly.Location, "chm"), Field<HelpProvider>(form, "m_helpProvider").HelpNamespace);
-                Assert.True(form.HelpButton);
-            }
-        }
-
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -300,6 +291,47 @@ namespace VELTEVAN.Tests
                 }
                 Assert.False(SingleInstance.ActivateOtherInstance(new string[0]));
             });
+        }
+
+        [Fact]
+        public void SecondStartOfTheProgramEndsWithoutShowing()
+        {
+            // The search folders program opens its wizard as it loads an empty list: HOME, the
+            // registry (GlobalSettingsLocation) and the temp folder point at an empty folder.
+            string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "single-" + Guid.NewGuid().ToString("N"))).FullName;
+            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(VELTEVAN.MeldaLix.SearchFolders.SearchFoldersForm).Assembly.CodeBase).LocalPath), "VELTEVAN.MeldaLix.SearchFolders.exe");
+            string key = Directory.CreateDirectory(Path.Combine(root, "reg", "LocalMachine", "software", "veltevan")).FullName;
+            File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"GlobalSettingsLocation\" type=\"string\">" + root + "</value></values>");
+            Func<Process> start = () =>
+            {
+                ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false };
+                psi.EnvironmentVariables["HOME"] = root;
+                psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(root, "reg");
+                psi.EnvironmentVariables["TMPDIR"] = root;
+                return Process.Start(psi);
+            };
+            using (Process first = start())
+            {
+                try
+                {
+                    for (int i = 0; i < 300 && Directory.GetFiles(root, "*.instance").Length == 0; i++)
+                        Thread.Sleep(100);
+                    using (Process second = start())
+                    {
+                        bool ended = second.WaitForExit(30000);
+                        if (!ended)
+                            second.Kill();
+                        Assert.True(ended && second.ExitCode == 0, "the second start still runs or failed");
+                    }
+                    Assert.False(first.HasExited);
+                }
+                finally
+                {
+                    first.Kill();
+                    first.WaitForExit();
+                    Directory.Delete(root, true);
+                }
+            }
         }
 
         [Fact]

@@ -128,12 +128,10 @@ namespace VELTEVAN.Forms
 			string[] args = new string[Math.Max(0, commandLine.Length - 1)];
 			Array.Copy(commandLine, 1, args, 0, args.Length);
 
-			// Another instance already runs: it gets the arguments and this form goes away.
+			// Another instance already runs: it gets the arguments and this process ends before the
+			// form's other Load handlers run or anything shows.
 			if (ActivateOtherInstance(args))
-			{
-				m_form.BeginInvoke(new MethodInvoker(m_form.Close));
-				return;
-			}
+				Environment.Exit(0);
 
 			m_listener = new TcpListener(IPAddress.Loopback, 0);
 			m_listener.Start();
