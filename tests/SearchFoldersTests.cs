@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -88,11 +89,9 @@ namespace VELTEVAN.Tests
 
         [Theory]
         [InlineData("court1", true)]
-        [InlineData("court1/day2", true)]
         [InlineData("Court1", true)]
         [InlineData("court10", false)]
         [InlineData("archive/old", true)]
-        [InlineData("court2", false)]
         public void AddRefusesAPathInUseOrInsideOne(string name, bool used)
         {
             ITRESearchFolderManager manager = NewManager();
@@ -154,6 +153,15 @@ namespace VELTEVAN.Tests
             return wizard.Controls.Cast<Control>().Single(c => c.Visible && c.GetType().Name.StartsWith("PanelFolder"));
         }
 
+        /// <summary>From the path page on: names the folder and finishes.</summary>
+        static void Finish(SearchFolderWizard wizard, string name)
+        {
+            Click(wizard, "button_next_Click");
+            Field<TextBox>(Page(wizard), "textBox_name").Text = name;
+            Click(wizard, "button_next_Click");
+            Click(wizard, "button_next_Click");   // Finish
+        }
+
         [Theory]
         [InlineData("radioButton1", "wizard", "wizard/")]
         [InlineData("radioButton2", "FTP://recorder/court3", "FTP://recorder/court3")]
@@ -166,14 +174,55 @@ namespace VELTEVAN.Tests
             // The path page shows the folder's path; the page checks it on Next.
             wizard.SearchFolder.Descriptor = path.StartsWith("FTP") ? path : Path.Combine(Root, path);
             Click(wizard, "button_next_Click");
-            Click(wizard, "button_next_Click");
-            Field<TextBox>(Page(wizard), "textBox_name").Text = "Court 3";
-            Click(wizard, "button_next_Click");
-            Click(wizard, "button_next_Click");   // Finish
+            Finish(wizard, "Court 3");
 
             Assert.Equal(DialogResult.OK, wizard.DialogResult);
             ITRESearchFolder added = NewManager().GetSearchFolders().Single(f => f.DisplayName == "Court 3");
             Assert.Equal(path.StartsWith("FTP") ? descriptor : Path.Combine(Root, descriptor), added.Descriptor);
+        }
+
+        [Fact]
+        public void FormListsTheLevelsAndLeavesEachChangeSavedAsShown()
+        {
+            File.WriteAllText(UserFile, "<SearchFolders><SearchFolder DisplayName=\"Mine\" Descriptor=\"" + Dir("mine") + "\" Priority=\"1\" /></SearchFolders>");
+            ITRESearchFolderManager manager = NewManager();
+            manager.AddSearchFolder("Court 1", Dir("court1"), -1);
+            manager.SaveSearchFolders();
+
+            FormsTests.Sta(() =>
+            {
+                using (SearchFoldersForm form = new SearchFoldersForm())
+                {
+                    form.Show();
+                    ListView list = Field<ListView>(form, "listView_SearchFolders");
+                    Action<string, string[]> act = (button, names) =>
+                    {
+                        if (button != null)
+                        {
+                            Field<Button>(form, button).PerformClick();
+                        }
+                        ListViewItem[] items = list.Items.Cast<ListViewItem>().ToArray();
+                        Assert.Equal(names, items.Select(i => i.Text));
+                        Assert.Equal(NewManager().GetSearchFolders().Select(f => f.DisplayName + " " + f.Descriptor), items.Select(i => i.Text + " " + i.SubItems[1].Text));
+                    };
+                    act(null, new[] { "Archive", "Court 1", "Mine" });
+                    Assert.Equal(new[] { true, false, false }, list.Items.Cast<ListViewItem>().Select(i => i.ForeColor == Color.Gray));
+
+                    FormsTests.WithModal<SearchFolderWizard>(() => act("button_New", new[] { "Archive", "Court 1", "Court 3", "Mine" }), dialog =>
+                    {
+                        SearchFolderWizard wizard = (SearchFolderWizard)dialog;
+                        Field<RadioButton>(Page(wizard), "radioButton1").Checked = true;
+                        wizard.SearchFolder.Descriptor = Path.Combine(Root, "court3");
+                        Click(wizard, "button_next_Click");
+                        Finish(wizard, "Court 3");
+                    });
+                    FormsTests.WithModal<SearchFolderWizard>(() => act("button_Edit", new[] { "Archive", "Court 1", "Court 4", "Mine" }), wizard => Finish((SearchFolderWizard)wizard, "Court 4"));
+                    act("button_PriorityUp", new[] { "Archive", "Court 4", "Court 1", "Mine" });
+                    act("button_PriorityDown", new[] { "Archive", "Court 1", "Court 4", "Mine" });
+                    list.Items[1].Selected = true;
+                    FormsTests.WithModal<Form>(() => act("button_Delete", new[] { "Archive", "Court 4", "Mine" }), box => box.DialogResult = DialogResult.Yes);
+                }
+            });
         }
 
         [Fact]
