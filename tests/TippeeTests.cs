@@ -186,37 +186,66 @@ namespace VELTEVAN.Tests
             Assert.Equal(message, manager.CreateException((ushort)code, (System.Exception)null).Message);
         }
 
-        /// <summary>Closes a top-level window by its title, as a window manager's close button does.</summary>
-        static class X11
+        /// <summary>Works top-level windows by their title from the X display, as a user and a window manager do.</summary>
+        internal static class X11
         {
             [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
             [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
             [DllImport("libX11.so.6")] static extern IntPtr XDefaultRootWindow(IntPtr display);
             [DllImport("libX11.so.6")] static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
             [DllImport("libX11.so.6")] static extern int XFetchName(IntPtr display, IntPtr w, out IntPtr name);
+            [DllImport("libX11.so.6")] static extern int XGetWindowAttributes(IntPtr display, IntPtr w, long[] attributes);
             [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+            [DllImport("libX11.so.6")] static extern int XKeysymToKeycode(IntPtr display, IntPtr keysym);
             [DllImport("libX11.so.6")] static extern int XSendEvent(IntPtr display, IntPtr w, bool propagate, IntPtr mask, long[] ev);
             [DllImport("libX11.so.6")] static extern int XFlush(IntPtr display);
 
-            public static void Close(string title)
+            /// <summary>Closes the window, as a window manager's close button does.</summary>
+            public static void Close(string title) => Send(title, false, (display, w) =>
             {
+                // XClientMessageEvent: type, serial, send_event, display, window, message_type, format, data.
+                var ev = new long[24];
+                ev[0] = 33; ev[3] = (long)display; ev[4] = (long)w; ev[6] = 32;
+                ev[5] = (long)XInternAtom(display, "WM_PROTOCOLS", false);
+                ev[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
+                XSendEvent(display, w, false, IntPtr.Zero, ev);
+            });
+
+            /// <summary>Presses the keys ('\r' for Return) in the window; false when no such window shows.</summary>
+            public static bool Press(string title, string keys) => Send(title, true, (display, w) =>
+            {
+                foreach (char c in keys)
+                    foreach (int type in new[] { 2, 3 })
+                    {
+                        // XKeyEvent (KeyPress, KeyRelease): type, serial, send_event, display, window, root, subwindow,
+                        // time, x y, x_root y_root, state keycode, same_screen.
+                        var ev = new long[24];
+                        ev[0] = type; ev[3] = (long)display; ev[4] = (long)w; ev[5] = (long)XDefaultRootWindow(display); ev[11] = 1;
+                        ev[10] = (long)XKeysymToKeycode(display, (IntPtr)(c == '\r' ? 0xff0d : c)) << 32;
+                        XSendEvent(display, w, false, IntPtr.Zero, ev);
+                    }
+            });
+
+            static bool Send(string title, bool shownOnly, Action<IntPtr, IntPtr> send)
+            {
+                bool found = false;
                 var display = XOpenDisplay(IntPtr.Zero);
                 XQueryTree(display, XDefaultRootWindow(display), out _, out _, out var children, out var count);
                 for (int i = 0; i < count; i++)
                 {
                     var w = Marshal.ReadIntPtr(children, i * IntPtr.Size);
-                    if (XFetchName(display, w, out var name) != 0 && Marshal.PtrToStringAnsi(name) == title)
+                    // XWindowAttributes' map_state (byte 92) is 2 while the window shows.
+                    var attributes = new long[24];
+                    if (XFetchName(display, w, out var name) != 0 && Marshal.PtrToStringAnsi(name) == title &&
+                        (!shownOnly || XGetWindowAttributes(display, w, attributes) != 0 && attributes[11] >> 32 == 2))
                     {
-                        // XClientMessageEvent: type, serial, send_event, display, window, message_type, format, data.
-                        var ev = new long[24];
-                        ev[0] = 33; ev[3] = (long)display; ev[4] = (long)w; ev[6] = 32;
-                        ev[5] = (long)XInternAtom(display, "WM_PROTOCOLS", false);
-                        ev[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
-                        XSendEvent(display, w, false, IntPtr.Zero, ev);
+                        found = true;
+                        send(display, w);
                     }
                 }
                 XFlush(display);
                 XCloseDisplay(display);
+                return found;
             }
         }
     }

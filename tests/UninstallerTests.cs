@@ -35,8 +35,11 @@ namespace VELTEVAN.Tests
             XDocument.Load(Path.Combine(KeyDir("LocalMachine", key), "values.xml")).Root.Elements("value")
                 .Single(v => (string)v.Attribute("name") == name).Value;
 
-        /// <summary>Copies the program to a temp folder with its settings in an .exe.config and runs it there.</summary>
-        string Run(string args, string settings = "")
+        /// <summary>
+        /// Copies the program to a temp folder with its settings in an .exe.config and runs it there; a given
+        /// answer is pressed in its shown windows, as a user does, until it ends.
+        /// </summary>
+        string Run(string args, string settings = "", string answer = null)
         {
             var from = Path.GetDirectoryName(new Uri(typeof(UnifiedUninstaller.Form1).Assembly.CodeBase).LocalPath);
             var app = Directory.CreateDirectory(Path.Combine(root, "app")).FullName;
@@ -58,10 +61,12 @@ namespace VELTEVAN.Tests
             psi.EnvironmentVariables["PATH"] = Path.Combine(stubs, "stubs", "WindowsTools") + ":" + psi.EnvironmentVariables["PATH"];
             using (var p = Process.Start(psi))
             {
-                var output = p.StandardOutput.ReadToEnd();
+                var output = p.StandardOutput.ReadToEndAsync();
+                for (int i = 0; answer != null && i < 100 && !p.WaitForExit(300); i++)
+                    TippeeTests.X11.Press("VELTEVAN Uninstaller", answer);
                 Assert.True(p.WaitForExit(60000));
                 Assert.Equal(0, p.ExitCode);
-                return output;
+                return output.Result;
             }
         }
 
@@ -88,8 +93,11 @@ namespace VELTEVAN.Tests
             Assert.Equal("6.0", Get(unified, "DisplayVersion"));
         }
 
-        [Fact]
-        public void SilentUninstallRunsEveryStepItsSettingsKeep()
+        [Theory]
+        [InlineData("/s", null, true)]
+        [InlineData("", "y\r", true)]
+        [InlineData("", "n", false)]
+        public void UninstallRunsEveryStepItsSettingsKeepUnlessTheUserSaysNo(string args, string answer, bool removes)
         {
             Set("LocalMachine", @"Software\VELTEVAN", "GlobalSettingsLocation", "D:");
             Set("LocalMachine", UninstallKey + @"\VELTEVANMonitor", "DisplayName", "Monitor");
@@ -99,16 +107,17 @@ namespace VELTEVAN.Tests
             File.WriteAllText(Path.Combine(settingsDir, "global.xml"), "x");
 
             // The common application data folder is not a temp folder: that step is skipped here.
-            var output = Run("/s", Skip("SkipRemoveFolders") + Skip("SkipRemoveServices"));
+            // Without /s the program asks first: Yes (then OK on its closing message) or No.
+            var output = Run(args, Skip("SkipRemoveFolders") + Skip("SkipRemoveServices"), answer);
 
-            Assert.Contains("taskkill.exe /f /fi windowtitle ne Setup /im Tippee.exe", output);
-            Assert.Contains("MsiExec.exe /x VELTEVANMonitor.msi /qn", output);
+            Assert.Equal(removes, output.Contains("taskkill.exe /f /fi windowtitle ne Setup /im Tippee.exe"));
+            Assert.Equal(removes, output.Contains("MsiExec.exe /x VELTEVANMonitor.msi /qn"));
             Assert.DoesNotContain("sc delete", output);
-            Assert.False(Exists("LocalMachine", @"Software\VELTEVAN"));
-            Assert.False(Exists("LocalMachine", UninstallKey + @"\VELTEVANMonitor"));
+            Assert.Equal(!removes, Exists("LocalMachine", @"Software\VELTEVAN"));
+            Assert.Equal(!removes, Exists("LocalMachine", UninstallKey + @"\VELTEVANMonitor"));
             Assert.True(Exists("LocalMachine", UninstallKey + @"\OtherVendorApp"));
-            Assert.False(Exists("Users", @"S-1-5-21-1\Software\VELTEVAN"));
-            Assert.False(Directory.Exists(settingsDir));
+            Assert.Equal(!removes, Exists("Users", @"S-1-5-21-1\Software\VELTEVAN"));
+            Assert.Equal(!removes, Directory.Exists(settingsDir));
         }
 
         [Fact]
