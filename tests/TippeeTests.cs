@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using VELTEVAN.Error;
@@ -112,6 +113,30 @@ namespace VELTEVAN.Tests
             Assert.False(ShowsTip(chm, "t2.htm", "advice"));
             Assert.False(ShowsTip(chm, "t1.htm", "warning"));
             Assert.True(ShowsTip(chm, "t2.htm", "warning"));
+        }
+
+        [Fact]
+        public void OptionsUntickedThenOkAreHandedBack()
+        {
+            FormsTests.Sta(() =>
+            {
+                using (var options = new TippeeOptions())
+                {
+                    // Both "Play a sound" boxes unticked, then OK: the tip window reads the options back on OK.
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += delegate
+                    {
+                        timer.Stop();
+                        FormsTests.Field<CheckBox>(options, "checkBoxPlaySoundAdvice").Checked = false;
+                        FormsTests.Field<CheckBox>(options, "checkBoxPlaySoundWarning").Checked = false;
+                        FormsTests.Field<Button>(options, "buttonOk").PerformClick();
+                    };
+                    timer.Start();
+                    Assert.Equal(DialogResult.OK, options.ShowDialog());
+                    Assert.False(options.PlaySoundAdvice);
+                    Assert.False(options.PlaySoundWarning);
+                }
+            });
         }
 
         [Theory]

@@ -84,7 +84,7 @@ namespace VELTEVAN.Tippee {
             resources.ApplyResources(this.checkBoxPlaySoundAdvice, "checkBoxPlaySoundAdvice");
             this.checkBoxPlaySoundAdvice.Checked = true;
             this.checkBoxPlaySoundAdvice.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxPlaySoundAdvice.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this, "PlaySoundAdvice", true));
+            this.checkBoxPlaySoundAdvice.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this, "PlaySoundAdvice", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.checkBoxPlaySoundAdvice.Name = "checkBoxPlaySoundAdvice";
             this.checkBoxPlaySoundAdvice.UseVisualStyleBackColor = true;
             // 
@@ -109,7 +109,7 @@ namespace VELTEVAN.Tippee {
             resources.ApplyResources(this.checkBoxPlaySoundWarning, "checkBoxPlaySoundWarning");
             this.checkBoxPlaySoundWarning.Checked = true;
             this.checkBoxPlaySoundWarning.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.checkBoxPlaySoundWarning.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this, "PlaySoundWarning", true));
+            this.checkBoxPlaySoundWarning.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this, "PlaySoundWarning", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.checkBoxPlaySoundWarning.Name = "checkBoxPlaySoundWarning";
             this.checkBoxPlaySoundWarning.UseVisualStyleBackColor = true;
             // 
