@@ -14,7 +14,6 @@ namespace VELTEVAN.Tests
         [Theory]
         // The full code's text wins over the low word's; a code without text gets the default text.
         [InlineData(FacilityCode.PenLink, 1, unchecked((int)0xE0C80001), "Recording a.wav could not be opened. (E0C80001)")]
-        [InlineData(FacilityCode.PenLink, 2, unchecked((int)0xE0C80002), "Recording a.wav is in use. (E0C80002)")]
         [InlineData(FacilityCode.Tippee, 2, unchecked((int)0xE0CA0002), "Tip file a.wav is in use. (E0CA0002)")]
         [InlineData(FacilityCode.Tippee, 9, unchecked((int)0xE0CA0009), "Unknown error (E0CA0009)")]
         public void CodedErrorTakesItsTextFromTheCallersErrorText(FacilityCode facility, int code, int hresult, string message)

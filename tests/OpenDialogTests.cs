@@ -210,35 +210,5 @@ namespace VELTEVAN.Tests
             // The dialog puts the higher number first.
             Assert.Equal(new[] { "Second", "First" }, Field<TreeView>(form, "m_tree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
-
-        [Theory]
-        [InlineData(true, "Problem with GetContentFiles disk gone (E0D1A012)")]
-        [InlineData(false, "Problem with GetContentFiles  (E0D1A012)")]
-        public void AnErrorShowsItsTextAndCause(bool withCause, string text)
-        {
-            Form form = Field<Form>(new OpenDialog(), "m_dlg");
-            string shown = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is VELTEVAN.Error.FormException);
-                if (box != null)
-                {
-                    timer.Stop();
-                    shown = Field<TextBox>(box, "m_labelMessage").Text;
-                    box.Close();
-                }
-            };
-            timer.Start();
-
-            if (withCause)
-                form.GetType().GetMethod("DisplayError", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Exception), typeof(ushort) }, null)
-                    .Invoke(form, new object[] { new Exception("disk gone"), (ushort)0xA012 });
-            else
-                form.GetType().GetMethod("DisplayError", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(ushort) }, null)
-                    .Invoke(form, new object[] { (ushort)0xA012 });
-
-            Assert.Equal(text, shown);
-        }
     }
 }

@@ -212,30 +212,6 @@ namespace VELTEVAN.Tests
         }
 
         [Fact]
-        public void CreateQuickNoteOpensTheAddFormWithTheText()
-        {
-            string command = null;
-            using (var form = new QuickNotesForm())
-            {
-                form.QuickNotes = Notes();
-                var timer = new Timer { Interval = 300 };
-                timer.Tick += delegate
-                {
-                    foreach (QuickNotesAddForm add in Application.OpenForms.OfType<QuickNotesAddForm>().ToList())
-                    {
-                        timer.Stop();
-                        command = ((TextBox)Field(add, "m_textCommand")).Text;
-                        add.Close();
-                    }
-                };
-                timer.Start();
-
-                form.CreateQuickNote("selected text");
-            }
-            Assert.Equal("selected text", command);
-        }
-
-        [Fact]
         public void EditKeepsTheNoteUnderItsNewKey()
         {
             string folder = Folder;

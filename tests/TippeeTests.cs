@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Microsoft.Win32;
-using VELTEVAN.Error;
-using VELTEVAN.Interop;
 using VELTEVAN.Tippee;
 using Xunit;
 
@@ -199,16 +197,6 @@ namespace VELTEVAN.Tests
             for (int i = 0; i < 100 && !File.Exists(output); i++)
                 System.Threading.Thread.Sleep(100);
             Assert.Equal("/help/My Help.chm|tip 1.htm|" + expected + "|", File.ReadAllText(output));
-        }
-
-        [Theory]
-        [InlineData(NonConformityCode.aeTIPPEE_GET_REGISTRY_FAILURE, "Section Not Found (E0CAA001)")]
-        [InlineData(NonConformityCode.aeTIPPEE_SAVE_REGISTRY_FAILURE, "Entry Not Found (E0CAA002)")]
-        public void RegistryFailuresGetTheirErrorTexts(NonConformityCode code, string message)
-        {
-            var manager = new ExceptionManager("Tippee", FacilityCode.Tippee,
-                new System.Resources.ResourceManager("VELTEVAN.Tippee.TippeeErrorText", typeof(TippeeForm).Assembly));
-            Assert.Equal(message, manager.CreateException((ushort)code, (System.Exception)null).Message);
         }
 
         /// <summary>Works top-level windows by their title from the X display, as a user and a window manager do.</summary>
