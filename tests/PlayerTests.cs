@@ -126,7 +126,7 @@ namespace VELTEVAN.Tests
         }
 
         [Fact]
-        public void SettingsReachTheEngineAndNotifyOnce()
+        public void SettingsReachTheEngineAndAreNotified()
         {
             LoadTwo();
             m_player.MasterVolume = 50;

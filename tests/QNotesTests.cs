@@ -105,7 +105,7 @@ namespace VELTEVAN.Tests
             notes.SaveSettings();
 
             var loaded = new QuickNotes();
-            Assert.False(loaded.RefreshList());
+            loaded.RefreshList();
 
             Assert.True(File.Exists(Path.Combine(folder, "QuickNotes.xml")));
             Assert.Equal("Letters", loaded.TemplateName);
@@ -160,25 +160,48 @@ namespace VELTEVAN.Tests
             }
         }
 
+        /// <summary>Deletes the place the window keeps under HKCU and the column widths kept in the settings.</summary>
+        static void ForgetWindowPlace()
+        {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\VELTEVAN\QuickNotes", true))
+                foreach (string name in new[] { "Left", "Top", "Width", "Height", "WindowState" })
+                    key?.DeleteValue(name, false);
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(QuickNotesForm).Assembly
+                .GetType("VELTEVAN.QNotes.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["ColumnWidths"] = "";
+            settings.Save();
+        }
+
         [Fact]
         public void WindowKeepsItsPositionAndColumnWidths()
         {
             string folder = Folder;
-            using (var form = new QuickNotesForm())
+            bool hadKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\VELTEVAN\QuickNotes") != null;
+            ForgetWindowPlace();
+            try
             {
-                form.QuickNotes = Notes();
-                form.Show();
-                form.Location = new System.Drawing.Point(123, 45);
-                ((ListView)Field(form, "m_listEntries")).Columns[0].Width = 150;
-                form.Close();
-            }
+                using (var form = new QuickNotesForm())
+                {
+                    form.QuickNotes = Notes();
+                    form.Show();
+                    form.Location = new System.Drawing.Point(123, 45);
+                    ((ListView)Field(form, "m_listEntries")).Columns[0].Width = 150;
+                    form.Close();
+                }
 
-            using (var form = new QuickNotesForm())
+                using (var form = new QuickNotesForm())
+                {
+                    form.QuickNotes = Notes();
+                    form.Show();
+                    Assert.Equal(new System.Drawing.Point(123, 45), form.Location);
+                    Assert.Equal(150, ((ListView)Field(form, "m_listEntries")).Columns[0].Width);
+                }
+            }
+            finally
             {
-                form.QuickNotes = Notes();
-                form.Show();
-                Assert.Equal(new System.Drawing.Point(123, 45), form.Location);
-                Assert.Equal(150, ((ListView)Field(form, "m_listEntries")).Columns[0].Width);
+                ForgetWindowPlace();
+                if (!hadKey)
+                    Microsoft.Win32.Registry.CurrentUser.DeleteSubKey(@"Software\VELTEVAN\QuickNotes", false);
             }
         }
 

@@ -85,6 +85,9 @@ namespace VELTEVAN.Tests
                 if (shown)
                     p.Kill();
                 p.WaitForExit();
+                // Without a window the program ends as its code ends it, not by a crash.
+                if (!shown)
+                    Assert.Equal(0, p.ExitCode);
                 foreach (var f in Directory.GetFiles(root, "Tippee.*.instance"))
                     File.Delete(f);
                 return shown;
