@@ -180,7 +180,8 @@ namespace VELTEVAN.Tests
             var created = Registry.CurrentUser.OpenSubKey(@"Software\Eldelix.com") == null;
             using (var k = Registry.CurrentUser.CreateSubKey(@"Software\Eldelix.com\Eldelix Pro"))
             {
-                var before = new[] { k.GetValue("user"), k.GetValue("key") };
+                var names = new[] { "user", "key" };
+                var before = names.Select(n => k.GetValue(n)).ToArray();
                 k.SetValue("user", user ?? "");
                 k.SetValue("key", key ?? "");
                 try
@@ -191,8 +192,8 @@ namespace VELTEVAN.Tests
                 }
                 finally
                 {
-                    foreach (var i in new[] { 0, 1 })
-                        if (before[i] == null) k.DeleteValue(i == 0 ? "user" : "key"); else k.SetValue(i == 0 ? "user" : "key", before[i]);
+                    for (var i = 0; i < names.Length; i++)
+                        if (before[i] == null) k.DeleteValue(names[i]); else k.SetValue(names[i], before[i]);
                 }
             }
             if (created)

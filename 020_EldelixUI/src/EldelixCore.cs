@@ -319,8 +319,7 @@ namespace Eldelix.UI {
                     m_Linked = value;
                     if (value) {
                         Key = Tempo;
-                    }
-                    if (!value) {
+                    } else {
                         // Unlinked key bounds are always ±KeyRange, i.e. ±600 cents, half an
                         // octave each way.
                         SetKeyBoundaries(-KeyRange, KeyRange);

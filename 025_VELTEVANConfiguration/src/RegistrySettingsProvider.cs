@@ -92,9 +92,11 @@ namespace VELTEVAN.Configuration
                 // A value found is deserialized by the settings base class, or assigned directly
                 // when ProviderSpecific; with none the property keeps its default.
                 if (registryValue != null)
+                {
                     value.SerializedValue = registryValue;
-                if ((registryValue != null) && (value.Property.SerializeAs == SettingsSerializeAs.ProviderSpecific))
-                    value.PropertyValue = registryValue;
+                    if (value.Property.SerializeAs == SettingsSerializeAs.ProviderSpecific)
+                        value.PropertyValue = registryValue;
+                }
 
                 values.Add(value);
             }
