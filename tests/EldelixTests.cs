@@ -138,6 +138,12 @@ namespace VELTEVAN.Tests
                 Assert.Equal(!linked, Get<bool>(Get<object>(panel, "Core"), "Linked"));
                 Assert.Equal(linked ? 1 : tempo, engine.Pitch, 4);
                 Assert.Equal(tempo, engine.Tempo, 4);
+
+                // A tempo range that holds the tempo and key (as the settings dialog's OK sets it) leaves both.
+                var core = Get<object>(panel, "Core");
+                core.GetType().GetProperty("TempoOctaves").SetValue(core, 2);
+                Assert.Equal(linked ? 1 : tempo, engine.Pitch, 4);
+                Assert.Equal(tempo, engine.Tempo, 4);
             }
         }
 

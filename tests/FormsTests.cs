@@ -288,8 +288,11 @@ namespace VELTEVAN.Tests
                     }
                     Assert.True(other);
                     Assert.Equal(new[] { "tip.chm", "a b", "advice" }, received);
+
+                    // Once the form closes, a form shown anew in the same host finds no other instance.
+                    form.Close();
+                    Assert.False(SingleInstance.ActivateOtherInstance(new string[0]));
                 }
-                Assert.False(SingleInstance.ActivateOtherInstance(new string[0]));
             });
         }
 

@@ -47,10 +47,16 @@ namespace VELTEVAN.Forms
 			set
 			{
 				if (m_form != null)
+				{
 					m_form.Load -= new EventHandler(OnFormLoad);
+					m_form.FormClosed -= new FormClosedEventHandler(OnFormClosed);
+				}
 				m_form = value;
 				if (m_form != null)
+				{
 					m_form.Load += new EventHandler(OnFormLoad);
+					m_form.FormClosed += new FormClosedEventHandler(OnFormClosed);
+				}
 			}
 		}
 
@@ -189,9 +195,18 @@ namespace VELTEVAN.Forms
 				OnOtherInstance(args);
 		}
 
-		protected override void Dispose(bool disposing)
+		/// <summary>
+		/// The instance ends when its form closes, though a modal form is not disposed: a host may
+		/// show a new one.
+		/// </summary>
+		private void OnFormClosed(object sender, FormClosedEventArgs e)
 		{
-			if (disposing && m_listener != null)
+			StopListening();
+		}
+
+		private void StopListening()
+		{
+			if (m_listener != null)
 			{
 				TcpListener listener = m_listener;
 				m_listener = null;
@@ -199,6 +214,12 @@ namespace VELTEVAN.Forms
 				if (ReadPortFile() == m_port)
 					File.Delete(PortFile);
 			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				StopListening();
 			base.Dispose(disposing);
 		}
 	}

@@ -212,8 +212,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 if(m_searchFolderManager == null)
                 {
-                    // Created on first use; if the ProgID is not registered the null type makes
-                    // CreateInstance throw ArgumentNullException.
+                    // Created on first use; if the ProgID is not registered CreateObject throws.
                     m_searchFolderManager = (ITRESearchFolderManager)Microsoft.VisualBasic.Interaction.CreateObject("VELTEVAN.MeldaLix.SearchFolderManager");
                 }
                 return m_searchFolderManager;
@@ -264,8 +263,8 @@ namespace VELTEVAN.MeldaLix.Navigator
                     // All-folders search walks the folder snapshot in key order, one folder at a
                     // time; CheckCompleted advances the enumerator.
                     m_searches[queryID].SearchFoldersEnum = m_searchFolders.GetEnumerator();
-                    // With no configured folders MoveNext returns false and Current is default, so
-                    // the next line throws.
+                    // With no configured folders MoveNext returns false: no folder is searched and
+                    // the query ends below as not supported.
                     // SearchFoldersEnum is a struct field, so it is accessed through the
                     // dictionary entry each time to advance the stored copy.
                     if (m_searches[queryID].SearchFoldersEnum.MoveNext())

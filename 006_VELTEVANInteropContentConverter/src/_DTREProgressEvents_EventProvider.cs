@@ -75,7 +75,7 @@ namespace VELTEVAN.Interop.ContentConverter {
         }
         
         /// <summary>
-        /// Removes only the first sink whose delegate equals handler. Removing a handler that was
+        /// Removes only the first sink whose delegate equals value. Removing a handler that was
         /// never added does nothing.
         /// </summary>
         remove {

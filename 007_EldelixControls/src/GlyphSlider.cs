@@ -36,26 +36,28 @@ namespace Eldelix.Controls
 
         /// <remarks>Minimum value (value corresponding to the leftmost path position)</remarks>
         [System.ComponentModel.Browsable(true), System.ComponentModel.Category("Behavior")]
-        public double Minimum { get { return m_Minimum; } set { if (value != m_Minimum) { m_Minimum = value; UpdateValue(); } } }
+        public double Minimum { get { return m_Minimum; } set { if (value != m_Minimum) { m_Minimum = value; UpdateBounds(); } } }
 
         /// <remarks>Maximum value (value corresponding to the rightmost path position)</remarks>
         [System.ComponentModel.Browsable(true), System.ComponentModel.Category("Behavior")]
-        public double Maximum { get { return m_Maximum; } set { if (value != m_Maximum) { m_Maximum = value; UpdateValue(); } } }
+        public double Maximum { get { return m_Maximum; } set { if (value != m_Maximum) { m_Maximum = value; UpdateBounds(); } } }
 
         /// <remarks>Current value</remarks>
         [System.ComponentModel.Browsable(true), System.ComponentModel.Category("Behavior")]
         public double Value { get { return m_Value; } set { if (value != m_Value)
-                                                            { if (Path != null)
+                                                            { MoveTo(value);
+                                                              // The value passed in is kept, not the one the
+                                                              // location snaps to.
+                                                              m_Value = value; OnValueChanged(EventArgs.Empty); } } }
+
+        private void MoveTo(double value) { if (Path != null)
                                                                 { double pathValue = (value - m_Minimum) / (m_Maximum - m_Minimum);
                                                                   // Scales the value to a distance along the path,
                                                                   // e.g. Minimum 0, Maximum 10, Value 5 on a path 200
                                                                   // long gives 100.
                                                                   PathPoint point = Path.GetPoint(pathValue * Path.Length);
                                                                   this.Location = new System.Drawing.Point(point.X, point.Y);
-                                                                  Repaint(); }
-                                                              // The value passed in is kept, not the one the
-                                                              // location snaps to.
-                                                              m_Value = value; OnValueChanged(EventArgs.Empty); } } }
+                                                                  Repaint(); } }
 
         public GlyphSlider() { InitializeComponent(); }
 
@@ -78,6 +80,11 @@ namespace Eldelix.Controls
 
         protected virtual void OnValueChanged(EventArgs e) { if (ValueChanged != null) ValueChanged(this, e); }
 
+        /// <summary>
+        /// A value inside the new bounds is kept and the slider moves to it; one outside them is
+        /// read from the slider's place.
+        /// </summary>
+        private void UpdateBounds() { if (m_Value >= m_Minimum && m_Value <= m_Maximum) MoveTo(m_Value); else UpdateValue(); }
         private void UpdateValue() { double newVal = GetValue(); if (newVal != m_Value) { m_Value = newVal; OnValueChanged(EventArgs.Empty); } }
         /// <summary>
         /// Without a path the value is always Minimum.

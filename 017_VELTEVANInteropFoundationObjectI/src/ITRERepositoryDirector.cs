@@ -12,13 +12,6 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     public interface ITRERepositoryDirector {
         
-        [System.Runtime.InteropServices.DispIdAttribute(1)]
-        string Descriptor {
-            [System.Runtime.InteropServices.DispIdAttribute(1)]
-            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
-            get;
-        }
-        
         /// <summary>
         /// createType is a raw short and no enum is declared for it, so its valid values come only
         /// from the native side.
@@ -46,6 +39,13 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(6)]
         void PersistProperties([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] ITREContentFile contentFile);
+        
+        [System.Runtime.InteropServices.DispIdAttribute(7)]
+        string Descriptor {
+            [System.Runtime.InteropServices.DispIdAttribute(7)]
+            [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)]
+            get;
+        }
     }
     
     /// <summary>

@@ -54,7 +54,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Only sinks whose CacheTimeAvailableUpdate delegate equals A_1 match, and only the first
+        /// Only sinks whose CacheTimeAvailableUpdate delegate equals value match, and only the first
         /// match is removed.
         /// </summary>
         remove

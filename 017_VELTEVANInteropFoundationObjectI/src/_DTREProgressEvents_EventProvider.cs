@@ -52,7 +52,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Removes the first sink whose handler equals A_1. Removing the last sink releases the
+        /// Removes the first sink whose handler equals value. Removing the last sink releases the
         /// connection point and clears the list.
         /// </summary>
         remove

@@ -54,7 +54,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Removes the first sink whose FileCreated delegate equals A_1; unknown handlers are
+        /// Removes the first sink whose FileCreated delegate equals value; unknown handlers are
         /// ignored.
         /// </summary>
         remove

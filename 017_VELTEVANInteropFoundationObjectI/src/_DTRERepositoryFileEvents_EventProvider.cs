@@ -60,7 +60,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Removes only the first sink whose handler equals A_1; a handler added twice needs two
+        /// Removes only the first sink whose handler equals value; a handler added twice needs two
         /// removals.
         /// </summary>
         remove
@@ -138,7 +138,7 @@ namespace VELTEVAN.Interop.FoundationObjectInterfaces
         }
 
         /// <summary>
-        /// Mirrors remove_FileChanged, matching only sinks whose FileDeleted delegate equals A_1.
+        /// Mirrors remove_FileChanged, matching only sinks whose FileDeleted delegate equals value.
         /// </summary>
         remove
         {

@@ -157,7 +157,7 @@ namespace Eldelix.UI
 			AddBinding(tempoResetLabel, "Visible", tempoBaseTextBox, "Visible", NegateBooleanConvert, NegateBooleanConvert);
 			AddBinding(tempoBaseTextBox, "Text", eldelixCore, "TempoBase");
 			// GlyphColumn is 0 or 1 and stands for Linked being false or true. The click handler
-			// flips the column, and this binding carries the flip into the core.
+			// flips the column, and the second binding below carries the flip into the core.
 			// The button is bound first, so it takes the engine's state before the reverse binding
 			// reads it back.
 			AddBinding(linkButon, "GlyphColumn", eldelixCore, "Linked");
