@@ -617,6 +617,7 @@ namespace VELTEVAN.Forms.Open
 
         public int AddChild(ResultsCacheItem item)
         {
+            item.Parent = this;
             int pos = this.Children.Count;
             if (this.ChildrenGroupBy == "startdate")
             {
@@ -646,7 +647,6 @@ namespace VELTEVAN.Forms.Open
                     }
                 }
             }
-            item.Parent = this;
             this.Children.Insert(pos, item);
             return pos;
         } // AddChild
