@@ -129,6 +129,7 @@ namespace VELTEVAN.Tests
         public void SettingsReachTheEngineAndAreNotified()
         {
             LoadTwo();
+            Assert.Equal(100, m_player.Channels[1].Volume);
             m_player.MasterVolume = 50;
             m_player.Channels[1].Volume = 30;
             m_player.Channels[0].Muted = true;

@@ -308,6 +308,7 @@ namespace VELTEVAN.Model.Player
             {
                 Parent = parent;
                 Channel = channel;
+                _volume = parent._player[channel];
             }
 
             /// <summary>
