@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using VELTEVAN.MeldaLix.SearchFolders;
@@ -85,6 +87,19 @@ namespace VELTEVAN.Tests
             Assert.Equal(new[] { true, false, false, false }, folders.Select(f => f.ReadOnly).ToArray());
             Assert.Equal(Dir("court1"), folders[1].RepositoryDirector.Descriptor);
             Assert.Equal("ftp://recorder/court2", folders[2].RepositoryDirector.Descriptor);
+        }
+
+        [Fact]
+        public void EveryClientHearsOfAnAddedFolder()
+        {
+            SearchFolderManager manager = (SearchFolderManager)NewManager();
+            ConcurrentBag<string> heard = new ConcurrentBag<string>();
+            manager.SearchFolderAdded += folder => heard.Add("first " + folder.DisplayName);
+            manager.SearchFolderAdded += folder => heard.Add("second " + folder.DisplayName);
+            manager.AddSearchFolder("Court 1", Dir("court1"), -1);
+
+            for (int i = 0; i < 50 && heard.Count < 2; i++) Thread.Sleep(100);
+            Assert.Equal(new[] { "first Court 1", "second Court 1" }, heard.OrderBy(h => h));
         }
 
         [Theory]

@@ -256,7 +256,10 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                 ITRESearchFolder sf = sender as ITRESearchFolder;
                 if(sf != null)
                 {
-                    SearchFolderChanged.BeginInvoke(sf, new AsyncCallback(this.SearchFolderChangedComplete), null);
+                    foreach(SearchFolderDelegate handler in SearchFolderChanged.GetInvocationList())
+                    {
+                        handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderChangedComplete), handler);
+                    }
                 }
             }
         }
@@ -266,7 +269,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
         /// </summary>
         private void SearchFolderChangedComplete(IAsyncResult result)
         {
-            SearchFolderChanged.EndInvoke(result);
+            ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
         }
 
         /// <summary>
@@ -287,7 +290,10 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                             ITRESearchFolder sf = item as ITRESearchFolder;
                             if(sf != null)
                             {
-                                SearchFolderAdded.BeginInvoke(sf, new AsyncCallback(this.SearchFolderAddedComplete), null);
+                                foreach(SearchFolderDelegate handler in SearchFolderAdded.GetInvocationList())
+                                {
+                                    handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderAddedComplete), handler);
+                                }
                             }
                         }
 
@@ -301,7 +307,10 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                             ITRESearchFolder sf = item as ITRESearchFolder;
                             if(sf != null)
                             {
-                                SearchFolderRemoved.BeginInvoke(sf, new AsyncCallback(this.SearchFolderRemovedComplete), null);
+                                foreach(SearchFolderDelegate handler in SearchFolderRemoved.GetInvocationList())
+                                {
+                                    handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderRemovedComplete), handler);
+                                }
                             }
                         }
                     }
@@ -311,12 +320,12 @@ namespace VELTEVAN.MeldaLix.SearchFolders
         
         private void SearchFolderAddedComplete(IAsyncResult result)
         {
-            SearchFolderAdded.EndInvoke(result);
+            ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
         }
         
         private void SearchFolderRemovedComplete(IAsyncResult result)
         {
-            SearchFolderRemoved.EndInvoke(result);
+            ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
         }
 
         /// <summary>
