@@ -25,7 +25,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 			SelectedSearchFolder = searchFolder;
 			SearchFolderManager = mgr;
 			// The page is invalid only when a warehouse folder is being edited without the
-			// warehouse component. This is evaluated once here, not when the choice changes.
+			// warehouse component. This is evaluated here and again whenever the choice changes.
 			IsValid = (SelectedSearchFolder.FolderType != FolderType.FolderTypeWarehouse) || (IsWarehouseInstalled);
 			this.Load += new EventHandler(PanelFolderType_Load);
 		}
@@ -72,6 +72,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 			{
 				SelectedSearchFolder.FolderType = FolderType.FolderTypeWarehouse;
 			}
+			IsValid = (SelectedSearchFolder.FolderType != FolderType.FolderTypeWarehouse) || (IsWarehouseInstalled);
 		}
 		#endregion handlers
 		#region Private
