@@ -125,9 +125,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 
         private bool SetAlwaysOnTop(bool onTop)
         {
-            // -1 and 0 are the topmost and not-topmost insert-after values; the flags keep the
+            // -1 and -2 are the topmost and not-topmost insert-after values; the flags keep the
             // window's current size and position so only the z-order changes.
-            int flag = (onTop ? -1 : 0);
+            int flag = (onTop ? -1 : -2);
             return Win32.SetWindowPos((int)Handle, flag, 0, 0, 0, 0, 0x0001 | 0x0002);
         }
 
