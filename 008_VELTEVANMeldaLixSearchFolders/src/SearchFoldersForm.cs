@@ -173,9 +173,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders {
 
         private bool SetAlwaysOnTop(bool onTop) {
 
-            // -1 is HWND_TOPMOST and 0 is HWND_TOP; flags 3 are SWP_NOSIZE | SWP_NOMOVE, so the
+            // -1 is HWND_TOPMOST and -2 is HWND_NOTOPMOST; flags 3 are SWP_NOSIZE | SWP_NOMOVE, so the
             // zero position and size arguments are ignored.
-            int hWndInsertAfter = onTop ? -1 : 0;
+            int hWndInsertAfter = onTop ? -1 : -2;
             return Win32.SetWindowPos((int)this.Handle, hWndInsertAfter, 0, 0, 0, 0, 3);
         }
         private void button_New_Click(object sender, System.EventArgs e) {
