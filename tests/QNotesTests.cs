@@ -227,11 +227,19 @@ namespace VELTEVAN.Tests
                 add.ProcessKey(Keys.Control | Keys.Y);
                 Assert.Equal("Ctrl+Y", key.Text);
                 Call(add, "butAdd_Click", null, EventArgs.Empty);
+
+                // Return adds too, and is kept from the focused control, which would add again.
+                add.Show();
+                ((TextBox)Field(add, "m_textCommand")).Text = "Kind regards";
+                add.ProcessKey(Keys.Control | Keys.U);
+                Message enter = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+                Assert.True(add.PreFilterMessage(ref enter));
             }
 
             var stored = new QuickNotes();
             stored.RefreshList();
             Assert.Equal("Yours truly", stored.Single(n => n.Key == (Keys.Control | Keys.Y)).Value.Label);
+            Assert.Equal("Kind regards", stored.Single(n => n.Key == (Keys.Control | Keys.U)).Value.Label);
         }
 
         [Fact]

@@ -230,10 +230,11 @@ public class QuickNotesAddForm : Form, IMessageFilter
 					bProcessed = false;
 					break;
 				default:
-					// Return triggers an add whichever control has focus. It is not marked
-					// processed, so the focused control still receives it afterwards.
+					// Return triggers an add whichever control has focus. It is marked
+					// processed, so the focused control does not receive it afterwards.
 					if (key == Keys.Return) {
 						butAdd_Click (null, EventArgs.Empty);
+						bProcessed = true;
 					}
 					// Process the keystroke if the key control has the focus
 					else if (m_textKey.Focused && ProcessKey (key)) {
