@@ -242,10 +242,9 @@ namespace VELTEVAN.MeldaLix.QueryObjects
             Query queryClone = new Query();
             queryClone.m_maxResults       = this.m_maxResults;
             queryClone.m_minScore         = this.m_minScore;
-            // String.Clone returns the same instance; that is harmless because strings are
-            // immutable. A null m_filesOfType throws here.
-            queryClone.m_filesOfType      = (string)this.m_filesOfType.Clone();
-            queryClone.m_label            = (string)this.m_label.Clone();
+            // Strings are immutable, so the same instances are shared; null values are copied as is.
+            queryClone.m_filesOfType      = this.m_filesOfType;
+            queryClone.m_label            = this.m_label;
 
             if (this.m_from.HasValue)
             {
