@@ -567,12 +567,19 @@ namespace VELTEVAN.ObviTia.Communicator
 				throw new System.ArgumentException("Cannot load event with blank date", "eventDay");
 			}
 
-			// This call has no try/catch. COM failures reach the caller as a raw
-			// ExternalException, not a CommunicatorException.
-			m_communicatorServer.LoadEvent(m_token,
-											eventLabel,
-											eventDateTime,
-											initialSearchPath);
+			// COM failures reach the caller as a CommunicatorException, like the other
+			// wrapped calls.
+			try
+			{
+				m_communicatorServer.LoadEvent(m_token,
+												eventLabel,
+												eventDateTime,
+												initialSearchPath);
+			}
+			catch (System.Runtime.InteropServices.ExternalException ex)
+			{
+				throw CommunicatorException.Create(ex);
+			}
 		}
 
 		public void LoadWorkingSet(	string eventLabel,
@@ -635,8 +642,14 @@ namespace VELTEVAN.ObviTia.Communicator
 				throw new ClientNotRegisteredException();
 			}
 			
-			// Not wrapped, so COM failures come through as ExternalException.
-			m_communicatorServer.ResetEvent(m_token);
+			try
+			{
+				m_communicatorServer.ResetEvent(m_token);
+			}
+			catch (System.Runtime.InteropServices.ExternalException ex)
+			{
+				throw CommunicatorException.Create(ex);
+			}
 		}
 
 		public void Register(string applicationKey)
