@@ -993,7 +993,7 @@ namespace VELTEVAN.ObviTia.Communicator
                 //Specify 4 forward slashes since by default, the browser will remove one from any url containing "ftp://"
                 if ((ftpLoc != -1) && (value.Length > ftpLoc + 5) && (value[ftpLoc + 5] != '/'))
                 {
-                    value.Insert(ftpLoc + 5, "/");
+                    value = value.Insert(ftpLoc + 5, "/");
                 }
 
                 string sanitisedPath = "";
@@ -1099,7 +1099,7 @@ namespace VELTEVAN.ObviTia.Communicator
                     //This will modify neither anything after data=, not anything before path=
                     if ((ftpLoc == pathLoc + 7) && (originalHl.Length > ftpLoc + 6) && (originalHl[ftpLoc + 5] != '/'))
                     {
-                        originalHl.Insert(ftpLoc + 5, "/");
+                        originalHl = originalHl.Insert(ftpLoc + 5, "/");
                     }
 
                     hyperlinkVariants.Add(originalHl);
@@ -1111,22 +1111,23 @@ namespace VELTEVAN.ObviTia.Communicator
                         //Special case for URIs pointing to UNC names
                         if (forwardSlash == pathLoc + 6)
                         {
-                            originalHl.Remove(forwardSlash, 1);
-                            doubleSlashSubstitutedHl.Remove(forwardSlash, 1);
-                            originalHl.Insert(forwardSlash, "\\\\");
-                            doubleSlashSubstitutedHl.Insert(forwardSlash, "\\\\");
+                            originalHl = originalHl.Remove(forwardSlash, 1);
+                            doubleSlashSubstitutedHl = doubleSlashSubstitutedHl.Remove(forwardSlash, 1);
+                            originalHl = originalHl.Insert(forwardSlash, "\\\\");
+                            doubleSlashSubstitutedHl = doubleSlashSubstitutedHl.Insert(forwardSlash, "\\\\");
+                            closeQuote = originalHl.IndexOf("\"", pathLoc);
                         }
 
 
                         forwardSlash = originalHl.IndexOf("/", pathLoc);
 
                         //Need to iterate through all forward slash occurences within the Path variable
-                        while (forwardSlash < closeQuote)
+                        while ((forwardSlash != -1) && (forwardSlash < closeQuote))
                         {
-                            originalHl.Remove(forwardSlash, 1);
-                            doubleSlashSubstitutedHl.Remove(forwardSlash, 1);
-                            originalHl.Insert(forwardSlash, "\\");
-                            doubleSlashSubstitutedHl.Insert(forwardSlash, "\\");
+                            originalHl = originalHl.Remove(forwardSlash, 1);
+                            doubleSlashSubstitutedHl = doubleSlashSubstitutedHl.Remove(forwardSlash, 1);
+                            originalHl = originalHl.Insert(forwardSlash, "\\");
+                            doubleSlashSubstitutedHl = doubleSlashSubstitutedHl.Insert(forwardSlash, "\\");
                             forwardSlash = originalHl.IndexOf("/", pathLoc);
                         }
 
