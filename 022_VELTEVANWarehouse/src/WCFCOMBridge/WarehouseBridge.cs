@@ -494,7 +494,7 @@ namespace VELTEVAN.Warehouse.WCFCOMBridge
             // file always goes out, and later ones within the interval are dropped rather than
             // queued.
             if ((string.IsNullOrEmpty(repeaterID) == false) &&
-                (true == s_lastLoggedTimeIndex.TryGetValue(repeaterID, out lastLog)))
+                (true == TryGetLastLogged(repeaterID, out lastLog)))
             {
                 // Force the settings to be from the configuration file instead of those at
                 // application start
@@ -533,7 +533,18 @@ namespace VELTEVAN.Warehouse.WCFCOMBridge
                 // The key is stamped even when it is empty, so every untagged message shares one
                 // entry; the check above skips empty keys, so that entry never suppresses
                 // anything.
-                s_lastLoggedTimeIndex[repeaterID] = DateTime.Now;
+                lock (s_lastLoggedTimeIndex)
+                {
+                    s_lastLoggedTimeIndex[repeaterID] = DateTime.Now;
+                }
+            }
+        }
+
+        private static bool TryGetLastLogged(string repeaterID, out DateTime lastLog)
+        {
+            lock (s_lastLoggedTimeIndex)
+            {
+                return s_lastLoggedTimeIndex.TryGetValue(repeaterID, out lastLog);
             }
         }
         #endregion
