@@ -29,7 +29,7 @@ namespace VELTEVAN.Tippee {
             }
 
             // get the VELTEVAN install folder
-            appName = Convert.ToString(Registry.LocalMachine.CreateSubKey(TippeeForm.RegistryKey).GetValue("InstallDir"));
+            appName = Convert.ToString(Registry.GetValue(Registry.LocalMachine.Name + @"\" + TippeeForm.RegistryKey, "InstallDir", null));
             // Convert.ToString turns a missing InstallDir value (null) into an empty string, so
             // the default folder applies.
             if (appName.Length == 0) {
