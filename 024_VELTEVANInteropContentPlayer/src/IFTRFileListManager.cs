@@ -9,7 +9,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// COM interface bound by this GUID; member order and DispIds must match the native type
     /// library, so members must not be reordered, inserted or removed.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("33A69ABA-B9CC-40F9-8060-12394274F1F4"), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("33A69ABA-B9CC-40F9-8060-12394274F1F4"), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IFTRFileListManager
     {
         [DispId(1)]
