@@ -11,7 +11,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Hidden dual interface; the vtable order of these declarations is the binding contract, so
     /// any change breaks calls into the native component.
     /// </summary>
-    [ComImport, Guid("53DC9E66-C283-43EF-9CA1-496EFCE3EC56"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("53DC9E66-C283-43EF-9CA1-496EFCE3EC56"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual)]
     public interface IFTRPlayerControl
     {
         [DispId(1)]
