@@ -9,7 +9,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// The file name is set first with ContentFile, then Load is called; Unload releases what Load
     /// opened.
     /// </summary>
-    [ComImport, Guid("9A8894AA-80BD-423F-BB91-320FB9F5E17B"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("9A8894AA-80BD-423F-BB91-320FB9F5E17B"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IFTRPlayerFiles
     {
         [DispId(1)]

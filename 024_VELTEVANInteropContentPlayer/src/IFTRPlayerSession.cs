@@ -10,7 +10,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Redeclares every IFTRSessionInfo member with new so this interface's vtable starts with the
     /// inherited slots in the same order; removing them shifts all later slots.
     /// </summary>
-    [ComImport, Guid("243950D2-B1A7-4EA9-9DE9-A005FF37A1F3"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("243950D2-B1A7-4EA9-9DE9-A005FF37A1F3"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IFTRPlayerSession : IFTRSessionInfo
     {
         [DispId(1)]

@@ -6,7 +6,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
 
-    [ComImport, Guid("2197BA18-7348-4A4C-853F-B631B18A4AB4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("2197BA18-7348-4A4C-853F-B631B18A4AB4"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IFTRSession
     {
         [DispId(3)]

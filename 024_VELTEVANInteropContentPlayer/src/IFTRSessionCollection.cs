@@ -6,7 +6,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     using System.Runtime.InteropServices;
     using System.Security.Permissions;
 
-    [ComImport, Guid("A94852F4-E10A-4FE6-A931-C5B7A7C65D06"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FDual)]
+    [ComImport, Guid("A94852F4-E10A-4FE6-A931-C5B7A7C65D06"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual)]
     public interface IFTRSessionCollection
     {
         [DispId(1)]

@@ -9,7 +9,7 @@ namespace VELTEVAN.Interop.ContentPlayer
     /// Base interface; IFTRPlayerSession repeats these members in the same order, so the two must
     /// change together.
     /// </summary>
-    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FDual), Guid("D723A19B-59E6-4611-B5D3-66530640D8D5")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual), Guid("D723A19B-59E6-4611-B5D3-66530640D8D5")]
     public interface IFTRSessionInfo
     {
         [DispId(1)]
