@@ -2398,8 +2398,8 @@ namespace VELTEVAN.Forms.Open
 
 		private void PlaceWindowOnTop()
 		{
-			Win32.SetWindowPos((int)this.Handle, -1,
-                0, 0, 0, 0, 0x43u);
+			Win32.SetWindowPos((int)this.Handle, Win32.HWND_TOPMOST,
+                0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE | Win32.SWP_SHOWWINDOW);
 		}
 	}
 }

@@ -125,10 +125,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders
 
         private bool SetAlwaysOnTop(bool onTop)
         {
-            // -1 and -2 are the topmost and not-topmost insert-after values; the flags keep the
-            // window's current size and position so only the z-order changes.
-            int flag = (onTop ? -1 : -2);
-            return Win32.SetWindowPos((int)Handle, flag, 0, 0, 0, 0, 0x0001 | 0x0002);
+            // The flags keep the window's current size and position so only the z-order changes.
+            int flag = (onTop ? Win32.HWND_TOPMOST : Win32.HWND_NOTOPMOST);
+            return Win32.SetWindowPos((int)Handle, flag, 0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE);
         }
 
         private void SearchFolderWizard_Load(object sender, EventArgs e)

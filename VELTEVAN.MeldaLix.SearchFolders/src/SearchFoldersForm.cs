@@ -173,10 +173,9 @@ namespace VELTEVAN.MeldaLix.SearchFolders {
 
         private bool SetAlwaysOnTop(bool onTop) {
 
-            // -1 is HWND_TOPMOST and -2 is HWND_NOTOPMOST; flags 3 are SWP_NOSIZE | SWP_NOMOVE, so the
-            // zero position and size arguments are ignored.
-            int hWndInsertAfter = onTop ? -1 : -2;
-            return Win32.SetWindowPos((int)this.Handle, hWndInsertAfter, 0, 0, 0, 0, 3);
+            // With SWP_NOSIZE | SWP_NOMOVE the zero position and size arguments are ignored.
+            int hWndInsertAfter = onTop ? Win32.HWND_TOPMOST : Win32.HWND_NOTOPMOST;
+            return Win32.SetWindowPos((int)this.Handle, hWndInsertAfter, 0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE);
         }
         private void button_New_Click(object sender, System.EventArgs e) {
             DisplaySearchFolderWizard(null);
@@ -291,7 +290,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders {
         private void ErrorFormLoad(object sender, EventArgs e) {
             Form f = sender as Form;
             if (null != f) {
-                Win32.SetWindowPos((int)f.Handle, -1, 0, 0, 0, 0, 3);
+                Win32.SetWindowPos((int)f.Handle, Win32.HWND_TOPMOST, 0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE);
             }
         }
 
