@@ -56,7 +56,7 @@ namespace VELTEVAN.Forms.Open
 		private string m_strExtensions = "";
 		private string m_strRepository = "";
 		private RepositoryManager m_repmgr = new RepositoryManager();
-		private ExceptionManager m_exceptionMgr = new ExceptionManager(Resources.Title, (FacilityCode)209);
+		private ExceptionManager m_exceptionMgr = new ExceptionManager(Resources.Title, FacilityCode.Forms_Open);
 
 		private string m_strEnumerating = VELTEVAN.Forms.Open.Properties.Resources.SearchingText;
 		private DateTime m_dtLastNewResultUpdateListTime = System.DateTime.Now;
@@ -697,7 +697,7 @@ namespace VELTEVAN.Forms.Open
 				}
 				// A failed search is reported only if it brings a message, and never for the one
 				// result code excluded here.
-				if (iResult != 0 && strErrorMsg != null && strErrorMsg != "" && iResult != -526934012)
+				if (iResult != 0 && strErrorMsg != null && strErrorMsg != "" && iResult != (int)TRESearchErrors.TRESearchError_SearchCancelled)
 				{
 					MessageBox.Show(string.Format("{0}\n\n{1} {2:x}", VELTEVAN.Forms.Open.Properties.Resources.ErrorOnSearchCompleted, strErrorMsg, iResult), Text,
 						MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, DefaultOptions);

@@ -58,7 +58,7 @@ namespace VELTEVAN.MeldaLix.Navigator
                 // original as inner exception.
                 NavigatorTrace.Trace.Error("BrowsePluginConfigurator was unable to create registry key {0} : {1}", m_RegKeyBrowsePlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA002),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryWriting),
                     Properties.Resources.Error_AddBrowsePlugin, e);
             }
         }
@@ -116,7 +116,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 NavigatorTrace.Trace.Error("BrowsePluginConfigurator was unable to open RegistryKey {0} for reading : {1}", m_RegKeyBrowsePlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA001),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryReading),
                     Properties.Resources.Error_GetBrowsePlugins, e);
             }
 
@@ -147,7 +147,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 NavigatorTrace.Trace.Error("BrowsePluginConfigurator was unable to write to registry key {0} : {1}", m_RegKeyBrowsePlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA002),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryWriting),
                     Properties.Resources.Error_RemoveBrowsePlugin, e);
             }
         }

@@ -285,7 +285,7 @@ namespace VELTEVAN.MeldaLix.Navigator
                 {
                     NavigatorTrace.Trace.Error("The query was not supported by any of the Search plugins installed.");
                     throw new VELTEVAN.Error.Exception(
-                        MakeHResult.Error((FacilityCode)210, 0xA005),
+                        MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.QueryNotSupportedByAnyPlugins),
                         Properties.Resources.Error_QueryNotSupported, null);
                 }
             }
@@ -360,7 +360,7 @@ namespace VELTEVAN.MeldaLix.Navigator
                     if (m_searches[queryID].SearchCanceled)
                     {
                         // Fixed result code reported for a canceled search.
-                        resultCode = unchecked((int)0xE097A004);
+                        resultCode = (int)TRESearchErrors.TRESearchError_SearchCancelled;
                         errMsg = VELTEVAN.MeldaLix.Navigator.Properties.Resources.SearchCanceledMsg;
                     }
                     else if (m_searches[queryID].ErrorCode != 0)

@@ -68,7 +68,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 NavigatorTrace.Trace.Error("SearchPluginConfigurator was unable to create registry key {0} : {1}", m_RegKeySearchPlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA002),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryWriting),
                     Properties.Resources.Error_AddSearchPlugin, e);
             }
         }
@@ -118,7 +118,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 NavigatorTrace.Trace.Error("SearchPluginConfigurator was unable to open RegistryKey {0} for reading : {1}", m_RegKeySearchPlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA001),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryReading),
                     Properties.Resources.Error_GetSearchPlugins, e);
             }
 
@@ -149,7 +149,7 @@ namespace VELTEVAN.MeldaLix.Navigator
             {
                 NavigatorTrace.Trace.Error("SearchPluginConfigurator was unable to write to registry key {0} : {1}", m_RegKeySearchPlugins, e.ToString());
                 throw new VELTEVAN.Error.Exception(
-                    MakeHResult.Error((FacilityCode)210, 0xA002),
+                    MakeHResult.Error(FacilityCode.MeldaLixNavigator, (ushort)NavigatorErrors.RegistryWriting),
                     Properties.Resources.Error_RemoveSearchPlugin, e);
             }
         }

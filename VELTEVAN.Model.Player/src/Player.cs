@@ -794,7 +794,7 @@ namespace VELTEVAN.Model.Player
         /// path fills the {0} slot of the resource message.
         /// </summary>
         public NoSearchPluginException(string path)
-            : base(-526934014, string.Format(Properties.Resources.ErrorNoSearchPlugin, path))
+            : base((int)VELTEVAN.Interop.FoundationObjectInterfaces.TRESearchErrors.TRESearchError_RepositoryNotSupported, string.Format(Properties.Resources.ErrorNoSearchPlugin, path))
         {
         }
     }
