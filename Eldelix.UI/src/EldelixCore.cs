@@ -555,12 +555,12 @@ namespace Eldelix.UI {
             e.Value = this.TempoModeToString((TempoMode)e.Value);
         }
 
-        public void ChangeTempo(int alignDelta) {
-            Tempo += alignDelta;
+        public void ChangeTempo(int delta) {
+            Tempo += delta;
         }
 
-        public void ChangeKey(int alignDelta) {
-            this.ChangeKey(alignDelta, false);
+        public void ChangeKey(int delta) {
+            this.ChangeKey(delta, false);
         }
 
         public void ChangeKey(int delta, bool align) {

@@ -133,7 +133,7 @@ namespace VELTEVAN.Configuration
 
         private string GetValue(SettingsProperty setting)
         {
-            string type = "";
+            string value = "";
 
             try
             {
@@ -145,16 +145,16 @@ namespace VELTEVAN.Configuration
 
                 // A missing element makes SelectSingleNode return null, and the resulting
                 // exception falls through to the default value.
-                type = GetSettingsFile(applicationSettings, roaming).SelectSingleNode(SettingsRoot + "/" + setting.Name).InnerText;
+                value = GetSettingsFile(applicationSettings, roaming).SelectSingleNode(SettingsRoot + "/" + setting.Name).InnerText;
             }
             catch (Exception)
             {
                 // With no default the result is an empty string, never null.
                 if (setting.DefaultValue != null)
-                    type = setting.DefaultValue.ToString();
+                    value = setting.DefaultValue.ToString();
             }
 
-            return type;
+            return value;
         }
 
         private void SetValue(SettingsPropertyValue setting)

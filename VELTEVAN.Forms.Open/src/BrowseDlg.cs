@@ -1418,7 +1418,7 @@ namespace VELTEVAN.Forms.Open
 
 					// Converts milliseconds to whole seconds before formatting, e.g. 3 723 000 ms
 					// gives 3723 s, shown as 01:02:03.
-					lDurationInMS /= 1000;
+					long lDurationInSeconds = lDurationInMS / 1000;
 
 					if (item.Text != "")
 					{
@@ -1445,9 +1445,9 @@ namespace VELTEVAN.Forms.Open
 							item.SubItems.Add(string.Format("{0}", iNumChildren));
 							item.SubItems.Add(
 								string.Format("{0:D2}:{1:D2}:{2:D2}",
-									lDurationInMS / 3600,
-									(lDurationInMS % 3600) / 60,
-									(lDurationInMS % 60)));
+									lDurationInSeconds / 3600,
+									(lDurationInSeconds % 3600) / 60,
+									(lDurationInSeconds % 60)));
 						}
 						else
 						{
@@ -1575,15 +1575,15 @@ namespace VELTEVAN.Forms.Open
 						ExpandTopLevelTreeNode();
 						if (strRepoNameSelected != null && strRepoNameSelected != "")
 						{
-							foreach (TreeNode foo in TopLevelTreeNodes)
+							foreach (TreeNode topLevelNode in TopLevelTreeNodes)
 							{
-								if (foo.Text == strRepoNameSelected)
+								if (topLevelNode.Text == strRepoNameSelected)
 								{
 									if (m_bSearcherTestMode == false)
 									{
-										foo.Expand();
+										topLevelNode.Expand();
 									}
-									m_tree.SelectedNode = foo;
+									m_tree.SelectedNode = topLevelNode;
 								}
 							}
 						}
@@ -2198,9 +2198,9 @@ namespace VELTEVAN.Forms.Open
 								//remove file name
 								for (int i = strRepoFolder.Length - 1; i > 0; i--)
 								{
-									bool foo = strRepoFolder[i - 1] == System.IO.Path.DirectorySeparatorChar;
+									bool atSeparator = strRepoFolder[i - 1] == System.IO.Path.DirectorySeparatorChar;
 									strRepoFolder = strRepoFolder.Substring(0, i);
-									if (foo)
+									if (atSeparator)
 									{
 										break;
 									}

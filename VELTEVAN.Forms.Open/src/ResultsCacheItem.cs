@@ -192,8 +192,7 @@ namespace VELTEVAN.Forms.Open
                             // Example: 3725000 ms is 3725 s, shown as "01h 02m 05s"; 125000 ms
                             // shows "02m 05s". Exactly 3600 s shows "60m 00s" because the tests
                             // are strict greater-than.
-                            int nSeconds = this.DurationInMS;
-                            nSeconds /= 1000;
+                            int nSeconds = this.DurationInMS / 1000;
                             if ((nSeconds > 3600) || strDuration != "")
                             {
                                 if (strDuration != "") strDuration += " ";

@@ -20,7 +20,7 @@ namespace VELTEVAN.MeldaLix.Navigator
     public partial class RepositoryManager : ITRERepositoryManager, IDisposable
     {
         /// <summary>
-        /// Never assigned in the shown code, so it stays zero.
+        /// The last search operation ID handed out; each plugin operation takes the next one.
         /// </summary>
         private int m_searchOperationId;
         private object m_lockSearches;

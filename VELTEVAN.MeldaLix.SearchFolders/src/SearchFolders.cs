@@ -174,8 +174,8 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                     XmlDeclaration declaration = xml.CreateXmlDeclaration("1.0", "utf-8", "yes");
                     xml.AppendChild(declaration);
 
-                    XmlElement submissions = xml.CreateElement("SearchFolders");
-                    xml.AppendChild(submissions);
+                    XmlElement root = xml.CreateElement("SearchFolders");
+                    xml.AppendChild(root);
 
                     // Add search folder node
                     foreach(SearchFolder sf in m_listFolders)
@@ -193,7 +193,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                         XmlAttribute p = xml.CreateAttribute("Priority");
                         p.Value = sf.Priority.ToString();
                         folder.Attributes.Append(p);
-                        submissions.AppendChild(folder);
+                        root.AppendChild(folder);
 
                         // Check to see if we have some custom caching rules that need to be 
                         // persisted too...

@@ -815,11 +815,9 @@ namespace VELTEVAN.Model.Player
                         var sessionStart = session.StartTime;
                         if (sessionStart < start)
                             start = sessionStart;
-                        // The variable is reused here to hold the session's end time, and it is
-                        // compared against the running maximum.
-                        sessionStart = session.EndTime;
-                        if (sessionStart > end)
-                            end = sessionStart;
+                        var sessionEnd = session.EndTime;
+                        if (sessionEnd > end)
+                            end = sessionEnd;
                     }
                     _logger.LogIt(LogLevel.Debug, "Loading content into VELTEVAN.ContentPlayer. {0} sessions", content.Length);
                     player.LoadFiles(content, start, end);
@@ -1165,14 +1163,14 @@ namespace VELTEVAN.Model.Player
         /// <summary>
         /// Combines the high and low parts of a <c>long</c> into a single number.
         /// </summary>
-        /// <param name="a2">The high part.</param>
-        /// <param name="a1">The low part.</param>
+        /// <param name="high">The high part.</param>
+        /// <param name="low">The low part.</param>
         /// <returns>The combined 64-bit value.</returns>
-        internal static long DoubleIntToLong(int a2, int a1)
+        internal static long DoubleIntToLong(int high, int low)
         {
             // Cast the low part to uint so it is not sign-extended. For example, (1, -1) gives
             // 0x00000001_FFFFFFFF, whereas a signed cast would OR in all ones and give -1.
-            return (((long)a2) << 32) | (uint)a1;
+            return (((long)high) << 32) | (uint)low;
         }
         internal void SetChannelVolume(short channel, int value)
         {

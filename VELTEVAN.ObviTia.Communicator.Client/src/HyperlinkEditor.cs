@@ -1009,9 +1009,9 @@ namespace VELTEVAN.ObviTia.Communicator
                     {
                         //Get the username part of the path, and decrypt it.
                         string username = hlPart.Substring(0, userEnd);
-                        string encryptedUsername = DecryptString(username);
+                        string decryptedUsername = DecryptString(username);
                         //Substitute the decrypted username back in
-                        sanitisedPath += encryptedUsername + hlPart.Substring(userEnd);
+                        sanitisedPath += decryptedUsername + hlPart.Substring(userEnd);
                     }
                     else
                     {

@@ -27,14 +27,14 @@ namespace VELTEVAN.Settings
 		}
 		
 	
-		private long GetDWORDValue(string strKeyName, string SubKey)
+		private long GetDWORDValue(string keyPath, string valueName)
 		{					
 			try
 			{
-				rKey=Registry.LocalMachine.OpenSubKey(strKeyName,false);
+				rKey=Registry.LocalMachine.OpenSubKey(keyPath,false);
 				// Convert.ToInt64 turns a missing value (null) into 0; a non-numeric value throws
 				// and is caught, also giving 0.
-				long Result=Convert.ToInt64(rKey.GetValue(SubKey));
+				long Result=Convert.ToInt64(rKey.GetValue(valueName));
 				rKey.Close();
 				return Result;
 			}
@@ -64,14 +64,14 @@ namespace VELTEVAN.Settings
 			}
 		}
 
-		private string GetStringValue(string strKeyName, string SubKey)
+		private string GetStringValue(string keyPath, string valueName)
 		{					
 			try
 			{
-				rKey=Registry.LocalMachine.OpenSubKey(strKeyName,false);
+				rKey=Registry.LocalMachine.OpenSubKey(keyPath,false);
 				// A missing value makes GetValue return null, so ToString throws and the caller
 				// gets "".
-				string Result=rKey.GetValue(SubKey).ToString();
+				string Result=rKey.GetValue(valueName).ToString();
 				rKey.Close();
 				return Result;
 			}
