@@ -250,7 +250,7 @@ namespace VELTEVAN.Error
 
 				if(msg == null)
 				{
-					string code = ((int)(error & 0x0000FFFF)).ToString("X4");
+					string code = (error & 0x0000FFFF).ToString("X4");
 					msg = m_resMgr.GetString(code);
 				}
 

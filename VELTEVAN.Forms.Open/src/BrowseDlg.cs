@@ -1727,7 +1727,7 @@ namespace VELTEVAN.Forms.Open
 									// Results whose "type" property is "tll" (any case) are
 									// skipped as separate sessions. A missing property or a failed
 									// read leaves bIsTll false.
-									if (((object)result.ReturnValues.GetProperty("type")).ToString().Equals("tll", StringComparison.CurrentCultureIgnoreCase))
+									if (result.ReturnValues.GetProperty("type").ToString().Equals("tll", StringComparison.CurrentCultureIgnoreCase))
 									{
 										bIsTll = true;
 									}
@@ -1789,7 +1789,7 @@ namespace VELTEVAN.Forms.Open
 
 									if (tag.ChildrenToTree)
 									{
-										InsertTreeItem(ref newitem, ref nodeSearching, (int)iChild);
+										InsertTreeItem(ref newitem, ref nodeSearching, iChild);
 									}
 									iTime3 += System.Environment.TickCount - iTime3Tick;
 								}
@@ -1860,11 +1860,8 @@ namespace VELTEVAN.Forms.Open
 			Close();
 			for (int i = 0; i < TopLevelTreeNodes.Count; i++)
 			{
-				ResultsCacheItem tag1 = TopLevelTreeNodes[i].Tag
-					as ResultsCacheItem;
 				foreach (TreeNode node in TopLevelTreeNodes[i].Nodes)
 				{
-					ResultsCacheItem tag2 = node.Tag as ResultsCacheItem;
 					node.Tag = null;
 				}
 				TopLevelTreeNodes[i].Tag = null;

@@ -218,9 +218,7 @@ namespace VELTEVAN.Forms.Open
 
                         if (this.ContentTypeDescription != "")
                         {
-                            string strDescription = "";
-                            strDescription = this.ContentTypeDescription;
-                            result.Add(strDescription);
+                            result.Add(this.ContentTypeDescription);
                         }
                         else
                         {
@@ -231,9 +229,7 @@ namespace VELTEVAN.Forms.Open
 
                         if (this.ContentType != "")
                         {
-                            string strType = "";
-                            strType = this.ContentType;
-                            result.Add(strType);
+                            result.Add(this.ContentType);
                         }
                         else
                         {

@@ -331,7 +331,7 @@ namespace VELTEVAN.Model.Player
                 // -1 is the marker for an end that follows the day end, so consumers must test for
                 // it before treating RangeEnd as a filetime.
                 if (Parent.Content != null)
-                    Parent.Content.RangeEnd = (sameAsDayEnd ? -1 : (long)newTime);
+                    Parent.Content.RangeEnd = (sameAsDayEnd ? -1 : newTime);
             }
         }
         /// <summary>
@@ -348,7 +348,7 @@ namespace VELTEVAN.Model.Player
                 // 0 is the marker for a start that follows the day start. A real filetime of 0
                 // cannot be told apart from this marker.
                 if (Parent.Content != null)
-                    Parent.Content.RangeStart = (sameAsDayStart ? 0 : (long)newTime);
+                    Parent.Content.RangeStart = (sameAsDayStart ? 0 : newTime);
             }
         }
         /// <summary>

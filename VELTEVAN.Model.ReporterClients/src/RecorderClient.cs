@@ -205,7 +205,6 @@ namespace VELTEVAN.Model.ReporterClients
             {
                 try
                 {
-                    var ctl = Client;
                     return Client.GetRecordingInfo(recorderName);
                 }
                 catch (Exception ex)
@@ -1133,7 +1132,6 @@ namespace VELTEVAN.Model.ReporterClients
                     _controlClient = new RecorderControlClient(BindingConfigName);
 
                     // Set machine to send request to
-                    var baseAddress = _controlClient.Endpoint.Address.Uri.AbsoluteUri;
                     UriBuilder builder = new UriBuilder(_controlClient.Endpoint.Address.Uri);
                     builder.Host = Machine;
                     _controlClient.Endpoint.Address = new EndpointAddress(builder.Uri);
@@ -1180,7 +1178,6 @@ namespace VELTEVAN.Model.ReporterClients
                     _subscribeClient = new RecorderSubscribeClient(instanceContext, SubscribeBindingConfigName);
 
                     // Set machine to send request to
-                    var baseAddress = _subscribeClient.Endpoint.Address.Uri.AbsoluteUri;
                     UriBuilder builder = new UriBuilder(_subscribeClient.Endpoint.Address.Uri);
                     builder.Host = Machine;
                     // The same host substitution as the control client, so both channels reach the

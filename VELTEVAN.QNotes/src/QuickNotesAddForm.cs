@@ -217,8 +217,8 @@ public class QuickNotesAddForm : Form, IMessageFilter
 				Keys key = (Keys) ((int) m.WParam | (int) Control.ModifierKeys);
 				Trace.WriteLine (string.Format ("QuickNotesAddForm::PreFilterMessage()  KEY  key({0})  mod({1})  comb({2})",
 						((Keys) (int) m.WParam).ToString (),
-						((Keys) Control.ModifierKeys).ToString (),
-						((Keys) key).ToString ()));
+						Control.ModifierKeys.ToString (),
+						key.ToString ()));
 				// Tab variants and Escape are left unprocessed so focus navigation and the
 				// CancelButton still work, even while the key box has focus.
 				switch (key) {
