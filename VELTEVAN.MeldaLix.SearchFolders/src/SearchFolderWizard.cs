@@ -126,8 +126,8 @@ namespace VELTEVAN.MeldaLix.SearchFolders
         private bool SetAlwaysOnTop(bool onTop)
         {
             // The flags keep the window's current size and position so only the z-order changes.
-            int flag = (onTop ? Win32.HWND_TOPMOST : Win32.HWND_NOTOPMOST);
-            return Win32.SetWindowPos((int)Handle, flag, 0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE);
+            int hWndInsertAfter = (onTop ? Win32.HWND_TOPMOST : Win32.HWND_NOTOPMOST);
+            return Win32.SetWindowPos((int)Handle, hWndInsertAfter, 0, 0, 0, 0, Win32.SWP_NOSIZE | Win32.SWP_NOMOVE);
         }
 
         private void SearchFolderWizard_Load(object sender, EventArgs e)
