@@ -256,18 +256,25 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                 ITRESearchFolder sf = sender as ITRESearchFolder;
                 if(sf != null)
                 {
-                    foreach(SearchFolderDelegate handler in SearchFolderChanged.GetInvocationList())
-                    {
-                        handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderChangedComplete), handler);
-                    }
+                    BeginNotify(SearchFolderChanged, sf);
                 }
+            }
+        }
+        /// <summary>
+        /// BeginInvoke takes a single target, so each client's handler is started on its own.
+        /// </summary>
+        private void BeginNotify(SearchFolderDelegate clients, ITRESearchFolder sf)
+        {
+            foreach(SearchFolderDelegate handler in clients.GetInvocationList())
+            {
+                handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderNotified), handler);
             }
         }
         /// <summary>
         /// Each BeginInvoke is paired with an EndInvoke here, and an exception thrown by a handler
         /// is rethrown on this callback thread.
         /// </summary>
-        private void SearchFolderChangedComplete(IAsyncResult result)
+        private void SearchFolderNotified(IAsyncResult result)
         {
             ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
         }
@@ -290,10 +297,7 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                             ITRESearchFolder sf = item as ITRESearchFolder;
                             if(sf != null)
                             {
-                                foreach(SearchFolderDelegate handler in SearchFolderAdded.GetInvocationList())
-                                {
-                                    handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderAddedComplete), handler);
-                                }
+                                BeginNotify(SearchFolderAdded, sf);
                             }
                         }
 
@@ -307,25 +311,12 @@ namespace VELTEVAN.MeldaLix.SearchFolders
                             ITRESearchFolder sf = item as ITRESearchFolder;
                             if(sf != null)
                             {
-                                foreach(SearchFolderDelegate handler in SearchFolderRemoved.GetInvocationList())
-                                {
-                                    handler.BeginInvoke(sf, new AsyncCallback(this.SearchFolderRemovedComplete), handler);
-                                }
+                                BeginNotify(SearchFolderRemoved, sf);
                             }
                         }
                     }
                     break;
             }
-        }
-        
-        private void SearchFolderAddedComplete(IAsyncResult result)
-        {
-            ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
-        }
-        
-        private void SearchFolderRemovedComplete(IAsyncResult result)
-        {
-            ((SearchFolderDelegate)result.AsyncState).EndInvoke(result);
         }
 
         /// <summary>
