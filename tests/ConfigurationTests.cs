@@ -33,6 +33,9 @@ namespace VELTEVAN.Tests
 
             [UserScopedSetting, SettingsManageability(SettingsManageability.Roaming), DefaultSettingValue("none")]
             public string TestRoaming { get { return (string)this["TestRoaming"]; } set { this["TestRoaming"] = value; } }
+
+            [UserScopedSetting]
+            public StringCollection TestPlaylist { get { return (StringCollection)this["TestPlaylist"]; } set { this["TestPlaylist"] = value; } }
         }
 
         [SettingsProvider(typeof(RegistrySettingsProvider))]
@@ -71,12 +74,14 @@ namespace VELTEVAN.Tests
                 settings.TestRecording = "a.wav";
                 settings.TestVolume = 7;
                 settings.TestRoaming = "b.wav";
+                settings.TestPlaylist = null;
                 settings.Save();
 
                 FileSettings again = new FileSettings();
                 Assert.Equal("a.wav", again.TestRecording);
                 Assert.Equal(7, again.TestVolume);
                 Assert.Equal("b.wav", again.TestRoaming);
+                Assert.Null(again.TestPlaylist);
                 Assert.Contains("<TestRoaming>b.wav</TestRoaming>", File.ReadAllText(roaming));
             }
             finally

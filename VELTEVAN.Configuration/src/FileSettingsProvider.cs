@@ -176,8 +176,9 @@ namespace VELTEVAN.Configuration
                 settings.DocumentElement.AppendChild(element);
             }
 
-            // Update element's value accordingly with setting being modified...
-            element.InnerText = setting.SerializedValue.ToString();
+            // Update element's value accordingly with setting being modified (a null value as
+            // empty text)...
+            element.InnerText = Convert.ToString(setting.SerializedValue);
 
             // Application scope wins over roaming, matching the folder choice in
             // GetSettingsFilePath.
