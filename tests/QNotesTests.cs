@@ -142,7 +142,7 @@ namespace VELTEVAN.Tests
         }
 
         [Fact]
-        public void ColumnClickSortsAndFindSelects()
+        public void ColumnClickSortsFindSelectsAndEscapeCloses()
         {
             using (var form = new QuickNotesForm())
             {
@@ -157,6 +157,18 @@ namespace VELTEVAN.Tests
 
                 ((TextBox)Field(form, "m_textBoxFind")).Text = "si";
                 Assert.Equal("Sig", list.SelectedItems.Cast<ListViewItem>().Single().Text);
+
+                // Escape closes the window, and again once it is shown after that
+                for (int shown = 0; shown < 2; shown++)
+                {
+                    form.Show();
+                    form.Activate();
+                    list.Focus();
+                    Application.DoEvents();
+                    var escape = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                    Assert.True(Application.FilterMessage(ref escape));
+                    Assert.False(form.Visible);
+                }
             }
         }
 

@@ -43,13 +43,13 @@ namespace VELTEVAN.QNotes
             }
 
             /// <summary>
-            /// The finalizer persists the column widths and all settings when the form is
-            /// collected, not when it is hidden.
+            /// The finalizer persists the settings when the form is collected undisposed, not
+            /// when it is hidden. It touches no control, as those belong to the form's thread:
+            /// the column widths are already in the settings, stored on every width check.
             /// </summary>
             ~QuickNotesForm()
             {
                 // Store the current settings
-                SaveQuickNotesColumnSettings();
                 VELTEVAN.QNotes.Properties.Settings.Default.Save();
             }
 
@@ -505,6 +505,16 @@ namespace VELTEVAN.QNotes
             // The form filters messages for the whole application from Load onward. The close
             // button removes the filter, but hiding through FormClosing does not.
             System.Windows.Forms.Application.AddMessageFilter(this);
+        }
+
+        private void QuickNotesForm_VisibleChanged(object sender, System.EventArgs e)
+        {
+            // Shown again after the close button removed the filter: it is added back, once
+            if (this.Visible)
+            {
+                System.Windows.Forms.Application.RemoveMessageFilter(this);
+                System.Windows.Forms.Application.AddMessageFilter(this);
+            }
         }
 
         #region Resize and move handling
@@ -969,7 +979,7 @@ namespace VELTEVAN.QNotes
                 // only on an explicit Dispose.
                 if (disposing == true)
                 {
-                    // Disposing stops the finalizer, which would otherwise store the column widths
+                    // Disposing stops the finalizer, which would otherwise store the settings
                     VELTEVAN.QNotes.Properties.Settings.Default.Save();
 
                     if (components != null)
@@ -1226,6 +1236,7 @@ namespace VELTEVAN.QNotes
                 this.m_helpProvider.SetShowHelp(this, ((bool)(resources.GetObject("$this.ShowHelp"))));
                 this.m_tooltip.SetToolTip(this, resources.GetString("$this.ToolTip"));
                 this.Load += new System.EventHandler(this.QuickNotesForm_Load);
+                this.VisibleChanged += new System.EventHandler(this.QuickNotesForm_VisibleChanged);
                 this.ClientSizeChanged += new System.EventHandler(this.QuickNotesForm_OnClientSizeChanged);
                 this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.QuickNotesForm_FormClosing);
                 this.m_groupBoxTemplate.ResumeLayout(false);
