@@ -34,8 +34,8 @@ namespace VELTEVAN.MeldaLix.QueryObjects
             m_filesOfType     = "*"; // All file types are searched.
             m_returnValues    = new string[0];
             m_maxResults      = 0;
-            // The default threshold of 1.0 is the top of the valid range.
-            m_minScore        = 1.0F;
+            // The default threshold of 0.0 is the bottom of the valid range: no result is dropped.
+            m_minScore        = 0.0F;
         }
 
         /// <summary>Gets a value that indicates if the query has a sub query.</summary>
