@@ -956,12 +956,12 @@ namespace VELTEVAN.ObviTia.Communicator
             thsValue = hlParser.GetValue("path");
             LoadPath(thsValue);
 
-            //Load the playhead position
+            //Load the playhead position, an offset from the date as the range's are
             thsValue = hlParser.GetValue("position");
+            DateTime dt = m_DateTime;
             if (thsValue != null)
             {
-                DateTime dt = m_DateTime;
-                dt.Add(TimeSpan.Parse(thsValue));
+                dt = dt.Add(TimeSpan.Parse(thsValue));
             }
 
             //Load the range start key
@@ -977,6 +977,9 @@ namespace VELTEVAN.ObviTia.Communicator
             {
                 m_rangeEnd = m_DateTime + TimeSpan.Parse(thsValue);
             }
+
+            // The event time is the playhead position
+            m_DateTime = dt;
         }
 
         /// <summary>
