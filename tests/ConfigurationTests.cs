@@ -46,6 +46,9 @@ namespace VELTEVAN.Tests
 
             [UserScopedSetting, DefaultSettingValue("none")]
             public string TestMachineDefault { get { return (string)this["TestMachineDefault"]; } set { this["TestMachineDefault"] = value; } }
+
+            [UserScopedSetting]
+            public StringCollection TestPlaylist { get { return (StringCollection)this["TestPlaylist"]; } set { this["TestPlaylist"] = value; } }
         }
 
         [SettingsProvider(typeof(RegistryPolicySettingsProvider))]
@@ -103,11 +106,13 @@ namespace VELTEVAN.Tests
                 RegistrySettings settings = new RegistrySettings();
                 Assert.Equal("none", settings.TestRecording);
                 settings.TestRecording = "c.wav";
+                settings.TestPlaylist = null;
                 settings.Save();
 
                 RegistrySettings again = new RegistrySettings();
                 Assert.Equal("c.wav", again.TestRecording);
                 Assert.Equal("from HKLM", again.TestMachineDefault);
+                Assert.Null(again.TestPlaylist);
                 using (RegistryKey user = Registry.CurrentUser.OpenSubKey(path))
                     Assert.Equal("c.wav", user.GetValue("TestRecording"));
             }

@@ -53,10 +53,11 @@ namespace VELTEVAN.Configuration
         {
             foreach (SettingsPropertyValue value in propvals)
             {
-                // OpenRegKey returns null where a subclass cannot write (the policy key).
+                // OpenRegKey returns null where a subclass cannot write (the policy key). A null
+                // value is stored as empty text, as the registry takes no null.
                 RegistryKey key = value.IsDirty ? OpenRegKey(value.Property, true) : null;
                 if (key != null)
-                    key.SetValue(value.Name, value.SerializedValue);
+                    key.SetValue(value.Name, value.SerializedValue ?? "");
             }
         }
 
